@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+using Newtonsoft.Json;
+
+namespace HXEToolBox.SQLScriptDebugger.ServerProtocolMessages
+{
+    /// <summary>
+    /// fromFrame, toFrame and includeScopes are not serialized, so the request goes out with empty
+    /// arguments.
+    /// </summary>
+    public class RequestBacktrace : Request
+    {
+        public int fromFrame;
+        public int toFrame;
+
+        [JsonProperty]
+        public Dictionary<String, Object> arguments { get; set; }
+
+        public bool includeScopes = true;
+
+        public RequestBacktrace(int newSeq, String protocolSessionId, String contextId) : base()
+        {
+            base.Name = "backtrace";
+
+            base.Sequence = newSeq;
+            base.SessionId = protocolSessionId;
+            base.ContextId = contextId;
+
+            AddArguments();
+
+            SerializeMessage();
+        }
+
+        private void AddArguments()
+        {
+            this.arguments = new Dictionary<string, object>();
+        }
+
+    }
+}

@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Text;
+using System.Windows;
+using System.Windows.Documents;
+using System.Windows.Media.TextFormatting;
+
+namespace hdbEditorToolbar
+{
+    public static class DataTableHelper
+    {
+        internal static DataTable ToDataTable(List<string> header, List<string[]> rows)
+        {
+            DataTable dataTable = new DataTable();
+            foreach (string c in header)
+            {
+                dataTable.Columns.Add(c);
+            }
+
+            // With no rows, one row of empty strings is added so the grid still shows the columns.
+            if (rows.Count() == 0)
+            {
+                string[] emptyRow = new string[header.Count];
+                for (int i = 0; i < header.Count; i++) emptyRow[i] = "";
+                dataTable.Rows.Add(emptyRow);
+            }
+            else
+            {
+                foreach (string[] row in rows)
+                {
+                    // Each row must have no more entries than there are columns, or
+                    // DataRowCollection.Add throws.
+                    dataTable.Rows.Add(row);
+                }
+            }
+            return dataTable;
+        }
+
+        internal static bool ReadFromReader(IDataReader reader, out List<string> header, out List<string[]> rows, int limit = 1000)
+        {
+            rows = new List<string[]>();
+            header = new List<string>();
+            if (reader == null || reader.IsClosed)
+            {
+                return false;
+            }
+
+            try
+            {
+                int count = 0;
+                int fieldCount = reader.FieldCount;
+                for (int i = 0; i < fieldCount; i++)
+                {
+                    // Underscores are doubled so a display control that treats "_" as an
+                    // access-key marker shows them literally.
+                    header.Add(reader.GetName(i).Replace("_", "__"));
+                }
+
+                // When the current result set is exhausted, NextResult moves to the next set and
+                // that call also counts as a row without a Read, so the row built there reads the
+                // new set before its first record. At most limit rows are read, 1000 by default.
+                while (count < limit && (reader.Read() || reader.NextResult()))
+                {
+                    count++;
+                    string[] row = new string[fieldCount];
+                    for (int i = 0; i < fieldCount; i++)
+                    {
+                        string value;
+                        try
+                        {
+                            // GetString may fail for non-string columns; such values, like errors,
+                            // are shown as "NULL".
+                            value = reader.IsDBNull(i) ? "NULL" : reader.GetString(i);
+                        }
+                        catch (Sap.Data.Hana.HanaException)
+                        {
+                            value = "NULL";
+                        }
+                        row[i] = value;
+                    }
+                    rows.Add(row);
+
+                    if (reader == null) break;
+                }
+            }
+            catch (Sap.Data.Hana.HanaException e)
+            {
+                // A provider error ends reading but the method still returns true with the rows
+                // gathered so far.
+                Console.WriteLine(e.Message);
+            }
+
+            return true;
+        }
+
+        public static ICollection<string[]> ReadFromReaderToStringMatrix(IDataReader reader)
+        {
+            List<string[]> k = new List<string[]>();
+            try
+            {
+                int rows = reader.FieldCount;
+                while (reader.Read())
+                {
+                    var rowdata = new Object[rows];
+                    reader.GetValues(rowdata);
+
+                    // Convert.ToString turns DBNull into an empty string, unlike the "NULL" text
+                    // used above.
+                    k.Add(rowdata.Select(e => Convert.ToString(e)).ToArray());
+
+                    if (reader == null) break;
+                }
+
+
+            }
+            catch (Sap.Data.Hana.HanaException e) // NOTE: this is Hana specific error
+            {
+                Console.WriteLine(e.Message);
+            }
+
+            return k;
+        }
+
+        public static ICollection<string> ReadFromReaderToStringList(IDataReader reader)
+        {
+            // A set is used, so duplicate rows collapse and the returned order is not guaranteed.
+            HashSet<string> k = new HashSet<string>();
+            try
+            {
+                int rows = reader.FieldCount;
+                while (reader.Read())
+                {
+                    var rowdata = new Object[rows];
+                    reader.GetValues(rowdata);
+                    var stringsplit = rowdata.Select(e => Convert.ToString(e)).ToArray();
+                    if (rows == 1)
+                        k.Add(stringsplit[0]);
+                    else
+                        k.Add(string.Join(", ", stringsplit));
+
+                    if (reader == null) break;
+                }
+
+
+            }
+            catch (Sap.Data.Hana.HanaException e) // NOTE: this is Hana specific error
+            {
+                Console.WriteLine(e.Message);
+                // Unlike the other readers, the error is rethrown after logging; "throw e" resets
+                // the stack trace to this line.
+                throw e;
+            }
+
+            return k;
+        }
+    }
+}
