@@ -84,13 +84,13 @@ namespace HXEToolBox.SQLScriptDebugger.ServerProtocolMessages
 
     public Boolean Running { get; set; }
 
-    public Status(int code, int internalCode, String message, String internalMessage, Boolean isRunning)
+    public Status(int code, int internalCode, String message, String internalMessage, Boolean running)
     {
       Code = code;
       InternalCode = internalCode;
       Message = message;
       InternalMessage = internalMessage;
-      Running = isRunning;
+      Running = running;
     }
   }
 
