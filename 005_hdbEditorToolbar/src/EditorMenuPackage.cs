@@ -18,7 +18,7 @@ namespace hdbEditorToolbar
   using Microsoft.VisualStudio.Text.Editor;
   using Microsoft.VisualStudio.Text;
   using System.Windows.Controls;
-  using HanaExplorer.Utils;
+  using HXEToolBox.Utils;
 
   /// <summary>
   ///     This is the class that implements the package exposed by this assembly.
@@ -235,7 +235,7 @@ namespace hdbEditorToolbar
     // is null or empty.
     internal void SetupMarker(IVsTextLines lines, HanaStatementStruc cmd, IAdornmentLayer layer, long elapsedMilliseconds, List<object[]> resultViews)
     {
-      var marker = SetupMarker(lines, cmd, layer, elapsedMilliseconds, null);
+      var marker = SetupMarker(lines, cmd, layer, elapsedMilliseconds, (HdbsqlErrorHelpMessage)null);
       if (resultViews != null && resultViews.Count > 0)
         resultViews[resultViews.Count - 1][2] = marker;
     }

@@ -7,6 +7,7 @@ namespace hdbEditorToolbar
   using Microsoft.VisualStudio.Shell.Interop;
   using Microsoft.VisualStudio.TextManager.Interop;
   using System.ComponentModel.Design;
+  using Task = Microsoft.VisualStudio.Shell.TaskListItem;
 
   /// <summary>
   /// Forwards service requests to the global provider so it can host an ErrorListProvider. That

@@ -1,6 +1,6 @@
 namespace hdbEditorToolbar
 {
-  using HanaExplorer.Utils;
+  using HXEToolBox.Utils;
   using Sap.Data.Hana;
   using System;
   using System.Collections;

@@ -1,0 +1,51 @@
+// Stand-in for the HANA client library (Sap.Data.Hana): a server error with HANA's error code and
+// a message ending in HANA's "line N col M (at pos P)" where the server gives a position.
+using System;
+using System.Data.Common;
+using Npgsql;
+
+namespace Sap.Data.Hana
+{
+    [Serializable]
+    public sealed class HanaException : DbException
+    {
+        public int NativeError { get; }
+
+        public HanaException(int nativeError, string message, Exception inner = null) : base(message, inner)
+        {
+            NativeError = nativeError;
+        }
+
+        internal static HanaException From(Exception e, string sql)
+        {
+            if (e is HanaException hana)
+                return hana;
+            if (!(e is PostgresException pg))
+                return new HanaException(-10709, "Connection failed (RTE:[89006] " + e.Message + ")", e);
+            int code;
+            string text;
+            switch (pg.SqlState)
+            {
+                case "42601": code = 257; text = "sql syntax error"; break;
+                case "42P01": code = 259; text = "invalid table name"; break;
+                case "42703": code = 260; text = "invalid column name"; break;
+                case "42P07": case "42710": case "42P06": code = 288; text = "cannot use duplicate table name"; break;
+                case "42883": code = 328; text = "invalid name of function or procedure"; break;
+                case "3F000": code = 362; text = "invalid schema name"; break;
+                case "42501": code = 258; text = "insufficient privilege"; break;
+                case "23505": code = 301; text = "unique constraint violated"; break;
+                case "28P01": code = 10; text = "authentication failed"; break;
+                default: code = 2; text = "general error"; break;
+            }
+            string message = text + ": " + pg.MessageText;
+            if (pg.Position > 0 && sql != null)
+            {
+                int pos = Math.Min(pg.Position - 1, sql.Length), line = 1, lineStart = 0;
+                for (int i = 0; i < pos; i++)
+                    if (sql[i] == '\n') { line++; lineStart = i + 1; }
+                message += $": line {line} col {pos - lineStart + 1} (at pos {pos + 1})";
+            }
+            return new HanaException(code, message, e);
+        }
+    }
+}
