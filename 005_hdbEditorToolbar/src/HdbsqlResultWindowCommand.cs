@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel.Design;
 using Microsoft.VisualStudio.Shell;
+using Microsoft.VisualStudio.Shell.Interop;
 using Task = System.Threading.Tasks.Task;
 
 namespace hdbEditorToolbar
@@ -83,6 +84,14 @@ namespace hdbEditorToolbar
     /// <param name="e">The event args.</param>
     private void ShowToolWindow(object sender, EventArgs e)
     {
+      ToolWindowPane window = this.package.FindToolWindow(typeof(HdbsqlResultWindow), 0, true);
+      if ((null == window) || (null == window.Frame))
+      {
+        throw new NotSupportedException("Cannot create tool window");
+      }
+
+      IVsWindowFrame windowFrame = (IVsWindowFrame)window.Frame;
+      Microsoft.VisualStudio.ErrorHandler.ThrowOnFailure(windowFrame.Show());
     }
   }
 }

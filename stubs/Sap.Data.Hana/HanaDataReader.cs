@@ -1,76 +1,134 @@
-// Stand-in for the HANA client library (Sap.Data.Hana): a result set read from PostgreSQL. Column
-// names that PostgreSQL gives folded to lower case are given folded to upper case, as HANA does.
+// Stand-in for the HANA client library (Sap.Data.Hana): the result sets of a statement. They are
+// read from PostgreSQL at once, so that, as on HANA, several readers may stay open on one
+// connection. Column names that PostgreSQL gives folded to lower case are given folded to upper
+// case, as HANA does.
 using System;
 using System.Collections;
-using System.Globalization;
+using System.Collections.Generic;
 using System.Data.Common;
+using System.Globalization;
 using Npgsql;
 
 namespace Sap.Data.Hana
 {
     public sealed class HanaDataReader : DbDataReader
     {
-        private readonly NpgsqlDataReader _inner;
+        private sealed class Result
+        {
+            public string[] Names, TypeNames;
+            public Type[] Types;
+            public readonly List<object[]> Rows = new List<object[]>();
+        }
 
-        internal HanaDataReader(NpgsqlDataReader inner) { _inner = inner; }
+        private readonly List<Result> _results = new List<Result>();
+        private readonly int _recordsAffected;
+        private int _result, _row = -1;
+        private bool _closed;
+
+        internal HanaDataReader(NpgsqlDataReader inner)
+        {
+            using (inner)
+            {
+                do
+                {
+                    var result = new Result { Names = new string[inner.FieldCount], TypeNames = new string[inner.FieldCount], Types = new Type[inner.FieldCount] };
+                    for (int i = 0; i < inner.FieldCount; i++)
+                    {
+                        string name = inner.GetName(i);
+                        result.Names[i] = name == name.ToLowerInvariant() ? name.ToUpperInvariant() : name;
+                        result.TypeNames[i] = inner.GetDataTypeName(i).ToUpperInvariant();
+                        result.Types[i] = inner.GetFieldType(i);
+                    }
+                    while (inner.Read())
+                    {
+                        var values = new object[inner.FieldCount];
+                        inner.GetValues(values);
+                        result.Rows.Add(values);
+                    }
+                    _results.Add(result);
+                } while (inner.NextResult());
+                _recordsAffected = inner.RecordsAffected;
+            }
+        }
+
+        private Result Current => _results[_result];
+        private object[] Row => _row >= 0 && _row < Current.Rows.Count ? Current.Rows[_row] : throw new InvalidOperationException("No row is available.");
 
         public override object this[int ordinal] => GetValue(ordinal);
         public override object this[string name] => GetValue(GetOrdinal(name));
-        public override int Depth => _inner.Depth;
-        public override int FieldCount => _inner.FieldCount;
-        public override bool HasRows => _inner.HasRows;
-        public override bool IsClosed => _inner.IsClosed;
-        public override int RecordsAffected => _inner.RecordsAffected;
+        public override int Depth => 0;
+        public override int FieldCount => Current.Names.Length;
+        public override bool HasRows => Current.Rows.Count > 0;
+        public override bool IsClosed => _closed;
+        public override int RecordsAffected => _recordsAffected;
 
-        public override string GetName(int ordinal)
+        public override bool Read() => !_closed && ++_row < Current.Rows.Count;
+
+        public override bool NextResult()
         {
-            string name = _inner.GetName(ordinal);
-            return name == name.ToLowerInvariant() ? name.ToUpperInvariant() : name;
+            if (_closed || _result + 1 >= _results.Count)
+                return false;
+            _result++;
+            _row = -1;
+            return true;
         }
+
+        public override void Close() => _closed = true;
+
+        public override string GetName(int ordinal) => Current.Names[ordinal];
+        public override string GetDataTypeName(int ordinal) => Current.TypeNames[ordinal];
+        public override Type GetFieldType(int ordinal) => Current.Types[ordinal];
 
         public override int GetOrdinal(string name)
         {
-            for (int i = 0; i < FieldCount; i++)
-                if (string.Equals(GetName(i), name, StringComparison.OrdinalIgnoreCase))
-                    return i;
-            throw new IndexOutOfRangeException(name);
+            int index = Array.FindIndex(Current.Names, n => string.Equals(n, name, StringComparison.OrdinalIgnoreCase));
+            return index >= 0 ? index : throw new IndexOutOfRangeException(name);
         }
 
-        public override string GetString(int ordinal) => Convert.ToString(_inner.GetValue(ordinal), CultureInfo.InvariantCulture);
+        public override object GetValue(int ordinal) => Row[ordinal];
+        public override bool IsDBNull(int ordinal) => Row[ordinal] is DBNull;
 
-        public override bool Read() => Wrap(() => _inner.Read());
-        public override bool NextResult() => Wrap(() => _inner.NextResult());
-        public override void Close() => _inner.Close();
-        public override bool GetBoolean(int ordinal) => _inner.GetBoolean(ordinal);
-        public override byte GetByte(int ordinal) => _inner.GetByte(ordinal);
-        public override long GetBytes(int ordinal, long dataOffset, byte[] buffer, int bufferOffset, int length) => _inner.GetBytes(ordinal, dataOffset, buffer, bufferOffset, length);
-        public override char GetChar(int ordinal) => _inner.GetChar(ordinal);
-        public override long GetChars(int ordinal, long dataOffset, char[] buffer, int bufferOffset, int length) => _inner.GetChars(ordinal, dataOffset, buffer, bufferOffset, length);
-        public override string GetDataTypeName(int ordinal) => _inner.GetDataTypeName(ordinal).ToUpperInvariant();
-        public override DateTime GetDateTime(int ordinal) => _inner.GetDateTime(ordinal);
-        public override decimal GetDecimal(int ordinal) => _inner.GetDecimal(ordinal);
-        public override double GetDouble(int ordinal) => _inner.GetDouble(ordinal);
-        public override Type GetFieldType(int ordinal) => _inner.GetFieldType(ordinal);
-        public override float GetFloat(int ordinal) => _inner.GetFloat(ordinal);
-        public override Guid GetGuid(int ordinal) => _inner.GetGuid(ordinal);
-        public override short GetInt16(int ordinal) => _inner.GetInt16(ordinal);
-        public override int GetInt32(int ordinal) => _inner.GetInt32(ordinal);
-        public override long GetInt64(int ordinal) => _inner.GetInt64(ordinal);
-        public override object GetValue(int ordinal) => _inner.GetValue(ordinal);
-        public override int GetValues(object[] values) => _inner.GetValues(values);
-        public override bool IsDBNull(int ordinal) => _inner.IsDBNull(ordinal);
-        public override IEnumerator GetEnumerator() => new DbEnumerator(this);
-
-        private bool Wrap(Func<bool> step)
+        public override int GetValues(object[] values)
         {
-            try
-            {
-                return step();
-            }
-            catch (PostgresException e)
-            {
-                throw HanaException.From(e, null);
-            }
+            int count = Math.Min(values.Length, FieldCount);
+            Array.Copy(Row, values, count);
+            return count;
         }
+
+        /// <summary>Any column, whatever its type, as text.</summary>
+        public override string GetString(int ordinal) => Convert.ToString(Row[ordinal], CultureInfo.InvariantCulture);
+
+        public override long GetBytes(int ordinal, long dataOffset, byte[] buffer, int bufferOffset, int length)
+        {
+            var bytes = (byte[])Row[ordinal];
+            if (buffer == null)
+                return bytes.Length;
+            int count = (int)Math.Max(0, Math.Min(length, bytes.Length - dataOffset));
+            Array.Copy(bytes, dataOffset, buffer, bufferOffset, count);
+            return count;
+        }
+
+        public override long GetChars(int ordinal, long dataOffset, char[] buffer, int bufferOffset, int length)
+        {
+            var chars = GetString(ordinal).ToCharArray();
+            if (buffer == null)
+                return chars.Length;
+            int count = (int)Math.Max(0, Math.Min(length, chars.Length - dataOffset));
+            Array.Copy(chars, dataOffset, buffer, bufferOffset, count);
+            return count;
+        }
+
+        public override bool GetBoolean(int ordinal) => Convert.ToBoolean(Row[ordinal]);
+        public override byte GetByte(int ordinal) => Convert.ToByte(Row[ordinal]);
+        public override char GetChar(int ordinal) => Convert.ToChar(Row[ordinal]);
+        public override DateTime GetDateTime(int ordinal) => Convert.ToDateTime(Row[ordinal]);
+        public override decimal GetDecimal(int ordinal) => Convert.ToDecimal(Row[ordinal]);
+        public override double GetDouble(int ordinal) => Convert.ToDouble(Row[ordinal]);
+        public override float GetFloat(int ordinal) => Convert.ToSingle(Row[ordinal]);
+        public override Guid GetGuid(int ordinal) => (Guid)Row[ordinal];
+        public override short GetInt16(int ordinal) => Convert.ToInt16(Row[ordinal]);
+        public override int GetInt32(int ordinal) => Convert.ToInt32(Row[ordinal]);
+        public override long GetInt64(int ordinal) => Convert.ToInt64(Row[ordinal]);
+        public override IEnumerator GetEnumerator() => new DbEnumerator(this);
     }
 }

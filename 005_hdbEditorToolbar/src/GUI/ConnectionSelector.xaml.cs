@@ -29,7 +29,7 @@ namespace hdbEditorToolbar.GUI
                 Connections.Clear();
                 foreach (var conn in connectionManager.Connections)
                 {
-                    if (conn.Value.Provider.Equals(new Guid("AA978D4E-70A1-4F08-BC04-B86B90B1695E")))
+                    if (conn.Value.Provider.Equals(new Guid("4E22A574-D973-4A04-966E-0485A122B409")))
                     {
                         Connections.Add(
                             new DDEXConnection(conn.Key, conn.Value)

@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using System.Linq;
+using hdbEditorToolbar;
+using hdbEditorToolbar.HdbsqlAnalyzer;
+using hdbEditorToolbar.Providers;
+using Microsoft.VisualStudio.Text.Editor;
+using Sap.Data.Hana;
+using Xunit;
+
+namespace HXEToolBox.Tests
+{
+    public class ToolbarTests
+    {
+        static List<HanaStatementStruc> Split(IWpfTextView view)
+        {
+            var statements = HdbsqlStatementsList.GetCurrentList(view, true);
+            foreach (var line in view.TextSnapshot.Lines)
+                statements.AnalyzeLine(line);
+            return statements.GetHanaCmdList();
+        }
+
+        [Fact]
+        public void ExecuteAllRunsEachStatementAndReadsItsResult()
+        {
+            var view = HanaStandIn.OpenView(
+                "create table t3_orders (id int, note varchar(20));\n" +
+                "insert into t3_orders values (1, 'first'), (2, null);\n" +
+                "select id, note\n  from t3_orders\n  order by id;\n" +
+                "drop table t3_orders;\n");
+            Assert.Equal("SYSTEM@127.0.0.1:39013", HdbsqlConnectionProvider.GetInstance().GetConnectionInfo());
+
+            var commands = Split(view);
+            Assert.Equal(new[] { 0, 1, 2, 5 }, commands.Select(c => c.BeginIndex));
+            var connection = HdbToolbarCommandsProvider.GlobalProvider().WorkerConnection;
+            var readers = commands.Select(c => HdbsqlExecutor.ExecuteRead(connection, c.Statement, false)).ToList();
+            Assert.Equal(2, readers[1].RecordsAffected);
+
+            Assert.True(DataTableHelper.ReadFromReader(readers[2], out var columns, out var rows, 1000));
+            Assert.Equal(new[] { "ID", "NOTE" }, columns);
+            Assert.Equal(new[] { new[] { "1", "first" }, new[] { "2", "NULL" } }, rows);
+            var table = DataTableHelper.ToDataTable(columns, rows);
+            Assert.Equal("first", table.Rows[0]["NOTE"]);
+        }
+
+        [Fact]
+        public void VerifyGivesTheHanaCodeWithTheLineAndColumnOfTheFault()
+        {
+            var view = HanaStandIn.OpenView("select 1 from dummy;\nselect id\n  from no_such_table;\nselect 1 frm dummy;\n");
+            var commands = Split(view);
+
+            Assert.Null(HdbToolbarCommandsProvider.GlobalProvider().ParseSyntax(commands[0].Statement));
+            HanaException unknown = HdbToolbarCommandsProvider.GlobalProvider().ParseSyntax(commands[1].Statement);
+            Assert.Equal(259, unknown.NativeError);
+            var message = new HdbsqlErrorHelpMessage(commands[1].BeginIndex, commands[1].Statement, view, unknown.NativeError, unknown.Message, unknown);
+            Assert.Equal(2, message.OccurLine);
+            Assert.Equal(7, message.OccurColumn);
+
+            HanaException syntax = HdbToolbarCommandsProvider.GlobalProvider().ParseSyntax(commands[2].Statement);
+            Assert.Equal(257, syntax.NativeError);
+            Assert.Contains("line 1 col 14", syntax.Message);
+        }
+    }
+}
