@@ -59,9 +59,8 @@ namespace hdbEditorToolbar
                 }
 
                 // When the current result set is exhausted, NextResult moves to the next set and
-                // that call also counts as a row without a Read, so the row built there reads the
-                // new set before its first record. At most limit rows are read, 1000 by default.
-                while (count < limit && (reader.Read() || reader.NextResult()))
+                // its first record is read from there. At most limit rows are read, 1000 by default.
+                while (count < limit && (reader.Read() || (reader.NextResult() && reader.Read())))
                 {
                     count++;
                     string[] row = new string[fieldCount];

@@ -1,7 +1,8 @@
 // Stand-in for the HANA client library (Sap.Data.Hana): a statement handed on to PostgreSQL.
 // HANA's "?" parameters become Npgsql parameters (an output parameter becomes the NULL that
 // PostgreSQL's CALL takes for it, and is read back from the row CALL returns), and a quoted
-// all-upper-case name becomes the lower-case name that PostgreSQL stores unquoted names under.
+// all-upper-case name becomes the lower-case name that PostgreSQL stores unquoted names under,
+// and CURRENT_SCHEMA is read back folded to upper case, as HANA gives it.
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -133,6 +134,15 @@ namespace Sap.Data.Hana
                     string name = "p" + next;
                     sql.Append('@').Append(name);
                     arguments.Add(parameter.ToNpgsql(name));
+                }
+                else if (char.IsLetter(c) && (i == 0 || !(char.IsLetterOrDigit(text[i - 1]) || text[i - 1] == '_' || text[i - 1] == '.')))
+                {
+                    end = i;
+                    while (end < text.Length && (char.IsLetterOrDigit(text[end]) || text[end] == '_'))
+                        end++;
+                    string word = text.Substring(i, end - i);
+                    sql.Append(word.Equals("CURRENT_SCHEMA", StringComparison.OrdinalIgnoreCase) ? "sys.hana_name(current_schema)" : word);
+                    i = end - 1;
                 }
                 else
                 {

@@ -59,5 +59,49 @@ namespace HXEToolBox.Tests
             Assert.Equal(257, syntax.NativeError);
             Assert.Contains("line 1 col 14", syntax.Message);
         }
+
+        [Fact]
+        public void TheStatementUnderTheCaretIsTheOneHoldingItsLine()
+        {
+            var view = HanaStandIn.OpenView("select 1\n  from dummy;\nselect 2 from dummy;\n\nselect 3\n  from dummy;\n");
+            var statements = HdbsqlStatementsList.GetCurrentList(view, true);
+
+            Assert.Equal("select 1\n  from dummy;", statements.AffectedStatement(1, true).Statement);
+            Assert.Equal("select 2 from dummy;", statements.AffectedStatement(2).Statement);
+            Assert.Equal("select 3\n  from dummy;", statements.AffectedStatement(5).Statement);
+        }
+
+        [Fact]
+        public void SplittingKeepsBlocksWholeAndSkipsComments()
+        {
+            var view = HanaStandIn.OpenView(
+                "-- orders of the week\n" +
+                "select * from weekend;\n" +
+                "/* the procedure\n   below */\n" +
+                "create procedure p_total(out total int)\n" +
+                "as\n" +
+                "begin\n" +
+                "  total = 1;\n" +
+                "end;\n" +
+                "select 2 from dummy;\n");
+            var commands = Split(view);
+
+            Assert.Equal(new[] { "select * from weekend;", "create procedure p_total(out total int)\nas\nbegin\n  total = 1;\nend;", "select 2 from dummy;" },
+                commands.Select(c => c.Statement));
+        }
+
+        [Fact]
+        public void ReadingStopsAtTheRowLimitAndGoesOnIntoTheNextResult()
+        {
+            var connection = new HanaConnection(HanaStandIn.ConnectionString);
+            var limited = HdbsqlExecutor.ExecuteRead(connection, "select n from generate_series(1, 1500) as g(n)");
+            Assert.True(DataTableHelper.ReadFromReader(limited, out _, out var rows, 1000));
+            Assert.Equal(1000, rows.Count);
+
+            var two = HdbsqlExecutor.ExecuteRead(connection, "select 1 as n; select 2 as n");
+            Assert.True(DataTableHelper.ReadFromReader(two, out var columns, out rows, 1000));
+            Assert.Equal(new[] { "N" }, columns);
+            Assert.Equal(new[] { new[] { "1" }, new[] { "2" } }, rows);
+        }
     }
 }

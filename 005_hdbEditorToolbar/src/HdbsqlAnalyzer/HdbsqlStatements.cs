@@ -72,8 +72,8 @@ namespace hdbEditorToolbar.HdbsqlAnalyzer
                 return null;
             }
 
-            // The search starts at index 1, so the first statement is only returned when it is the
-            // sole one. A line past every key falls through to the last statement.
+            // The statement holding a line is the last one that begins at or before it. A line
+            // before every key belongs to the first statement, one past every key to the last.
             for (int i = 1; i < Statements.Count; i++)
             {
                 if (Statements.Keys[i] == lineNum)
@@ -83,7 +83,7 @@ namespace hdbEditorToolbar.HdbsqlAnalyzer
 
                 if (Statements.Keys[i] > lineNum)
                 {
-                    return Statements.Values[i];
+                    return Statements.Values[i - 1];
                 }
             }
             return Statements.Values.Last();
@@ -174,7 +174,7 @@ namespace hdbEditorToolbar.HdbsqlAnalyzer
 
         /// <summary>
         /// Order of the tests matters: comment forms win over terminators, and a line ending in
-        /// "END;" is a block end before it is a plain statement end.
+        /// the word "END;" is a block end before it is a plain statement end.
         /// </summary>
         private StatementMark IdentifyLineType(string line)
         {
@@ -198,7 +198,7 @@ namespace hdbEditorToolbar.HdbsqlAnalyzer
             {
                 return StatementMark.WEEK_COMMENT;
             }
-            if (line.EndsWith("END;", StringComparison.CurrentCultureIgnoreCase))
+            if (line.EndsWith("END;", StringComparison.CurrentCultureIgnoreCase) && (line.Length == 4 || !char.IsLetterOrDigit(line[line.Length - 5]) && line[line.Length - 5] != '_'))
             {
                 return StatementMark.BLK_END_STR;
             }
