@@ -105,6 +105,7 @@ namespace hdbEditorToolbar
             // fails nothing is copied and false is returned, which callers here ignore.
             if (FortifyCheck.assertPathName(srcPath) & FortifyCheck.assertPathName(destPath))
             {
+                Directory.CreateDirectory(destPath);
                 // Directories are created first so that every file copy below finds its target
                 // folder already present.
                 foreach (string dirPath in Directory.GetDirectories(srcPath, "*", SearchOption.AllDirectories))

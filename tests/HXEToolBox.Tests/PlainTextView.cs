@@ -30,6 +30,8 @@ namespace HXEToolBox.Tests
                 object answer = call.MethodName == "GetHashCode" ? GetHashCode()
                     : call.MethodName == "Equals" ? ReferenceEquals(call.Args[0], GetTransparentProxy())
                     : _answer(call.MethodName, call.Args);
+                if (answer == null && ((System.Reflection.MethodInfo)call.MethodBase).ReturnType.IsValueType && ((System.Reflection.MethodInfo)call.MethodBase).ReturnType != typeof(void))
+                    throw new NotSupportedException(call.MethodName);
                 return new ReturnMessage(answer, null, 0, call.LogicalCallContext, call);
             }
         }
@@ -96,7 +98,7 @@ namespace HXEToolBox.Tests
             {
                 switch (name)
                 {
-                    case "get_Position": return new CaretPosition(new VirtualSnapshotPoint(new SnapshotPoint(snapshot, caret)), null, PositionAffinity.Successor);
+                    case "get_Position": return new CaretPosition(new VirtualSnapshotPoint(new SnapshotPoint(snapshot, caret)), Stand.Of<IMappingPoint>((n, a) => null), PositionAffinity.Successor);
                     case "get_ContainingTextViewLine": return caretLine;
                     default: return null;
                 }

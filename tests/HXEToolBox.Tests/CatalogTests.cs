@@ -1,0 +1,73 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using hdbEditorToolbar;
+using hdbEditorToolbar.HdbsqlAnalyzer;
+using Xunit;
+
+namespace HXEToolBox.Tests
+{
+    public class CatalogTests
+    {
+        static HdbObjectsProvider s_catalog;
+
+        /// <summary>The catalog cache, read once its first look-up of OBJECTS holds the tables made here.</summary>
+        static HdbObjectsProvider Catalog()
+        {
+            if (s_catalog == null)
+            {
+                HanaStandIn.Execute("drop table if exists t13_orders; drop table if exists t13_order_items; create table t13_orders (id int, customer varchar(20)); create table t13_order_items (order_id int, item varchar(20), quantity int)");
+                HanaStandIn.OpenView("select 1 from dummy;");
+                s_catalog = HdbObjectsProvider.GetInstance();
+                var clock = Stopwatch.StartNew();
+                while (!s_catalog.AllObjects().Contains("SYSTEM.T13_ORDER_ITEMS") && clock.Elapsed < TimeSpan.FromSeconds(20))
+                    Thread.Sleep(100);
+            }
+            return s_catalog;
+        }
+
+        [Fact]
+        public void CatalogCacheFindsObjectsAndTheirColumns()
+        {
+            var catalog = Catalog();
+            Assert.Contains("SYSTEM.T13_ORDERS", catalog.AllObjects());
+            Assert.Contains("SYS.PROCEDURES", catalog.AllObjects());
+            Assert.Equal(new[] { "ID", "CUSTOMER" }, catalog.GetRowNames("system.t13_orders"));
+            Assert.Equal(new[] { "ID", "CUSTOMER" }, catalog.GetRowNames("T13_ORDERS"));
+            Assert.Null(catalog.GetRowNames("OTHER.T13_ORDERS"));
+            Assert.Equal("SYSTEM.T13_ORDERS", catalog.FindSimilarTo("t13_ordrs", 1).Single());
+        }
+
+        [Fact]
+        public void IntelliSenseOffersTheColumnsOfTheTableAfterFrom()
+        {
+            Catalog();
+            var view = HanaStandIn.OpenView("select 1 from dummy;\nselect  from t13_order_items;\n", 28);
+            Assert.Equal(new[] { "ORDER_ID", "ITEM", "QUANTITY" }, new IntelliSenseHandler().FindColumnNamesAtCaret(view, false));
+        }
+
+        [Fact]
+        public void SnippetsAreInstalledIntoTheUsersSnippetFolders()
+        {
+            string profile = Path.Combine(Path.GetTempPath(), "hxe-snippets-" + Guid.NewGuid().ToString("N"));
+            string previous = Environment.GetEnvironmentVariable("USERPROFILE");
+            Environment.SetEnvironmentVariable("USERPROFILE", profile);
+            try
+            {
+                Assert.NotNull(CodeSnippetLoader.GetInstance());
+                string installed = Directory.GetFiles(Path.GetTempPath(), "*.snippet", SearchOption.AllDirectories)
+                    .Where(f => f.StartsWith(profile)).Select(f => f.Substring(profile.Length)).OrderBy(f => f).Aggregate("", (all, f) => all + f + "|");
+                Assert.Contains("Code Snippets" + Path.DirectorySeparatorChar + "HDBSQL" + Path.DirectorySeparatorChar + "HDBSQL" + Path.DirectorySeparatorChar + "selectfrom.snippet", installed);
+                Assert.Contains("Code Snippets" + Path.DirectorySeparatorChar + "JavaScript" + Path.DirectorySeparatorChar + "My Code Snippets" + Path.DirectorySeparatorChar + "hanaquery.snippet", installed);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("USERPROFILE", previous);
+                foreach (var dir in Directory.GetDirectories(Path.GetTempPath()).Where(d => d.StartsWith(profile)))
+                    Directory.Delete(dir, true);
+            }
+        }
+    }
+}
