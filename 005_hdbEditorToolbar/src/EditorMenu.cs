@@ -465,10 +465,10 @@ namespace hdbEditorToolbar
             errorHelper.ClearErrors();
             var lines = (IVsTextLines)HdbToolbarCommandsProvider.GlobalProvider().GetVsTextBuffer();
 
-            // Every CodeSense error marker from line 0 to the end of the buffer is removed, not
+            // Every compile error marker from line 0 to the end of the buffer is removed, not
             // just those set by the last run.
             lines.GetLastLineIndex(out int iEndLine, out int iEndPos);
-            lines.EnumMarkers(0, 0, iEndLine, iEndPos, (int)MARKERTYPE.MARKER_CODESENSE_ERROR, (uint)ENUMMARKERFLAGS.EM_CONTAINED, out IVsEnumLineMarkers pEnum1);
+            lines.EnumMarkers(0, 0, iEndLine, iEndPos, (int)MARKERTYPE.MARKER_COMPILE_ERROR, (uint)ENUMMARKERFLAGS.EM_CONTAINED, out IVsEnumLineMarkers pEnum1);
             while (true)
             {
                 // The enumerator ends when Next reports anything other than S_OK or returns no
