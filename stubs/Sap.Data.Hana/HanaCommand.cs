@@ -85,7 +85,7 @@ namespace Sap.Data.Hana
             }
             catch (Exception e) when (e is NpgsqlException || e is PostgresException)
             {
-                throw HanaException.From(e, sql);
+                throw HanaException.From(e, sql, new HanaConnectionStringBuilder(Connection.ConnectionString).UserName.ToUpperInvariant());
             }
         }
 

@@ -2,6 +2,7 @@
 // a message ending in HANA's "line N col M (at pos P)" where the server gives a position.
 using System;
 using System.Data.Common;
+using System.Text.RegularExpressions;
 using Npgsql;
 
 namespace Sap.Data.Hana
@@ -16,28 +17,44 @@ namespace Sap.Data.Hana
             NativeError = nativeError;
         }
 
-        internal static HanaException From(Exception e, string sql)
+        /// <summary>
+        /// HANA's error for a PostgreSQL one: HANA's code, and HANA's wording of what is wrong
+        /// with names folded as HANA keeps them; schema is the one an unqualified name is sought in.
+        /// </summary>
+        internal static HanaException From(Exception e, string sql, string schema = null)
         {
             if (e is HanaException hana)
                 return hana;
             if (!(e is PostgresException pg))
                 return new HanaException(-10709, "Connection failed (RTE:[89006] " + e.Message + ")", e);
             int code;
-            string text;
+            string text, detail = pg.MessageText;
+            Match name = Regex.Match(detail, "\"([^\"]*)\"");
+            string folded = name.Success ? Fold(name.Groups[1].Value) : detail;
             switch (pg.SqlState)
             {
-                case "42601": code = 257; text = "sql syntax error"; break;
-                case "42P01": code = 259; text = "invalid table name"; break;
-                case "42703": code = 260; text = "invalid column name"; break;
-                case "42P07": case "42710": case "42P06": code = 288; text = "cannot use duplicate table name"; break;
+                case "42601":
+                    code = 257; text = "sql syntax error";
+                    detail = name.Success ? "incorrect syntax near \"" + name.Groups[1].Value + "\"" : "incorrect syntax near \";\"";
+                    break;
+                case "42P01":
+                    code = 259; text = "invalid table name";
+                    int dot = folded.LastIndexOf('.');
+                    detail = " Could not find table/view " + folded.Substring(dot + 1) + " in schema " + (dot > 0 ? folded.Substring(0, dot) : schema);
+                    break;
+                case "42703":
+                    code = 260; text = "invalid column name";
+                    detail = name.Success ? folded : Fold(Regex.Match(detail, "column (\\S+) does not exist").Groups[1].Value);
+                    break;
+                case "42P07": case "42710": case "42P06": code = 288; text = "cannot use duplicate table name"; detail = folded; break;
                 case "42883": code = 328; text = "invalid name of function or procedure"; break;
-                case "3F000": code = 362; text = "invalid schema name"; break;
+                case "3F000": code = 362; text = "invalid schema name"; detail = folded; break;
                 case "42501": code = 258; text = "insufficient privilege"; break;
                 case "23505": code = 301; text = "unique constraint violated"; break;
                 case "28P01": code = 10; text = "authentication failed"; break;
                 default: code = 2; text = "general error"; break;
             }
-            string message = text + ": " + pg.MessageText;
+            string message = text + ": " + detail;
             if (pg.Position > 0 && sql != null)
             {
                 int pos = Math.Min(pg.Position - 1, sql.Length), line = 1, lineStart = 0;
@@ -47,5 +64,7 @@ namespace Sap.Data.Hana
             }
             return new HanaException(code, message, e);
         }
+
+        private static string Fold(string name) => name == name.ToLowerInvariant() ? name.ToUpperInvariant() : name;
     }
 }
