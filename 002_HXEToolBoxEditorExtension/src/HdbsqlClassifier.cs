@@ -159,6 +159,10 @@ namespace HXEToolBox.EditorExtension
         [BaseDefinition("HDBSQL")]
         [DisplayName("HDBSQL_Object")]
         internal static ClassificationTypeDefinition HANASql_ObjectDefinition;
+
+        [Export]
+        [Name("hdbSqlEditorClassifier")]
+        internal static ClassificationTypeDefinition HdbSqlEditorClassifierDefinition;
         #endregion
 
         #region HANASqlStringClassificationTypedefinition

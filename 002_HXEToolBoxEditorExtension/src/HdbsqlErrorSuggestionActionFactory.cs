@@ -139,7 +139,7 @@ namespace HXEToolBox.EditorExtension
         private static IEnumerable<ReplaceSpanSuggestedAction> ProduceSimilarObjectsSuggestions(string objectName, ITrackingSpan trackingSpan)
         {
             List<ReplaceSpanSuggestedAction> items = new List<ReplaceSpanSuggestedAction>();
-            List<string> similarObjects = HdbObjectsProvider.GetInstance().FindSimilarTo(objectName, MAXSUGGESTIONS);
+            List<string> similarObjects = hdbEditorToolbar.HdbObjectsProvider.GetInstance().FindSimilarTo(objectName, MAXSUGGESTIONS);
 
             foreach (var v in similarObjects)
             {

@@ -10,7 +10,6 @@ using Microsoft.VisualStudio.Shell;
 using Microsoft.VisualStudio.Shell.Interop;
 using Microsoft.VisualStudio.Language.Intellisense;
 
-using MSXML2;
 
 namespace HXEToolBox.EditorExtension
 {

@@ -3,6 +3,7 @@ using hdbEditorToolbar.Providers;
 using Microsoft.VisualStudio.Shell;
 using Microsoft.VisualStudio.Text.Editor;
 using Sap.Data.Hana;
+using VsHost;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -25,7 +26,7 @@ namespace HXEToolBox.Tests
                 s_package = new EditorMenuPackage();
                 EditorMenu.Initialize(s_package);
             }
-            var view = PlainTextView.Create(text, caret);
+            var view = PlainText.CreateView(text, caret);
             HdbsqlConnectionProvider.GetInstance().ActiveView = view;
             HdbToolbarCommandsProvider.GlobalProvider().UpdateCurrentTextView(view);
             HdbToolbarCommandsProvider.GlobalProvider().CurrentConnection = new HanaConnection(ConnectionString);

@@ -4,4 +4,6 @@ namespace System.Windows.Media
     public abstract class Geometry { }
 
     public abstract class Brush { }
+
+    public abstract class ImageSource { }
 }

@@ -8,15 +8,15 @@ using Microsoft.VisualStudio.Text.Editor;
 using Microsoft.VisualStudio.Text.Formatting;
 using Microsoft.VisualStudio.Utilities;
 
-namespace HXEToolBox.Tests
+// Stand-in for Visual Studio's editor, part of the host: a plain text buffer, its snapshot and
+// lines, and a text view with a caret over a fixed text. Members the extension's code does not
+// read answer null.
+namespace VsHost
 {
-    /// <summary>
-    /// A plain text view over a fixed text, standing in for Visual Studio's editor: a snapshot with
-    /// its lines, a buffer, and a caret. Members the tested code does not read answer null.
-    /// </summary>
-    static class PlainTextView
+    public static class PlainText
     {
-        sealed class Stand : RealProxy
+        /// <summary>Answers every call on an interface through one function of the member's name and arguments.</summary>
+        public sealed class Stand : RealProxy
         {
             readonly Func<string, object[], object> _answer;
 
@@ -36,7 +36,9 @@ namespace HXEToolBox.Tests
             }
         }
 
-        public static IWpfTextView Create(string text, int caret = 0)
+        public static ITextBuffer CreateBuffer(string text, IContentType contentType = null) => CreateView(text, 0, contentType).TextBuffer;
+
+        public static IWpfTextView CreateView(string text, int caret = 0, IContentType contentType = null)
         {
             var starts = new List<int> { 0 };
             for (int i = 0; i < text.Length; i++)
@@ -59,6 +61,8 @@ namespace HXEToolBox.Tests
                     case "GetLineFromLineNumber": return lines[(int)args[0]];
                     case "GetLineFromPosition": return lines[LineOf((int)args[0])];
                     case "GetLineNumberFromPosition": return LineOf((int)args[0]);
+                    case "get_ContentType": return contentType;
+                    case "CreateTrackingSpan": return TrackingSpan(snapshot, args[0] is Span tracked ? tracked : new Span((int)args[0], (int)args[1]));
                     case "GetText":
                         if (args.Length == 0) return text;
                         if (args.Length == 2) return text.Substring((int)args[0], (int)args[1]);
@@ -91,7 +95,7 @@ namespace HXEToolBox.Tests
                 }));
             }
             buffer = Stand.Of<ITextBuffer>((name, args) =>
-                name == "get_CurrentSnapshot" ? snapshot : name == "get_Properties" ? properties : (object)null);
+                name == "get_CurrentSnapshot" ? snapshot : name == "get_Properties" ? properties : name == "get_ContentType" ? contentType : (object)null);
             var caretLine = Stand.Of<ITextViewLine>((name, args) =>
                 name == "get_Start" ? lines[LineOf(caret)].Start : (object)null);
             var textCaret = Stand.Of<ITextCaret>((name, args) =>
@@ -104,6 +108,16 @@ namespace HXEToolBox.Tests
                 }
             });
             var viewLines = Stand.Of<IWpfTextViewLineCollection>((name, args) => null);
+            ITrackingSpan TrackingSpan(ITextSnapshot on, Span span) => Stand.Of<ITrackingSpan>((name, args) =>
+            {
+                switch (name)
+                {
+                    case "get_TextBuffer": return buffer;
+                    case "GetSpan": return new SnapshotSpan(on, span);
+                    case "GetText": return on.GetText(span);
+                    default: return null;
+                }
+            });
             return Stand.Of<IWpfTextView>((name, args) =>
             {
                 switch (name)
