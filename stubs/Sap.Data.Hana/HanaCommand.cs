@@ -48,7 +48,21 @@ namespace Sap.Data.Hana
 
         public override void Cancel() { }
 
-        public override void Prepare() => Run(c => { c.Prepare(); return 0; });
+        /// <summary>
+        /// Checks the statement as the server compiles it, names included: PostgreSQL checks some
+        /// statements (DDL) only when it runs them, so the statement runs in a transaction that is
+        /// rolled back.
+        /// </summary>
+        public override void Prepare() => Run(c =>
+        {
+            using (var transaction = Connection.Inner.BeginTransaction())
+            {
+                c.Transaction = transaction;
+                c.ExecuteNonQuery();
+                transaction.Rollback();
+            }
+            return 0;
+        });
 
         public override int ExecuteNonQuery() => Run(c =>
         {

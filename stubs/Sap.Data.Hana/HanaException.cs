@@ -55,9 +55,11 @@ namespace Sap.Data.Hana
                 default: code = 2; text = "general error"; break;
             }
             string message = text + ": " + detail;
-            if (pg.Position > 0 && sql != null)
+            // Where the server gives no position, the name it reports is looked for in the statement.
+            int at = pg.Position > 0 ? pg.Position - 1 : name.Success && sql != null ? sql.IndexOf(name.Groups[1].Value, StringComparison.OrdinalIgnoreCase) : -1;
+            if (at >= 0 && sql != null)
             {
-                int pos = Math.Min(pg.Position - 1, sql.Length), line = 1, lineStart = 0;
+                int pos = Math.Min(at, sql.Length), line = 1, lineStart = 0;
                 for (int i = 0; i < pos; i++)
                     if (sql[i] == '\n') { line++; lineStart = i + 1; }
                 message += $": line {line} col {pos - lineStart + 1} (at pos {pos + 1})";

@@ -1,10 +1,12 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
 using hdbEditorToolbar;
 using hdbEditorToolbar.HdbsqlAnalyzer;
+using HdbsqlSuggestedActionsSourceProvider = HXEToolBox.EditorExtension.HdbsqlSuggestedActionsSourceProvider;
 using Xunit;
 
 namespace HXEToolBox.Tests
@@ -18,7 +20,7 @@ namespace HXEToolBox.Tests
         {
             if (s_catalog == null)
             {
-                HanaStandIn.Execute("drop table if exists t13_orders; drop table if exists t13_order_items; create table t13_orders (id int, customer varchar(20)); create table t13_order_items (order_id int, item varchar(20), quantity int)");
+                HanaStandIn.Execute("drop table if exists t13_orders, t13_orders_1, t13_order_items; create table t13_orders (id int, customer varchar(20)); create table t13_orders_1 (id int); create table t13_order_items (order_id int, item varchar(20), quantity int)");
                 HanaStandIn.OpenView("select 1 from dummy;");
                 s_catalog = HdbObjectsProvider.GetInstance();
                 var clock = Stopwatch.StartNew();
@@ -46,6 +48,28 @@ namespace HXEToolBox.Tests
             Catalog();
             var view = HanaStandIn.OpenView("select 1 from dummy;\nselect  from t13_order_items;\n", 28);
             Assert.Equal(new[] { "ORDER_ID", "ITEM", "QUANTITY" }, new IntelliSenseHandler().FindColumnNamesAtCaret(view, false));
+        }
+
+        [Fact]
+        public void QuickFixesOfferKeywordsObjectsAndFreeNamesForTheServersError()
+        {
+            Catalog();
+            var names = HXEToolBox.EditorExtension.HdbObjectsProvider.GetInstance();
+            var clock = Stopwatch.StartNew();
+            while (!names.HasObject("T13_ORDERS_1", "TABLE") && clock.Elapsed < TimeSpan.FromSeconds(20))
+                Thread.Sleep(100);
+            var view = HanaStandIn.OpenView("selec * from dummy;\nselect * from t13_ordrs;\ncreate table t13_orders (id int);\nselect 1 from dummy;\n");
+            var source = new HdbsqlSuggestedActionsSourceProvider().CreateSuggestedActionsSource(view, view.TextBuffer);
+            List<string> Fixes(int line) => source.GetSuggestedActions(null, view.TextSnapshot.GetLineFromLineNumber(line).Extent, CancellationToken.None)
+                .SelectMany(set => set.Actions).Select(action => action.DisplayText).ToList();
+
+            Assert.Equal("SELECT", Fixes(0).First());
+            Assert.Equal("SYSTEM.T13_ORDERS", Fixes(1).First());
+            Assert.Equal(new[] { "t13_orders_2" }, Fixes(2));
+            Assert.Empty(Fixes(3));
+
+            var fix = source.GetSuggestedActions(null, view.TextSnapshot.GetLineFromLineNumber(1).Extent, CancellationToken.None).First().Actions.First();
+            Assert.False(fix.HasActionSets);
         }
 
         [Fact]

@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using HXEToolBox.EditorExtension;
+using HXEToolBox.EditorExtension.HdbsqlIntelliCompletion;
+using Microsoft.VisualStudio.Text;
+using VsHost;
+using Xunit;
+
+namespace HXEToolBox.Tests
+{
+    public class EditorTests
+    {
+        static readonly EditorHost Host = new EditorHost(typeof(HdbsqlKeywords).Assembly);
+
+        static ITextBuffer Open(string text) => PlainText.CreateBuffer(text, Host.ContentTypeOf("script.hdbsql"));
+
+        static List<string> Colours(ITextBuffer buffer, int lineNumber)
+        {
+            var line = buffer.CurrentSnapshot.GetLineFromLineNumber(lineNumber);
+            return Host.Classifiers(buffer).SelectMany(c => c.GetClassificationSpans(line.Extent))
+                .OrderBy(s => s.Span.Start.Position).Select(s => s.ClassificationType.Classification + " " + s.Span.GetText()).ToList();
+        }
+
+        [Fact]
+        public void HdbsqlFilesAreColouredByKind()
+        {
+            var buffer = Open("-- totals\nselect count(id) from system.orders where note = 'open';\n");
+            Assert.Equal("HDBSQL", buffer.ContentType.TypeName);
+            Assert.Null(Host.ContentTypeOf("script.sql"));
+
+            Assert.Equal(new[] { "HDBSQL_comments -- totals" }, Colours(buffer, 0));
+            var select = Colours(buffer, 1);
+            Assert.Contains("HDBSQL_Statement select", select);
+            Assert.Contains("HDBSQL_Functions count", select);
+            Assert.Contains("HDBSQL_Reserved_Words where", select);
+            Assert.Contains("HDBSQL_Object system.orders", select);
+            Assert.Contains("HDBSQL_Operator =", select);
+            Assert.Contains("HDBSQL_string 'open'", select);
+            Assert.DoesNotContain(select, c => c.EndsWith(" note") || c.EndsWith(" id"));
+        }
+
+        [Fact]
+        public void CompletionOffersTheGrammarsNextWordsTypedWordsAndKeywords()
+        {
+            var buffer = Open("select quantity from order_items;\nselect ");
+            Colours(buffer, 0);
+            var completions = Host.Completions(buffer, buffer.CurrentSnapshot.Length).ToList();
+
+            Assert.Equal(new[] { "top", "all", "distinct" }, completions.Take(3));
+            Assert.Contains("quantity", completions);
+            Assert.Contains("order_items", completions);
+            Assert.Contains("SUBSTRING", completions);
+            Assert.Equal(completions.Count, completions.Distinct(StringComparer.OrdinalIgnoreCase).Count());
+        }
+
+        [Fact]
+        public void GrammarFollowsTheStatementToItsNextWords()
+        {
+            Assert.Equal(new[] { "with", "select" }, HdbsqlCompletionSource.NextWords(new string[0]));
+            var afterTable = HdbsqlCompletionSource.NextWords("select a from t1".Split(' ')).ToList();
+            Assert.Contains("where", afterTable);
+            Assert.Contains("order", afterTable);
+            Assert.DoesNotContain("from", afterTable);
+            Assert.Equal(new[] { "by" }, HdbsqlCompletionSource.NextWords("select a from t1 order".Split(' ')).Take(1));
+            Assert.Empty(HdbsqlCompletionSource.NextWords("drop table t1".Split(' ')));
+        }
+
+        [Fact]
+        public void ErrorCodesAreLookedUp()
+        {
+            Assert.True(HdbsqlErrorLookupTable.ErrorCode(259, out var errors));
+            Assert.Equal(HdbsqlErrorCode.NO_259_ERR_SQL_INV_TABLE, Assert.Single(errors).ErrorCode);
+            Assert.Equal("ERR_SQL_INV_TABLE", errors[0].ErrorName);
+            Assert.True(HdbsqlErrorLookupTable.ErrorCode(0, out errors));
+            Assert.Equal(6, errors.Length);
+            Assert.False(HdbsqlErrorLookupTable.ErrorCode(22, out errors));
+            Assert.Null(errors);
+        }
+
+        [Fact]
+        public void SimilarStringsAreRankedByEditsIgnoringCase()
+        {
+            var keywords = new List<string> { "SELECT", "DELETE", "SET", "SELECTION" };
+            Assert.Equal(new[] { "SELECT", "SET" }, StringUtility.FindSimilarStringTo("selct", keywords, 2));
+            Assert.Equal(new[] { "SET", "SELECT", "DELETE", "SELECTION" }, StringUtility.FindSimilarStringTo("set", keywords, 10));
+            Assert.Null(StringUtility.FindSimilarStringTo("x", null, 3));
+        }
+    }
+}
