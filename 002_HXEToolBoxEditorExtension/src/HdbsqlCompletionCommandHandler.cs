@@ -47,7 +47,7 @@ namespace HXEToolBox.EditorExtension
 				: char.MinValue;
 
 			bool commitKey = editorCommand && (nCmdID == (uint)VSConstants.VSStd2KCmdID.RETURN || nCmdID == (uint)VSConstants.VSStd2KCmdID.TAB);
-			if ((commitKey || (typedChar != char.MinValue && !IsWordChar(typedChar))) && m_session != null && !m_session.IsDismissed)
+			if ((commitKey || (typedChar != char.MinValue && !HdbsqlIntelliCompletion.HdbsqlCompletionSource.IsWordChar(typedChar))) && m_session != null && !m_session.IsDismissed)
 			{
 				if (commitKey && m_session.SelectedCompletionSet.SelectionStatus.IsSelected)
 				{
@@ -59,7 +59,7 @@ namespace HXEToolBox.EditorExtension
 
 			int result = m_nextCommandHandler.Exec(ref pguidCmdGroup, nCmdID, nCmdexecopt, pvaIn, pvaOut);
 
-			if (typedChar != char.MinValue && IsWordChar(typedChar))
+			if (typedChar != char.MinValue && HdbsqlIntelliCompletion.HdbsqlCompletionSource.IsWordChar(typedChar))
 			{
 				if (m_session == null || m_session.IsDismissed)
 					TriggerCompletion();
@@ -72,11 +72,6 @@ namespace HXEToolBox.EditorExtension
 			}
 			UpdateWordExtents();
 			return result;
-		}
-
-		private static bool IsWordChar(char c)
-		{
-			return char.IsLetterOrDigit(c) || c == '_' || c == '.';
 		}
 
 		private void TriggerCompletion()

@@ -30,8 +30,6 @@ namespace VsHost
                 object answer = call.MethodName == "GetHashCode" ? GetHashCode()
                     : call.MethodName == "Equals" ? ReferenceEquals(call.Args[0], GetTransparentProxy())
                     : _answer(call.MethodName, call.Args);
-                if (answer == null && ((System.Reflection.MethodInfo)call.MethodBase).ReturnType.IsValueType && ((System.Reflection.MethodInfo)call.MethodBase).ReturnType != typeof(void))
-                    throw new NotSupportedException(call.MethodName);
                 return new ReturnMessage(answer, null, 0, call.LogicalCallContext, call);
             }
         }

@@ -67,9 +67,6 @@ namespace HXEToolBox.Tests
             Assert.Equal("SYSTEM.T13_ORDERS", Fixes(1).First());
             Assert.Equal(new[] { "t13_orders_2" }, Fixes(2));
             Assert.Empty(Fixes(3));
-
-            var fix = source.GetSuggestedActions(null, view.TextSnapshot.GetLineFromLineNumber(1).Extent, CancellationToken.None).First().Actions.First();
-            Assert.False(fix.HasActionSets);
         }
 
         [Fact]

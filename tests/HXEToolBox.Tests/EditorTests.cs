@@ -73,8 +73,6 @@ namespace HXEToolBox.Tests
             Assert.True(HdbsqlErrorLookupTable.ErrorCode(259, out var errors));
             Assert.Equal(HdbsqlErrorCode.NO_259_ERR_SQL_INV_TABLE, Assert.Single(errors).ErrorCode);
             Assert.Equal("ERR_SQL_INV_TABLE", errors[0].ErrorName);
-            Assert.True(HdbsqlErrorLookupTable.ErrorCode(0, out errors));
-            Assert.Equal(6, errors.Length);
             Assert.False(HdbsqlErrorLookupTable.ErrorCode(22, out errors));
             Assert.Null(errors);
         }

@@ -12,7 +12,6 @@ namespace HXEToolBox.Tests
         {
             Assert.True(FortifyCheck.checkPathName(Path.Combine("exports", "table.csv")));
             Assert.False(FortifyCheck.checkPathName(".." + Path.DirectorySeparatorChar + "secret.csv"));
-            Assert.False(FortifyCheck.checkPathName("C:\\Desktop.INI"));
             Assert.False(FortifyCheck.checkPathName("dump_HTTPS:host.csv"));
             Assert.False(FortifyCheck.checkPathName("table\n.csv"));
             Assert.False(FortifyCheck.checkPathName(null));

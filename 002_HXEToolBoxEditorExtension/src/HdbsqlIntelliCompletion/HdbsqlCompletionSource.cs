@@ -150,7 +150,8 @@ namespace HXEToolBox.EditorExtension.HdbsqlIntelliCompletion
 			return leaves;
 		}
 
-		private static bool IsWordChar(char c)
+		/// <summary>A character that belongs to a word being completed; a dot joins a schema to its object.</summary>
+		internal static bool IsWordChar(char c)
 		{
 			return char.IsLetterOrDigit(c) || c == '_' || c == '.';
 		}
