@@ -89,6 +89,7 @@ namespace HXEToolBox.EditorExtension
 
             _instance = this;
 
+            m_buffer.Changed += MultiLineComment;
         }
 
         private void MultiLineComment(object sender, TextContentChangedEventArgs e)
@@ -105,6 +106,7 @@ namespace HXEToolBox.EditorExtension
 
             ITextSnapshotLine line = snapshot.GetLineFromLineNumber(lineNum);
 
+            int delimiters = m_leftComment.Count + m_rightComment.Count;
             if (change.NewText.Length > 0)
             {
 
@@ -113,7 +115,7 @@ namespace HXEToolBox.EditorExtension
                 //adding comments
                 if (change.NewText[0].Equals('*'))
                 {
-                    if (pos < line.End - 1 && snapshot.GetText(Span.FromBounds(pos, pos + 1)).Equals("/"))
+                    if (pos < line.End - 1 && snapshot.GetText(Span.FromBounds(pos + 1, pos + 2)).Equals("/"))
                     {
                         m_rightComment.Add((lineNum));
                     }
@@ -124,7 +126,7 @@ namespace HXEToolBox.EditorExtension
                 }
                 else if (change.NewText[0].Equals('/'))
                 {
-                    if (pos < line.End - 1 && snapshot.GetText(Span.FromBounds(pos, pos + 1)).Equals("*"))
+                    if (pos < line.End - 1 && snapshot.GetText(Span.FromBounds(pos + 1, pos + 2)).Equals("*"))
                     {
                         m_leftComment.Add((lineNum));
                     }
@@ -164,13 +166,16 @@ namespace HXEToolBox.EditorExtension
                     }
                 }
             }
+            // A delimiter added or removed changes the colouring from its line on.
+            if (delimiters != m_leftComment.Count + m_rightComment.Count)
+                ClassificationChanged?.Invoke(this, new ClassificationChangedEventArgs(new SnapshotSpan(snapshot, Span.FromBounds(line.Start, snapshot.Length))));
         }
 
         // A line is inside a block comment when no closer lies between the nearest opener at or
-        // above it and the line itself. When only openers exist, every line counts as inside.
+        // above it and the line itself. When only openers exist, every line below one counts as inside.
         private bool InsideComment(int lineNum)
         {
-            if (m_rightComment.Count == 0 && m_leftComment.Count == 0) return false;
+            if (m_leftComment.GetViewBetween(0, lineNum).Count == 0) return false;
             if (m_rightComment.Count == 0) return true;
 
             int closestLeft = m_leftComment.GetViewBetween(0, lineNum).Max;
@@ -206,6 +211,11 @@ namespace HXEToolBox.EditorExtension
             //collect current text of line
             string current = span.GetText();
 
+            if (InsideComment(snapshotChunks.GetLineNumberFromPosition(span.Start)))
+            {
+                classifications.Add(new ClassificationSpan(span, _classificationTypeRegistry.GetClassificationType("HDBSQL_comments")));
+                return classifications;
+            }
 
             int index;
             // A "--" anywhere in the span colours everything from it to the end of its line as a

@@ -42,6 +42,30 @@ namespace HXEToolBox.Tests
         }
 
         [Fact]
+        public void TypedBlockCommentColoursTheLinesBetweenItsDelimiters()
+        {
+            var buffer = Open("select a\n from t1\n where b = 1\n and c = 2;\nselect d;");
+            var changedFrom = new List<int>();
+            foreach (var classifier in Host.Classifiers(buffer))
+                classifier.ClassificationChanged += (sender, e) => changedFrom.Add(e.ChangeSpan.Start.GetContainingLine().LineNumber);
+            int opener = buffer.CurrentSnapshot.GetLineFromLineNumber(1).Start;
+            buffer.Insert(opener, "*");
+            buffer.Insert(opener, "/");
+            int closer = buffer.CurrentSnapshot.GetLineFromLineNumber(3).End;
+            buffer.Insert(closer, "*");
+            buffer.Insert(closer + 1, "/");
+
+            Assert.Equal(new[] { 1, 3 }, changedFrom);
+            Assert.Equal(new[] { "HDBSQL_comments  where b = 1" }, Colours(buffer, 2));
+            Assert.Contains("HDBSQL_Statement select", Colours(buffer, 0));
+            Assert.Contains("HDBSQL_Statement select", Colours(buffer, 4));
+
+            buffer.Delete(new Span(opener, 1));
+            Assert.Equal(new[] { 1, 3, 1 }, changedFrom);
+            Assert.Contains("HDBSQL_Reserved_Words where", Colours(buffer, 2));
+        }
+
+        [Fact]
         public void CompletionOffersTheGrammarsNextWordsTypedWordsAndKeywords()
         {
             var buffer = Open("select quantity from order_items;\nselect ");
