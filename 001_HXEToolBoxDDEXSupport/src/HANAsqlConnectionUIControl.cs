@@ -252,7 +252,7 @@ namespace HXEToolBox.DDEXSupport {
 		private void dataSourceComboBox_SelectedIndexChanged(object sender, System.EventArgs e) {
 			// The server name is re-read from the newly chosen ODBC source rather than kept from
 			// the previous one.
-			this.Site.Reset(HANAsqlConnectionProperties.DataSourceNameKey);
+			this.Site.Reset(HANAsqlConnectionProperties.ServerNameKey);
 			UpdateNameServerInfo();
         }
 

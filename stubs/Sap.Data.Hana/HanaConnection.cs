@@ -71,9 +71,28 @@ namespace Sap.Data.Hana
 
         protected override DbCommand CreateDbCommand() => CreateCommand();
 
-        public override DataTable GetSchema() => Inner.GetSchema();
-        public override DataTable GetSchema(string collectionName) => Inner.GetSchema(collectionName);
-        public override DataTable GetSchema(string collectionName, string[] restrictionValues) => Inner.GetSchema(collectionName, restrictionValues);
+        public override DataTable GetSchema() => GetSchema("MetaDataCollections");
+        public override DataTable GetSchema(string collectionName) => GetSchema(collectionName, null);
+
+        /// <summary>
+        /// PostgreSQL's ADO.NET collections with names as HANA keeps them: an all-upper-case
+        /// restriction is looked up folded to lower case, and lower-case names come back upper case.
+        /// </summary>
+        public override DataTable GetSchema(string collectionName, string[] restrictionValues)
+        {
+            string[] restrictions = restrictionValues == null ? null
+                : Array.ConvertAll(restrictionValues, r => r != null && r == r.ToUpperInvariant() ? r.ToLowerInvariant() : r);
+            DataTable table = Inner.GetSchema(collectionName, restrictions);
+            foreach (DataColumn column in table.Columns)
+                column.ColumnName = column.ColumnName.ToUpperInvariant();
+            foreach (DataRow row in table.Rows)
+                foreach (DataColumn column in table.Columns)
+                    if (row[column] is string name && (column.ColumnName.EndsWith("NAME") || column.ColumnName.EndsWith("SCHEMA")))
+                        row[column] = Fold(name);
+            return table;
+        }
+
+        private static string Fold(string name) => name == name.ToLowerInvariant() ? name.ToUpperInvariant() : name;
 
         protected override void Dispose(bool disposing)
         {

@@ -3,6 +3,7 @@
 // connection. Column names that PostgreSQL gives folded to lower case are given folded to upper
 // case, as HANA does.
 using System;
+using System.Data;
 using System.Collections;
 using System.Collections.Generic;
 using System.Data.Common;
@@ -78,6 +79,21 @@ namespace Sap.Data.Hana
         public override string GetName(int ordinal) => Current.Names[ordinal];
         public override string GetDataTypeName(int ordinal) => Current.TypeNames[ordinal];
         public override Type GetFieldType(int ordinal) => Current.Types[ordinal];
+
+        /// <summary>The columns of the current result: name, ordinal and type (what DataTable.Load reads).</summary>
+        public override DataTable GetSchemaTable()
+        {
+            var schema = new DataTable("SchemaTable");
+            schema.Columns.Add("ColumnName", typeof(string));
+            schema.Columns.Add("ColumnOrdinal", typeof(int));
+            schema.Columns.Add("DataType", typeof(Type));
+            schema.Columns.Add("ColumnSize", typeof(int)).DefaultValue = -1;
+            foreach (string flag in new[] { "AllowDBNull", "IsKey", "IsUnique", "IsLong", "IsReadOnly", "IsAutoIncrement", "IsRowVersion", "IsExpression", "IsHidden" })
+                schema.Columns.Add(flag, typeof(bool)).DefaultValue = flag == "AllowDBNull";
+            for (int i = 0; i < FieldCount; i++)
+                schema.Rows.Add(Current.Names[i], i, Current.Types[i]);
+            return schema;
+        }
 
         public override int GetOrdinal(string name)
         {
