@@ -4,10 +4,6 @@ using Newtonsoft.Json;
 
 namespace HXEToolBox.SQLScriptDebugger.ServerProtocolMessages
 {
-    /// <summary>
-    /// fromFrame, toFrame and includeScopes are not serialized, so the request goes out with empty
-    /// arguments.
-    /// </summary>
     public class RequestBacktrace : Request
     {
         public int fromFrame;
@@ -34,6 +30,9 @@ namespace HXEToolBox.SQLScriptDebugger.ServerProtocolMessages
         private void AddArguments()
         {
             this.arguments = new Dictionary<string, object>();
+            this.arguments.Add(ProtocolConstants.INCLUDE_SCOPES, this.includeScopes);
+            this.arguments.Add(ProtocolConstants.FROM_FRAME, this.fromFrame);
+            this.arguments.Add(ProtocolConstants.TO_FRAME, this.toFrame);
         }
 
     }

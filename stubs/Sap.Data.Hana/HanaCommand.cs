@@ -64,7 +64,9 @@ namespace Sap.Data.Hana
             return 0;
         });
 
-        public override int ExecuteNonQuery() => Run(c =>
+        public override int ExecuteNonQuery() => DebugServer.TryExecute(this, Execute, out int result) ? result : Execute();
+
+        private int Execute() => Run(c =>
         {
             if (!_parameters.Cast<HanaParameter>().Any(p => p.Direction != ParameterDirection.Input))
                 return c.ExecuteNonQuery();

@@ -15,7 +15,7 @@ namespace VsHost
 {
     public static class PlainText
     {
-        /// <summary>Answers every call on an interface through one function of the member's name and arguments.</summary>
+        /// <summary>Answers every call on an interface through one function of the member's name and arguments; it gives out and ref arguments by setting them in the array.</summary>
         public sealed class Stand : RealProxy
         {
             readonly Func<string, object[], object> _answer;
@@ -27,10 +27,11 @@ namespace VsHost
             public override IMessage Invoke(IMessage msg)
             {
                 var call = (IMethodCallMessage)msg;
+                object[] args = call.Args;
                 object answer = call.MethodName == "GetHashCode" ? GetHashCode()
-                    : call.MethodName == "Equals" ? ReferenceEquals(call.Args[0], GetTransparentProxy())
-                    : _answer(call.MethodName, call.Args);
-                return new ReturnMessage(answer, null, 0, call.LogicalCallContext, call);
+                    : call.MethodName == "Equals" ? ReferenceEquals(args[0], GetTransparentProxy())
+                    : _answer(call.MethodName, args);
+                return new ReturnMessage(answer, args, args.Length, call.LogicalCallContext, call);
             }
         }
 

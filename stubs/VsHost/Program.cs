@@ -6,6 +6,11 @@
 //                                              Tables/SYSTEM/ORDERS), and the script it writes
 //   connect [BOX=TEXT ...]                     the Add Connection panel; BOX=TEXT types into a box
 //                                              and closes the form when it is shown
+//   debug SCHEMA.PROC FILE "CONNECTION STRING" LINE... [NAME=VALUE...] [watch=EXPRESSION]
+//                                              a debug session of the procedure, whose script is
+//                                              FILE, with breakpoints at the lines; NAME=VALUE
+//                                              answers the argument dialog; each stop prints the
+//                                              line, the frame, its locals and the watch, and goes on
 using System;
 using System.IO;
 using System.Linq;
@@ -30,7 +35,9 @@ namespace VsHost
                 return Script(args[1], args[2], args[3]);
             if (args.Length >= 1 && args[0] == "connect")
                 return Connect(args.Skip(1).ToArray());
-            Console.Error.WriteLine("usage: VsHost open FILE.hdbsql | explore \"CONNECTION STRING\" | script \"CONNECTION STRING\" COMMAND NODE | connect [BOX=TEXT ...]");
+            if (args.Length >= 5 && args[0] == "debug")
+                return Debug(args[1], args[2], args[3], args.Skip(4).ToArray());
+            Console.Error.WriteLine("usage: VsHost open FILE.hdbsql | explore \"CONNECTION STRING\" | script \"CONNECTION STRING\" COMMAND NODE | connect [BOX=TEXT ...] | debug SCHEMA.PROC FILE \"CONNECTION STRING\" LINE... [NAME=VALUE...] [watch=EXPRESSION]");
             return 2;
         }
 
@@ -61,6 +68,30 @@ namespace VsHost
             Console.WriteLine(script + ":");
             Console.Write(File.ReadAllText(script));
             return 0;
+        }
+
+        private static int Debug(string procedure, string file, string connectionString, string[] options)
+        {
+            // The engine that the extension's launch names (VsDebugTargetInfo.clsidCustom).
+            var debugger = new Debugger(new Guid("{150D46C8-D8A4-401A-A29A-397E5EDFB61F}"));
+            string watch = options.Where(o => o.StartsWith("watch=")).Select(o => o.Substring(6)).LastOrDefault();
+            foreach (string option in options.Where(o => o.Contains('=') && !o.StartsWith("watch=")))
+                debugger.Arguments[option.Split('=')[0]] = option.Substring(option.IndexOf('=') + 1);
+            debugger.OnStop = stop =>
+            {
+                Console.WriteLine($"stopped at line {stop.Line} of {stop.File} ({stop.Cause}) in {stop.Frame}");
+                foreach (var local in stop.Locals)
+                    Console.WriteLine($"  {local.Key} = {local.Value}");
+                if (watch != null)
+                    Console.WriteLine($"  watch {watch} = {stop.Evaluate(watch)}");
+                return null;
+            };
+            debugger.Launch(procedure, file, connectionString, options.Where(o => o.All(char.IsDigit)).Select(int.Parse));
+            bool ended = debugger.Ended.Wait(TimeSpan.FromSeconds(60));
+            foreach (string output in debugger.Output)
+                Console.Write(output);
+            Console.WriteLine(ended ? "session ended" : "session did not end");
+            return ended ? 0 : 1;
         }
 
         private static int Connect(string[] typed)

@@ -13,6 +13,12 @@ CREATE OR REPLACE FUNCTION sys.session_context(key text) RETURNS varchar
     LANGUAGE sql STABLE AS $$ SELECT CASE upper(key) WHEN 'CONN_ID' THEN pg_backend_pid()::varchar
                                                      WHEN 'APPLICATIONUSER' THEN session_user::varchar END $$;
 
+-- The name HANA gives a PostgreSQL type.
+CREATE OR REPLACE FUNCTION sys.hana_type(type_name text) RETURNS varchar
+    LANGUAGE sql IMMUTABLE AS $$ SELECT CASE type_name WHEN 'character varying' THEN 'VARCHAR' WHEN 'character' THEN 'CHAR'
+        WHEN 'text' THEN 'NCLOB' WHEN 'numeric' THEN 'DECIMAL' WHEN 'double precision' THEN 'DOUBLE' WHEN 'bytea' THEN 'VARBINARY'
+        WHEN 'timestamp without time zone' THEN 'TIMESTAMP' ELSE upper(type_name) END $$;
+
 CREATE OR REPLACE VIEW sys.dummy AS SELECT 'X'::varchar AS dummy;
 
 CREATE OR REPLACE VIEW sys.schemas AS
@@ -44,7 +50,7 @@ CREATE OR REPLACE VIEW sys.procedures AS
 CREATE OR REPLACE VIEW sys.procedure_parameters AS
     SELECT sys.hana_name(n.nspname) AS schema_name, sys.hana_name(p.proname) AS procedure_name,
            sys.hana_name(coalesce(p.proargnames[a.position], '')) AS parameter_name,
-           upper(format_type(a.type_oid, NULL))::varchar AS data_type_name,
+           sys.hana_type(format_type(a.type_oid, NULL)) AS data_type_name,
            CASE coalesce(p.proargmodes[a.position], 'i') WHEN 'o' THEN 'OUT' WHEN 'b' THEN 'INOUT' ELSE 'IN' END::varchar AS parameter_type,
            a.position::int AS position
     FROM pg_proc p JOIN pg_namespace n ON n.oid = p.pronamespace
@@ -73,7 +79,7 @@ CREATE OR REPLACE VIEW sys.function_parameters AS
     SELECT f.schema_name, f.function_name, f.function_oid, a.position::int AS position,
            sys.hana_name(coalesce(p.proargnames[a.position], '')) AS parameter_name,
            CASE coalesce(p.proargmodes[a.position], 'i') WHEN 'o' THEN 'OUT' WHEN 't' THEN 'OUT' ELSE 'IN' END::varchar AS parameter_type,
-           a.type_oid::int AS data_type_id, upper(format_type(a.type_oid, NULL))::varchar AS data_type_name
+           a.type_oid::int AS data_type_id, sys.hana_type(format_type(a.type_oid, NULL)) AS data_type_name
     FROM sys.functions f JOIN pg_proc p ON p.oid = f.function_oid
     CROSS JOIN LATERAL unnest(coalesce(p.proallargtypes, p.proargtypes::oid[])) WITH ORDINALITY AS a(type_oid, position);
 
@@ -93,7 +99,7 @@ CREATE OR REPLACE VIEW sys.synonyms AS
 
 CREATE OR REPLACE VIEW sys.view_columns AS
     SELECT sys.hana_name(c.table_schema) AS schema_name, sys.hana_name(c.table_name) AS view_name,
-           sys.hana_name(c.column_name) AS column_name, upper(c.data_type)::varchar AS data_type_name,
+           sys.hana_name(c.column_name) AS column_name, sys.hana_type(c.data_type) AS data_type_name,
            coalesce(c.character_maximum_length, c.numeric_precision)::int AS length,
            CASE c.is_nullable WHEN 'YES' THEN 'TRUE' ELSE 'FALSE' END::varchar AS is_nullable, NULL::varchar AS comments
     FROM information_schema.columns c JOIN information_schema.views v ON v.table_schema = c.table_schema AND v.table_name = c.table_name;
