@@ -13,6 +13,7 @@ using Google.Apis.Services;
 using Google.Apis.CloudResourceManager.v1;
 using Google.Apis.CloudResourceManager.v1.Data;
 using System.IO;
+using Operation = Google.Apis.Compute.v1.Data.Operation;
 
 //Deploy manager use Google API
 //https://developers.google.com/resources/api-libraries/documentation/compute/v1/csharp/latest/

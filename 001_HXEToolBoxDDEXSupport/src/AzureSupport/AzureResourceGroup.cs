@@ -1,0 +1,9 @@
+using System;
+
+namespace HXEToolBox.DDEXSupport.AzureSupport
+{
+    public class AzureResourceGroup
+    {
+        public String Name { get; set; }
+    }
+}
