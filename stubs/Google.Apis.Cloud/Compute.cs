@@ -1,8 +1,8 @@
 // Stand-in for the Google Cloud client library Compute.v1: zones, and the instances' list, read
 // and metadata update, as REST calls on the served Google.Apis base classes.
 using System.Collections.Generic;
+using Google.Apis.Cloud;
 using Google.Apis.Compute.v1.Data;
-using Google.Apis.Discovery;
 using Google.Apis.Requests;
 using Google.Apis.Services;
 using Google.Apis.Util;
@@ -27,41 +27,6 @@ namespace Google.Apis.Compute.v1
         public virtual InstancesResource Instances { get; }
     }
 
-    /// <summary>A request on a path of a project, such as projects/{project}/zones.</summary>
-    public abstract class ComputeRequest<TResponse> : ClientServiceRequest<TResponse>
-    {
-        private readonly string _method, _httpMethod, _path;
-        private readonly object _body;
-
-        protected ComputeRequest(IClientService service, string method, string httpMethod, string path, object body = null) : base(service)
-        {
-            _method = method;
-            _httpMethod = httpMethod;
-            _path = path;
-            _body = body;
-            InitParameters();
-        }
-
-        [RequestParameter("project", RequestParameterType.Path)]
-        public virtual string Project { get; set; }
-
-        public override string MethodName => _method;
-        public override string HttpMethod => _httpMethod;
-        public override string RestPath => _path;
-
-        protected override object GetBody() => _body;
-
-        protected override void InitParameters()
-        {
-            base.InitParameters();
-            foreach (string name in new[] { "project", "zone", "instance" })
-                if (_path.Contains("{" + name + "}"))
-                    RequestParameters.Add(name, new Parameter { Name = name, IsRequired = true, ParameterType = "path" });
-            if (_httpMethod == "GET" && !_path.EndsWith("}"))
-                RequestParameters.Add("pageToken", new Parameter { Name = "pageToken", IsRequired = false, ParameterType = "query" });
-        }
-    }
-
     public class ZonesResource
     {
         private readonly IClientService _service;
@@ -70,7 +35,7 @@ namespace Google.Apis.Compute.v1
 
         public virtual ListRequest List(string project) => new ListRequest(_service) { Project = project };
 
-        public class ListRequest : ComputeRequest<ZoneList>
+        public class ListRequest : ProjectRequest<ZoneList>
         {
             public ListRequest(IClientService service) : base(service, "list", "GET", "projects/{project}/zones") { }
 
@@ -92,7 +57,7 @@ namespace Google.Apis.Compute.v1
         public virtual SetMetadataRequest SetMetadata(Metadata body, string project, string zone, string instance)
             => new SetMetadataRequest(_service, body) { Project = project, Zone = zone, Instance = instance };
 
-        public class ListRequest : ComputeRequest<InstanceList>
+        public class ListRequest : ProjectRequest<InstanceList>
         {
             public ListRequest(IClientService service) : base(service, "list", "GET", "projects/{project}/zones/{zone}/instances") { }
 
@@ -103,7 +68,7 @@ namespace Google.Apis.Compute.v1
             public virtual string PageToken { get; set; }
         }
 
-        public class GetRequest : ComputeRequest<Instance>
+        public class GetRequest : ProjectRequest<Instance>
         {
             public GetRequest(IClientService service) : base(service, "get", "GET", "projects/{project}/zones/{zone}/instances/{instance}") { }
 
@@ -114,7 +79,7 @@ namespace Google.Apis.Compute.v1
             public virtual string Instance { get; set; }
         }
 
-        public class SetMetadataRequest : ComputeRequest<Operation>
+        public class SetMetadataRequest : ProjectRequest<Operation>
         {
             public SetMetadataRequest(IClientService service, Metadata body) : base(service, "setMetadata", "POST", "projects/{project}/zones/{zone}/instances/{instance}/setMetadata", body) { }
 

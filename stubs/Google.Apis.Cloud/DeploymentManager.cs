@@ -1,8 +1,8 @@
 // Stand-in for the Google Cloud client library DeploymentManager.v2: a project's deployments
 // inserted, listed and deleted, as REST calls on the served Google.Apis base classes.
 using System.Collections.Generic;
+using Google.Apis.Cloud;
 using Google.Apis.DeploymentManager.v2.Data;
-using Google.Apis.Discovery;
 using Google.Apis.Requests;
 using Google.Apis.Services;
 using Google.Apis.Util;
@@ -38,67 +38,25 @@ namespace Google.Apis.DeploymentManager.v2
 
         public virtual DeleteRequest Delete(string project, string deployment) => new DeleteRequest(_service) { Project = project, Deployment = deployment };
 
-        public abstract class DeploymentRequest<TResponse> : ClientServiceRequest<TResponse>
+        public class InsertRequest : ProjectRequest<Operation>
         {
-            protected DeploymentRequest(IClientService service) : base(service) => InitParameters();
-
-            [RequestParameter("project", RequestParameterType.Path)]
-            public virtual string Project { get; set; }
-
-            protected override void InitParameters()
-            {
-                base.InitParameters();
-                RequestParameters.Add("project", new Parameter { Name = "project", IsRequired = true, ParameterType = "path" });
-            }
+            public InsertRequest(IClientService service, Deployment body) : base(service, "insert", "POST", Path, body) { }
         }
 
-        public class InsertRequest : DeploymentRequest<Operation>
+        public class ListRequest : ProjectRequest<DeploymentsListResponse>
         {
-            private readonly Deployment _body;
-
-            public InsertRequest(IClientService service, Deployment body) : base(service) => _body = body;
-
-            public override string MethodName => "insert";
-            public override string HttpMethod => "POST";
-            public override string RestPath => Path;
-
-            protected override object GetBody() => _body;
-        }
-
-        public class ListRequest : DeploymentRequest<DeploymentsListResponse>
-        {
-            public ListRequest(IClientService service) : base(service) { }
+            public ListRequest(IClientService service) : base(service, "list", "GET", Path) { }
 
             [RequestParameter("pageToken", RequestParameterType.Query)]
             public virtual string PageToken { get; set; }
-
-            public override string MethodName => "list";
-            public override string HttpMethod => "GET";
-            public override string RestPath => Path;
-
-            protected override void InitParameters()
-            {
-                base.InitParameters();
-                RequestParameters.Add("pageToken", new Parameter { Name = "pageToken", IsRequired = false, ParameterType = "query" });
-            }
         }
 
-        public class DeleteRequest : DeploymentRequest<Operation>
+        public class DeleteRequest : ProjectRequest<Operation>
         {
-            public DeleteRequest(IClientService service) : base(service) { }
+            public DeleteRequest(IClientService service) : base(service, "delete", "DELETE", Path + "/{deployment}") { }
 
             [RequestParameter("deployment", RequestParameterType.Path)]
             public virtual string Deployment { get; set; }
-
-            public override string MethodName => "delete";
-            public override string HttpMethod => "DELETE";
-            public override string RestPath => Path + "/{deployment}";
-
-            protected override void InitParameters()
-            {
-                base.InitParameters();
-                RequestParameters.Add("deployment", new Parameter { Name = "deployment", IsRequired = true, ParameterType = "path" });
-            }
         }
     }
 }

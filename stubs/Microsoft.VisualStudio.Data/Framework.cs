@@ -80,9 +80,9 @@ namespace Microsoft.VisualStudio.Data.Framework
 
     public class DataViewMenuCommand : MenuCommand
     {
-        public DataViewMenuCommand(int itemId, CommandID commandId, EventHandler handler) : base(handler, commandId) => ItemId = itemId;
-
-        public int ItemId { get; }
+        public DataViewMenuCommand(int itemId, CommandID commandId, EventHandler handler) : base(handler, commandId)
+        {
+        }
     }
 }
 
@@ -108,8 +108,6 @@ namespace Microsoft.VisualStudio.Data.Framework.AdoDotNet
             Connection.Open();
             return true;
         }
-
-        public void Close() => Connection.Close();
     }
 
     /// <summary>Connection string properties by keyword; an absent keyword reads as null.</summary>

@@ -75,8 +75,6 @@ namespace Microsoft.VisualStudio.Data.Services.SupportEntities
         void Initialize(object providerObject);
 
         bool Open(bool doPromptCheck);
-
-        void Close();
     }
 
     /// <summary>The properties of a connection string, by keyword.</summary>

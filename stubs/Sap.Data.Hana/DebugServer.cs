@@ -45,7 +45,7 @@ namespace Sap.Data.Hana
             {
                 string json = debug.Groups[1].Value.Replace("''", "'").Trim();
                 JObject request = (JObject)(json.StartsWith("[") ? JArray.Parse(json)[0] : JObject.Parse(json));
-                JObject reply = Answer(command.Connection.Inner.ProcessID, request);
+                JObject reply = Answer(command.Connection.Inner, request);
                 command.Parameters.Cast<HanaParameter>().First(p => p.Direction != ParameterDirection.Input).Value = "[" + reply.ToString(Newtonsoft.Json.Formatting.None) + "]";
                 return true;
             }
@@ -59,7 +59,7 @@ namespace Sap.Data.Hana
             return true;
         }
 
-        private static JObject Answer(int connection, JObject request)
+        private static JObject Answer(NpgsqlConnection connection, JObject request)
         {
             string command = (string)request["command"];
             JObject arguments = request["arguments"] as JObject ?? new JObject();
@@ -132,7 +132,9 @@ namespace Sap.Data.Hana
                     {
                         ["handle"] = i + 1,
                         ["language"] = resource["language"],
-                        ["status"] = new JObject { ["code"] = 0 },
+                        ["status"] = Exists(connection, (string)resource["resourceIdentifier"]["namespace"], (string)resource["resourceIdentifier"]["name"])
+                            ? new JObject { ["code"] = 0 }
+                            : new JObject { ["code"] = 1, ["message"] = "could not find procedure " + resource["resourceIdentifier"]["namespace"] + "." + resource["resourceIdentifier"]["name"] },
                         ["resourceIdentifier"] = new JObject { ["id"] = i + 1, ["namespace"] = resource["resourceIdentifier"]["namespace"], ["name"] = resource["resourceIdentifier"]["name"], ["version"] = 1 },
                     }));
                     break;
@@ -205,10 +207,20 @@ namespace Sap.Data.Hana
             ["body"] = body,
         });
 
+        private static bool Exists(NpgsqlConnection connection, string schema, string name)
+        {
+            using (var catalog = new NpgsqlCommand("SELECT 1 FROM sys.procedures WHERE schema_name = @s AND procedure_name = @p", connection))
+            {
+                catalog.Parameters.AddWithValue("s", HanaException.Fold(schema));
+                catalog.Parameters.AddWithValue("p", HanaException.Fold(name));
+                return catalog.ExecuteScalar() != null;
+            }
+        }
+
         /// <summary>Runs a procedure's CALL under the debugger: stops at lines, then runs it on PostgreSQL.</summary>
         private static int Debug(Session session, NpgsqlConnection connection, string schema, string name, List<string> values, Func<int> run)
         {
-            var resource = new JObject { ["namespace"] = Fold(schema), ["name"] = Fold(name), ["id"] = 1, ["version"] = 1 };
+            var resource = new JObject { ["namespace"] = HanaException.Fold(schema), ["name"] = HanaException.Fold(name), ["id"] = 1, ["version"] = 1 };
             var variables = new JArray();
             int lines;
             using (var catalog = new NpgsqlCommand("SELECT parameter_name, data_type_name FROM sys.procedure_parameters WHERE schema_name = @s AND procedure_name = @p ORDER BY position;"
@@ -280,7 +292,5 @@ namespace Sap.Data.Hana
                 .Select(v => v.ToUpperInvariant() == "NULL" ? null : v.EndsWith("'") ? v.Substring(v.IndexOf('\'') + 1, v.Length - v.IndexOf('\'') - 2).Replace("''", "'") : v)
                 .ToList();
         }
-
-        private static string Fold(string name) => name == name.ToLowerInvariant() ? name.ToUpperInvariant() : name;
     }
 }

@@ -88,11 +88,9 @@ namespace Sap.Data.Hana
             foreach (DataRow row in table.Rows)
                 foreach (DataColumn column in table.Columns)
                     if (row[column] is string name && (column.ColumnName.EndsWith("NAME") || column.ColumnName.EndsWith("SCHEMA")))
-                        row[column] = Fold(name);
+                        row[column] = HanaException.Fold(name);
             return table;
         }
-
-        private static string Fold(string name) => name == name.ToLowerInvariant() ? name.ToUpperInvariant() : name;
 
         protected override void Dispose(bool disposing)
         {

@@ -36,7 +36,7 @@ namespace Sap.Data.Hana
                     for (int i = 0; i < inner.FieldCount; i++)
                     {
                         string name = inner.GetName(i);
-                        result.Names[i] = name == name.ToLowerInvariant() ? name.ToUpperInvariant() : name;
+                        result.Names[i] = HanaException.Fold(name);
                         result.TypeNames[i] = inner.GetDataTypeName(i).ToUpperInvariant();
                         result.Types[i] = inner.GetFieldType(i);
                     }

@@ -67,6 +67,7 @@ namespace Sap.Data.Hana
             return new HanaException(code, message, e);
         }
 
-        private static string Fold(string name) => name == name.ToLowerInvariant() ? name.ToUpperInvariant() : name;
+        /// <summary>A name as HANA keeps it: one PostgreSQL stores in lower case comes back in upper case.</summary>
+        internal static string Fold(string name) => name == name.ToLowerInvariant() ? name.ToUpperInvariant() : name;
     }
 }

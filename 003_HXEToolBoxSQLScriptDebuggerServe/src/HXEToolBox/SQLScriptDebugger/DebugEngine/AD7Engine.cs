@@ -170,8 +170,6 @@ namespace HXEToolBox.SQLScriptDebugger.DebugEngine
 
         internal string Procedure => _procedure;
 
-        internal bool Started => _started;
-
         /// <summary>
         /// The debuggee stopped at a line: its frames come from the backtrace, and the debugger
         /// hears of a breakpoint hit or of a finished step.
