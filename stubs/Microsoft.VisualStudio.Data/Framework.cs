@@ -7,7 +7,7 @@ using System.Data.Common;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
-using System.Xml.Linq;
+using Microsoft.VisualStudio.Data.Core;
 using Microsoft.VisualStudio.Data.Services;
 using Microsoft.VisualStudio.Data.Services.SupportEntities;
 
@@ -41,25 +41,34 @@ namespace Microsoft.VisualStudio.Data.Framework
         protected abstract bool AreEquivalent(IVsDataConnectionProperties connectionProperties1, IVsDataConnectionProperties connectionProperties2);
     }
 
-    /// <summary>Loads an embedded XML resource of the provider's assembly.</summary>
-    public class DataObjectSupport : IVsDataObjectSupport
+    /// <summary>The provider's support XML: the managed resource of that name in the provider's assembly.</summary>
+    public abstract class DataSupport : IVsDataSupport
     {
-        public DataObjectSupport(string resourceName, Assembly assembly) => Definition = Load(resourceName, assembly);
+        private readonly string _resourceName;
+        private readonly Assembly _assembly;
 
-        public XElement Definition { get; }
-
-        internal static XElement Load(string resourceName, Assembly assembly)
+        protected DataSupport(string resourceName, Assembly assembly)
         {
-            using (Stream stream = assembly.GetManifestResourceStream(resourceName))
-                return XElement.Load(stream ?? throw new ArgumentException("no resource " + resourceName, nameof(resourceName)));
+            _resourceName = resourceName;
+            _assembly = assembly;
+        }
+
+        public virtual Stream OpenSupportStream()
+            => _assembly.GetManifestResourceStream(_resourceName) ?? throw new ArgumentException("no resource " + _resourceName, "resourceName");
+    }
+
+    public class DataObjectSupport : DataSupport, IVsDataObjectSupport
+    {
+        public DataObjectSupport(string resourceName, Assembly assembly) : base(resourceName, assembly)
+        {
         }
     }
 
-    public class DataViewSupport : IVsDataViewSupport
+    public class DataViewSupport : DataSupport, IVsDataViewSupport
     {
-        public DataViewSupport(string resourceName, Assembly assembly) => Definition = DataObjectSupport.Load(resourceName, assembly);
-
-        public XElement Definition { get; }
+        public DataViewSupport(string resourceName, Assembly assembly) : base(resourceName, assembly)
+        {
+        }
     }
 
     /// <summary>The tree that a command runs on.</summary>

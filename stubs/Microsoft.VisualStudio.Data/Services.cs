@@ -2,6 +2,7 @@
 // Explorer connection services, with only the members the parts call.
 using System;
 using System.Collections.Generic;
+using Microsoft.VisualStudio.Data.Core;
 using Microsoft.VisualStudio.Data.Services.SupportEntities;
 
 namespace Microsoft.VisualStudio.Data.Services
@@ -63,6 +64,15 @@ namespace Microsoft.VisualStudio.Data.Services
     }
 }
 
+namespace Microsoft.VisualStudio.Data.Core
+{
+    /// <summary>Supplies a stream of support XML.</summary>
+    public interface IVsDataSupport
+    {
+        System.IO.Stream OpenSupportStream();
+    }
+}
+
 namespace Microsoft.VisualStudio.Data.Services.SupportEntities
 {
     /// <summary>Opens and holds the provider's ADO.NET connection.</summary>
@@ -111,16 +121,14 @@ namespace Microsoft.VisualStudio.Data.Services.SupportEntities
         object this[string propertyName] { get; }
     }
 
-    /// <summary>The embedded XML that names the provider's object types (Types/Type/Services).</summary>
-    public interface IVsDataObjectSupport
+    /// <summary>The XML that names the provider's object types (DataObjectSupport.xsd).</summary>
+    public interface IVsDataObjectSupport : IVsDataSupport
     {
-        System.Xml.Linq.XElement Definition { get; }
     }
 
-    /// <summary>The embedded XML that lays out the provider's tree and its commands (Views, CommandBindings).</summary>
-    public interface IVsDataViewSupport
+    /// <summary>The XML that lays out the provider's tree and binds its commands (DataViewSupport.xsd).</summary>
+    public interface IVsDataViewSupport : IVsDataSupport
     {
-        System.Xml.Linq.XElement Definition { get; }
     }
 
     public interface IVsDataObjectSelector

@@ -7,6 +7,7 @@ using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
 using System.Xml.Linq;
+using Microsoft.VisualStudio.Data.Core;
 using Microsoft.VisualStudio.Data.Framework;
 using Microsoft.VisualStudio.Data.Services;
 using Microsoft.VisualStudio.Data.Services.SupportEntities;
@@ -17,12 +18,16 @@ using Sap.Data.Hana;
 // It creates the provider's objects through the factory service that the provider's package offers,
 // lays out the tree that the provider's view support describes, selects each node's objects through
 // the selector that the object support names, and runs the commands the view support binds to a node.
+// It reads the support XML that the provider's support objects open, in DDEX's schemas
+// (DataObjectSupport.xsd, DataViewSupport.xsd): only the elements this provider uses.
 namespace VsHost
 {
     public sealed class DataExplorer : IVsDataExplorerConnection, IVsDataConnection, IVsDataViewHierarchy
     {
         private readonly DataProviderObjectFactory _factory;
         private readonly IVsDataConnectionSupport _support;
+        private static readonly XNamespace O = "http://schemas.microsoft.com/VisualStudio/2007/07/Data/DataObjectSupport";
+        private static readonly XNamespace V = "http://schemas.microsoft.com/VisualStudio/2007/07/Data/DataViewSupport";
         private readonly XElement _objects, _view;
         private readonly List<Node> _nodes = new List<Node>();
 
@@ -35,9 +40,15 @@ namespace VsHost
             // The provider's registered ADO.NET client (InvariantName Sap.Data.Hana).
             _support.Initialize(new HanaConnection());
             _support.ConnectionString = connectionString;
-            _objects = ((IVsDataObjectSupport)_factory.CreateObject(typeof(IVsDataObjectSupport))).Definition;
-            _view = ((IVsDataViewSupport)_factory.CreateObject(typeof(IVsDataViewSupport))).Definition;
-            Root = NewNode(null, ((DbConnection)_support.ProviderObject).DataSource, null, _view.Descendants("ConnectionNode").First(), null);
+            _objects = Load(_factory.CreateObject(typeof(IVsDataObjectSupport)));
+            _view = Load(_factory.CreateObject(typeof(IVsDataViewSupport)));
+            Root = NewNode(null, ((DbConnection)_support.ProviderObject).DataSource, null, _view.Descendants(V + "ConnectionNode").First(), null);
+        }
+
+        private static XElement Load(object support)
+        {
+            using (Stream stream = ((IVsDataSupport)support).OpenSupportStream())
+                return XElement.Load(stream);
         }
 
         public T CreateObject<T>() => (T)_factory.CreateObject(typeof(T));
@@ -69,32 +80,38 @@ namespace VsHost
             return node;
         }
 
-        /// <summary>The node's children: its folders, and the objects its selections select.</summary>
+        /// <summary>
+        /// The node's children: its static nodes, and a selection node for each object its selections
+        /// select, with the object's identifier parts read from the selected row.
+        /// </summary>
         public IEnumerable<Node> Children(Node node)
         {
-            foreach (XElement child in node.Definition.Elements("Children").Elements())
+            foreach (XElement child in node.Definition.Elements(V + "Children").Elements())
             {
-                if (child.Name == "StaticNode")
+                if (child.Name == V + "StaticNode")
                 {
-                    yield return NewNode(node, (string)child.Attribute("caption"), null, child, null);
+                    yield return NewNode(node, (string)child.Element(V + "DisplayName"), null, child, null);
                     continue;
                 }
                 string type = (string)child.Attribute("type");
-                XElement objectType = _objects.Descendants("Type").Single(t => (string)t.Attribute("name") == type);
-                var selector = (IVsDataObjectSelector)Activator.CreateInstance(_factory.GetType().Assembly.GetType((string)objectType.Attribute("selector")), (IVsDataConnection)this);
+                XElement objectType = _objects.Descendants(O + "Type").Single(t => (string)t.Attribute("name") == type);
+                XElement service = objectType.Descendants(O + "Service").Single(s => (string)s.Attribute("type") == "IVsDataObjectSelector");
+                var selector = (IVsDataObjectSelector)Activator.CreateInstance(_factory.GetType().Assembly.GetType((string)service.Attribute("implementationType")), (IVsDataConnection)this);
                 object[] restrictions = ((string)child.Attribute("restrictions"))?.Split(',').Select(r => Restriction(node, r)).ToArray();
-                using (IVsDataReader reader = selector.SelectObjects(type, restrictions, null, new object[] { (string)objectType.Attribute("parameter") }))
+                object[] parameters = service.Descendants(O + "Parameter").Select(p => (object)(string)p.Attribute("value")).ToArray();
+                XElement selectionNode = child.Element(V + "SelectionNode");
+                using (IVsDataReader reader = selector.SelectObjects(type, restrictions, null, parameters))
                 {
                     var rows = new List<Dictionary<string, object>>();
                     while (reader.Read())
-                        rows.Add(Enumerable.Range(0, reader.ItemCount).Select(reader.GetName).ToDictionary(n => n, n => reader.GetItem(n)));
+                        rows.Add(objectType.Element(O + "Identifier").Elements(O + "Part").ToDictionary(p => (string)p.Attribute("name"), p => reader.GetItem((string)p.Attribute("itemName"))));
                     foreach (var row in rows)
-                        yield return NewNode(node, Regex.Replace((string)child.Attribute("caption"), @"\{(\w+)\}", m => row[m.Groups[1].Value].ToString()), type, child, row);
+                        yield return NewNode(node, Regex.Replace((string)selectionNode.Element(V + "DisplayName"), @"\{(\w+)\}", m => row[m.Groups[1].Value].ToString()), type, selectionNode, row);
                 }
             }
         }
 
-        // "null", a literal, or {Type.COLUMN} of the nearest node of that type at or above this one.
+        // "null", a literal, or {Type.Part}: an identifier part of the nearest node of that type at or above this one.
         private static object Restriction(Node node, string restriction)
         {
             Match reference = Regex.Match(restriction, @"^\{(\w+)\.(\w+)\}$");
@@ -108,11 +125,11 @@ namespace VsHost
             return null;
         }
 
-        /// <summary>The node at a path of captions below the connection node, e.g. Tables/SYSTEM/ORDERS.</summary>
+        /// <summary>The node at a path of captions below the connection node, e.g. Tables/SYSTEM/ORDERS; "" is the connection node.</summary>
         public Node Find(string path)
         {
             Node node = Root;
-            foreach (string caption in path.Split('/'))
+            foreach (string caption in path.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
                 node = Children(node).FirstOrDefault(c => c.Caption == caption) ?? throw new ArgumentException("no node " + caption + " under " + node.Caption);
             return node;
         }
@@ -120,14 +137,13 @@ namespace VsHost
         /// <summary>Runs a command that the view support binds to the node, as its context menu does.</summary>
         public void Run(string command, Node node)
         {
-            if (!((string)node.Definition.Attribute("commands") ?? "").Split(' ').Contains(command))
-                throw new ArgumentException(node.Caption + " offers " + node.Definition.Attribute("commands")?.Value);
-            XElement bindings = _view.Element("CommandBindings");
-            XElement binding = bindings.Elements().Single(b => (string)b.Attribute("name") == command);
-            var provider = (DataViewCommandProvider)Activator.CreateInstance(_factory.GetType().Assembly.GetType((string)bindings.Attribute("handler")), true);
+            var bindings = node.Definition.Elements(V + "CommandBindings").Elements(V + "CommandBinding").ToList();
+            XElement binding = bindings.FirstOrDefault(b => (string)b.Attribute("name") == command)
+                ?? throw new ArgumentException(node.Caption + " offers " + string.Join(" ", bindings.Select(b => (string)b.Attribute("name"))));
+            var provider = (DataViewCommandProvider)Activator.CreateInstance(_factory.GetType().Assembly.GetType((string)binding.Attribute("handler")), true);
             provider.Site = this;
-            var id = new CommandID(new Guid((string)bindings.Attribute("guid")), Convert.ToInt32((string)binding.Attribute("cmdid"), 16));
-            object[] parameters = binding.Attribute("parameter") == null ? null : new object[] { (string)binding.Attribute("parameter") };
+            var id = new CommandID(new Guid((string)binding.Attribute("guid")), (int)binding.Attribute("cmdid"));
+            object[] parameters = binding.Elements(V + "Parameter").Select(p => (object)(string)p.Attribute("value")).ToArray();
             provider.GetCommand(node.ItemId, id, parameters).Invoke();
         }
 

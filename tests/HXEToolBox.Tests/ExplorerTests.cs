@@ -67,6 +67,7 @@ namespace HXEToolBox.Tests
             Assert.Equal("ALTER TABLE \"D2_SHOP\".\"ITEMS\" DROP (\"NAME\") ;", ScriptOf("DropColumn", "Tables/D2_SHOP/ITEMS/Columns/NAME"));
             Assert.Equal("RENAME COLUMN \"D2_SHOP\".\"ITEMS\".\"NAME\" TO \"NEW_COLUMN_NAME\";", ScriptOf("Rename", "Tables/D2_SHOP/ITEMS/Columns/NAME"));
             Assert.Equal("DROP PROCEDURE D2_SHOP.ADD_ITEM ;", ScriptOf("DropProcedure", "Procedures/D2_SHOP.ADD_ITEM"));
+            Assert.Equal("CREATE SCHEMA \"MYSCHEMA\" ;", ScriptOf("CreateSchema", ""));
             Assert.Throws<ArgumentException>(() => _explorer.Script("DropTable", "Views/D2_SHOP/ITEM_NAMES"));
         }
 
