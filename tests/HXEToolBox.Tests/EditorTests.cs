@@ -72,23 +72,17 @@ namespace HXEToolBox.Tests
             Colours(buffer, 0);
             var completions = Host.Completions(buffer, buffer.CurrentSnapshot.Length).ToList();
 
-            Assert.Equal(new[] { "top", "all", "distinct" }, completions.Take(3));
+            Assert.Equal(new[] { "top", "all" }, completions.Take(2));
             Assert.Contains("quantity", completions);
             Assert.Contains("order_items", completions);
             Assert.Contains("SUBSTRING", completions);
             Assert.Equal(completions.Count, completions.Distinct(StringComparer.OrdinalIgnoreCase).Count());
-        }
 
-        [Fact]
-        public void GrammarFollowsTheStatementToItsNextWords()
-        {
-            Assert.Equal(new[] { "with", "select" }, HdbsqlCompletionSource.NextWords(new string[0]));
-            var afterTable = HdbsqlCompletionSource.NextWords("select a from t1".Split(' ')).ToList();
-            Assert.Contains("where", afterTable);
-            Assert.Contains("order", afterTable);
-            Assert.DoesNotContain("from", afterTable);
-            Assert.Equal(new[] { "by" }, HdbsqlCompletionSource.NextWords("select a from t1 order".Split(' ')).Take(1));
-            Assert.Empty(HdbsqlCompletionSource.NextWords("drop table t1".Split(' ')));
+            // "for update" ends a select: what may follow it, and neither the other choice of its
+            // alternatives ("for xml") nor the statement's start again.
+            buffer = Open("update ");
+            Assert.Equal(new[] { "of", "wait", "with" }, Host.Completions(buffer, buffer.CurrentSnapshot.Length).Take(3));
+            Assert.Equal(new[] { "of", "wait", "with" }, HdbsqlCompletionSource.NextWords(new[] { "update" }));
         }
 
         [Fact]

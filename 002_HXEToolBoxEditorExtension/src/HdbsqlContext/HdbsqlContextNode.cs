@@ -779,12 +779,11 @@ namespace HXEToolBox.EditorExtension.HdbsqlContext
             if (HasVitalNodes(contexts))
                 return contexts;
             // While only optional nodes have been found, each ancestor in turn adds what may
-            // follow. The hint passed is always this node, matched by reference. In the direct
-            // parent it marks the position to continue from. In higher ancestors it is not among
-            // the children, so their scan starts from the first child. The climb ends at the root,
-            // whose parent is null, even if nothing non-optional was found.
+            // follow. The hint passed is the ancestor's child on the way up, matched by reference,
+            // so each ancestor continues after that child. The climb ends at the root, whose
+            // parent is null, even if nothing non-optional was found.
             for (HdbsqlContextNode p = this; p.Parent() != null && !HasVitalNodes(contexts); p = p.Parent())
-                contexts.AddRange(p.Parent().FindAvailableChildContexts(this));
+                contexts.AddRange(p.Parent().FindAvailableChildContexts(p));
             return contexts;
 
 
@@ -829,7 +828,8 @@ namespace HXEToolBox.EditorExtension.HdbsqlContext
         /// <summary>
         /// Lists the children that may come next in this rule. Nothing is returned for DUMMY nodes.
         /// Without a hint, it starts after the last non-optional child already visited. With a
-        /// hint, it starts after the child that is the same object as the hint. Note that
+        /// hint, it starts after the child that is the same object as the hint, or after the run of
+        /// alternatives that hint is one of. Note that
         /// ALTERNATIVE and DUPLICATE count as non-optional here, just like VITAL.
         /// </summary>
         public IEnumerable<HdbsqlContextNode> FindAvailableChildContexts(HdbsqlContextNode hint = null)
@@ -873,6 +873,10 @@ namespace HXEToolBox.EditorExtension.HdbsqlContext
                     if (m_list.ElementAt(i) == hint)
                     {
                         leftVitalNodeIndex = i;
+                        // A chosen alternative is followed by what comes after its run of
+                        // alternatives, not by the other choices.
+                        while (hint.m_style.Equals(ContextNodeStyle.ALTERNATIVE) && leftVitalNodeIndex + 1 < m_list.Count() && m_list.ElementAt(leftVitalNodeIndex + 1).m_style.Equals(ContextNodeStyle.ALTERNATIVE))
+                            leftVitalNodeIndex++;
                         break;
                     }
 

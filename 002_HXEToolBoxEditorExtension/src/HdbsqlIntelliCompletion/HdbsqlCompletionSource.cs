@@ -60,94 +60,30 @@ namespace HXEToolBox.EditorExtension.HdbsqlIntelliCompletion
 		}
 
 		/// <summary>
-		/// Follows the tokens of a statement through the grammar from its start and gives the words
-		/// that may follow them. A token that is no word the grammar expects there stands for a name
-		/// where it expects one; when the tokens find no way through the grammar, nothing is given.
+		/// Follows the tokens of a statement from its start through the grammar's own completion API
+		/// and gives the words that may follow them. A token is looked up (Travel with IsToken) among
+		/// what may come next and marked as typed; a token that is no word there fills the first of
+		/// them that takes a name. When a token finds no place in the grammar, nothing is given.
 		/// </summary>
 		internal static IEnumerable<string> NextWords(IList<string> tokens)
 		{
-			var expected = new List<HdbsqlContextNode>();
-			int budget = 10000;
-			Walk(FirstLeaves(HdbsqlContextNode.DefaultContext()), tokens, 0, expected, ref budget);
-			return expected.Where(n => !IsName(n)).Select(n => n.GetTipText()).Distinct(StringComparer.OrdinalIgnoreCase);
+			IEnumerable<HdbsqlContextNode> next = HdbsqlContextNode.DefaultContext().FindAvailableVitalChildrenContexts();
+			foreach (string token in tokens)
+			{
+				HdbsqlContextNode node = next.SelectMany(n => HdbsqlContextNode.IsToken(n, token) ? new[] { n } : n.Travel(token, HdbsqlContextNode.IsToken)).FirstOrDefault()
+					?? next.FirstOrDefault(IsName);
+				if (node == null)
+					return Enumerable.Empty<string>();
+				node.SetVisited();
+				next = node.Parent().FindAvailableVitalChildrenContexts(node).ToList();
+			}
+			return next.Where(n => !IsName(n)).Select(n => n.GetTipText()).Distinct(StringComparer.OrdinalIgnoreCase);
 		}
 
-		/// <summary>
-		/// Adds to found what may follow the tokens on every way through the grammar, trying at most
-		/// budget steps.
-		/// </summary>
-		private static void Walk(List<HdbsqlContextNode> expected, IList<string> tokens, int index, List<HdbsqlContextNode> found, ref int budget)
+		/// <summary>A rule that has no word of its own (its tip text is its name) and stands for a name or a value.</summary>
+		private static bool IsName(HdbsqlContextNode node)
 		{
-			if (index == tokens.Count)
-			{
-				found.AddRange(expected);
-				return;
-			}
-			var words = expected.Where(n => !IsName(n) && HdbsqlContextNode.IsToken(n, tokens[index])).ToList();
-			foreach (HdbsqlContextNode leaf in words.Count > 0 ? words : expected.Where(IsName))
-			{
-				if (--budget < 0)
-					return;
-				Walk(Following(leaf), tokens, index + 1, found, ref budget);
-			}
-		}
-
-		/// <summary>A leaf that stands for a name (an identifier or a value) rather than a word.</summary>
-		private static bool IsName(HdbsqlContextNode leaf)
-		{
-			return leaf.GetTipText() == leaf.GetDescription();
-		}
-
-		/// <summary>The leaves a node may begin with: through its optional children up to the first required one, and through every choice of a run of alternatives.</summary>
-		private static List<HdbsqlContextNode> FirstLeaves(HdbsqlContextNode node)
-		{
-			var leaves = new List<HdbsqlContextNode>();
-			AddFirstLeaves(node, leaves, new HashSet<HdbsqlContext.HdbsqlContext>());
-			return leaves;
-		}
-
-		private static void AddFirstLeaves(HdbsqlContextNode node, List<HdbsqlContextNode> leaves, HashSet<HdbsqlContext.HdbsqlContext> expanding)
-		{
-			if (node.IsLeafNode())
-			{
-				leaves.Add(node);
-				return;
-			}
-			if (!expanding.Add(node.Context()))
-				return;
-			var children = node.ContextList.ToList();
-			for (int i = 0; i < children.Count; i++)
-			{
-				AddFirstLeaves(children[i], leaves, expanding);
-				if (children[i].m_style == ContextNodeStyle.ALTERNATIVE && i + 1 < children.Count && children[i + 1].m_style == ContextNodeStyle.ALTERNATIVE)
-					continue;
-				if (children[i].m_style != ContextNodeStyle.OPTIONAL)
-					break;
-			}
-			expanding.Remove(node.Context());
-		}
-
-		/// <summary>The leaves that may come after a leaf: what follows it in its rule, and, while all that may be left out, what follows the rule in its own parent.</summary>
-		private static List<HdbsqlContextNode> Following(HdbsqlContextNode leaf)
-		{
-			var leaves = new List<HdbsqlContextNode>();
-			for (HdbsqlContextNode node = leaf; node.Parent() != null; node = node.Parent())
-			{
-				var siblings = node.Parent().ContextList.ToList();
-				int next = siblings.FindIndex(n => ReferenceEquals(n, node)) + 1;
-				if (node.m_style == ContextNodeStyle.ALTERNATIVE)
-					while (next < siblings.Count && siblings[next].m_style == ContextNodeStyle.ALTERNATIVE)
-						next++;
-				if (node.m_style == ContextNodeStyle.DUPLICATE)
-					leaves.AddRange(FirstLeaves(node));
-				for (; next < siblings.Count; next++)
-				{
-					leaves.AddRange(FirstLeaves(siblings[next]));
-					if (siblings[next].m_style == ContextNodeStyle.VITAL || siblings[next].m_style == ContextNodeStyle.ALTERNATIVE)
-						return leaves;
-				}
-			}
-			return leaves;
+			return node.GetTipText() == node.GetDescription();
 		}
 
 		/// <summary>A character that belongs to a word being completed; a dot joins a schema to its object.</summary>
