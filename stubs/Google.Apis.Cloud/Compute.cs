@@ -183,10 +183,5 @@ namespace Google.Apis.Compute.v1.Data
 
     public class Operation
     {
-        [JsonProperty("name")]
-        public virtual string Name { get; set; }
-
-        [JsonProperty("status")]
-        public virtual string Status { get; set; }
     }
 }

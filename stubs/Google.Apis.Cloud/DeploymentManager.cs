@@ -98,9 +98,6 @@ namespace Google.Apis.DeploymentManager.v2.Data
 
     public class Operation
     {
-        [JsonProperty("name")]
-        public virtual string Name { get; set; }
-
         [JsonProperty("status")]
         public virtual string Status { get; set; }
 

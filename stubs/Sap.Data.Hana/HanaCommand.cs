@@ -17,8 +17,6 @@ namespace Sap.Data.Hana
     {
         private readonly HanaParameterCollection _parameters = new HanaParameterCollection();
 
-        public HanaCommand() { }
-
         public HanaCommand(string commandText, HanaConnection connection)
         {
             CommandText = commandText;

@@ -71,9 +71,6 @@ namespace Sap.Data.Hana
 
         protected override DbCommand CreateDbCommand() => CreateCommand();
 
-        public override DataTable GetSchema() => GetSchema("MetaDataCollections");
-        public override DataTable GetSchema(string collectionName) => GetSchema(collectionName, null);
-
         /// <summary>
         /// PostgreSQL's ADO.NET collections with names as HANA keeps them: an all-upper-case
         /// restriction is looked up folded to lower case, and lower-case names come back upper case.

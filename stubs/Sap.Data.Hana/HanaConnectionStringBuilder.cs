@@ -9,23 +9,11 @@ namespace Sap.Data.Hana
 
         public HanaConnectionStringBuilder(string connectionString) { ConnectionString = connectionString; }
 
-        public string UserName
-        {
-            get => Get("UserName");
-            set => this["UserName"] = value;
-        }
+        public string UserName => Get("UserName");
 
-        public string Server
-        {
-            get => Get("Server");
-            set => this["Server"] = value;
-        }
+        public string Server => Get("Server");
 
-        public string Database
-        {
-            get => Get("Database");
-            set => this["Database"] = value;
-        }
+        public string Database => Get("Database");
 
         /// <summary>The keyword that a property of this builder is written under.</summary>
         public string GetKeyword(string propertyName) => propertyName == "DataSourceName" ? "DSN" : propertyName;

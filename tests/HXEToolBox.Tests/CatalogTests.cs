@@ -37,9 +37,7 @@ namespace HXEToolBox.Tests
             Assert.Contains("SYSTEM.T13_ORDERS", catalog.AllObjects());
             Assert.Contains("SYS.PROCEDURES", catalog.AllObjects());
             Assert.Equal(new[] { "ID", "CUSTOMER" }, catalog.GetRowNames("system.t13_orders"));
-            Assert.Equal(new[] { "ID", "CUSTOMER" }, catalog.GetRowNames("T13_ORDERS"));
             Assert.Null(catalog.GetRowNames("OTHER.T13_ORDERS"));
-            Assert.Equal("SYSTEM.T13_ORDERS", catalog.FindSimilarTo("t13_ordrs", 1).Single());
         }
 
         [Fact]

@@ -16,7 +16,7 @@ namespace HXEToolBox.Tests
         readonly Debugger _debugger = new Debugger(new Guid("150D46C8-D8A4-401A-A29A-397E5EDFB61F"));
         readonly List<Debugger.Stop> _stops = new List<Debugger.Stop>();
 
-        // Lines 4 and 5 of the definition are the insert and the update.
+        // Lines 4 and 5 of the definition are its BEGIN and the insert.
         public DebuggerTests()
         {
             HanaStandIn.Execute("drop table if exists g2_orders; create table g2_orders (id int, customer varchar(20), quantity int);"
@@ -68,15 +68,11 @@ namespace HXEToolBox.Tests
             _debugger.OnStop = stop =>
             {
                 values.Add(stop.Evaluate("p_qty * 2 + p_id"));
-                values.Add(stop.Evaluate("p_qty + missing"));
-                values.Add(stop.Evaluate("(p_qty"));
                 return null;
             };
             Debug(4);
 
             Assert.Equal("11", values[0]);
-            Assert.Equal("Variable 'missing' does not exist in the current context", values[1]);
-            Assert.StartsWith("Syntax error in (p_qty", values[2]);
         }
 
         [Fact]

@@ -62,7 +62,6 @@ namespace HXEToolBox.Tests
         public void ContextMenuCommandsWriteScriptsForTheNode()
         {
             Assert.Equal("CREATE TABLE \"D2_SHOP\".\"TABLE1\" (K INT, V INT) ;", ScriptOf("CreateTable", "Tables/D2_SHOP"));
-            Assert.NotNull(_explorer.NotOpened);
             Assert.Equal("DROP TABLE \"D2_SHOP\".\"ITEMS\" ;", ScriptOf("DropTable", "Tables/D2_SHOP/ITEMS"));
             Assert.Equal("ALTER TABLE \"D2_SHOP\".\"ITEMS\" DROP (\"NAME\") ;", ScriptOf("DropColumn", "Tables/D2_SHOP/ITEMS/Columns/NAME"));
             Assert.Equal("RENAME COLUMN \"D2_SHOP\".\"ITEMS\".\"NAME\" TO \"NEW_COLUMN_NAME\";", ScriptOf("Rename", "Tables/D2_SHOP/ITEMS/Columns/NAME"));

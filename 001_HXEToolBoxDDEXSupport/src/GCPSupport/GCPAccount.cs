@@ -3,6 +3,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Google.Apis.Auth;
 using Google.Apis.Auth.OAuth2;
+using Google.Apis.Util.Store;
 using Newtonsoft.Json.Linq;
 
 namespace HXEToolBox.DDEXSupport.GCPSupport
@@ -46,12 +47,12 @@ namespace HXEToolBox.DDEXSupport.GCPSupport
 
         /// <summary>
         /// Opens the browser to sign in; the signed-in account is added to the store under its
-        /// e-mail address.
+        /// e-mail address. No token is kept from an earlier sign-in, so each call signs in.
         /// </summary>
         public static async Task StartAddAccountFlowAsync()
         {
             string user = "account" + (GCPAccountsStore.Instance.AccountsList.Count + 1);
-            UserCredential credential = await GoogleWebAuthorizationBroker.AuthorizeAsync(ClientSecrets, Scopes, user, CancellationToken.None);
+            UserCredential credential = await GoogleWebAuthorizationBroker.AuthorizeAsync(ClientSecrets, Scopes, user, CancellationToken.None, new NullDataStore());
             GoogleJsonWebSignature.Payload identity = await GoogleJsonWebSignature.ValidateAsync(credential.Token.IdToken);
             GCPAccountsStore.Instance.AddAccount(new GCPAccount { Name = identity.Email, RefreshToken = credential.Token.RefreshToken });
         }
