@@ -170,6 +170,29 @@ namespace Microsoft.VisualStudio.Data.Framework.AdoDotNet
         }
     }
 
+    /// <summary>Selects the root object: one row of the ADO.NET connection's DataSource.</summary>
+    public class AdoDotNetRootObjectSelector : IVsDataObjectSelector
+    {
+        public AdoDotNetRootObjectSelector(IVsDataConnection connection) => Site = connection;
+
+        public IVsDataConnection Site { get; set; }
+
+        public IVsDataReader SelectObjects(string typeName, object[] restrictions, string[] properties, object[] parameters)
+        {
+            try
+            {
+                var table = new DataTable();
+                table.Columns.Add("DataSource");
+                table.Rows.Add(((DbConnection)Site.GetLockedProviderObject()).DataSource);
+                return new AdoDotNetTableReader(table);
+            }
+            finally
+            {
+                Site.UnlockProviderObject();
+            }
+        }
+    }
+
     public class AdoDotNetTableReader : IVsDataReader
     {
         private readonly DataTable _table;

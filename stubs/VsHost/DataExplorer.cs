@@ -42,7 +42,9 @@ namespace VsHost
             _support.ConnectionString = connectionString;
             _objects = Load(_factory.CreateObject(typeof(IVsDataObjectSupport)));
             _view = Load(_factory.CreateObject(typeof(IVsDataViewSupport)));
-            Root = NewNode(null, ((DbConnection)_support.ProviderObject).DataSource, null, _view.Descendants(V + "ConnectionNode").First(), null);
+            XElement connectionNode = _view.Descendants(V + "ConnectionNode").First();
+            Dictionary<string, object> root = Select(_objects.Element(O + "Types").Element(O + "RootType"), null).Single();
+            Root = NewNode(null, Regex.Replace((string)connectionNode.Element(V + "InitialDisplayName"), @"\{Root\.(\w+)\}", m => root[m.Groups[1].Value].ToString()), null, connectionNode, root);
         }
 
         private static XElement Load(object support)
@@ -95,19 +97,31 @@ namespace VsHost
                 }
                 string type = (string)child.Attribute("type");
                 XElement objectType = _objects.Descendants(O + "Type").Single(t => (string)t.Attribute("name") == type);
-                XElement service = objectType.Descendants(O + "Service").Single(s => (string)s.Attribute("type") == "IVsDataObjectSelector");
-                var selector = (IVsDataObjectSelector)Activator.CreateInstance(_factory.GetType().Assembly.GetType((string)service.Attribute("implementationType")), (IVsDataConnection)this);
                 object[] restrictions = ((string)child.Attribute("restrictions"))?.Split(',').Select(r => Restriction(node, r)).ToArray();
-                object[] parameters = service.Descendants(O + "Parameter").Select(p => (object)(string)p.Attribute("value")).ToArray();
                 XElement selectionNode = child.Element(V + "SelectionNode");
-                using (IVsDataReader reader = selector.SelectObjects(type, restrictions, null, parameters))
-                {
-                    var rows = new List<Dictionary<string, object>>();
-                    while (reader.Read())
-                        rows.Add(objectType.Element(O + "Identifier").Elements(O + "Part").ToDictionary(p => (string)p.Attribute("name"), p => reader.GetItem((string)p.Attribute("itemName"))));
-                    foreach (var row in rows)
-                        yield return NewNode(node, Regex.Replace((string)selectionNode.Element(V + "DisplayName"), @"\{(\w+)\}", m => row[m.Groups[1].Value].ToString()), type, selectionNode, row);
-                }
+                foreach (var row in Select(objectType, restrictions))
+                    yield return NewNode(node, Regex.Replace((string)selectionNode.Element(V + "DisplayName"), @"\{(\w+)\}", m => row[m.Groups[1].Value].ToString()), type, selectionNode, row);
+            }
+        }
+
+        /// <summary>
+        /// The objects of a type (or the root) through the selector its object support names, each
+        /// as its identifier parts and properties by name.
+        /// </summary>
+        private List<Dictionary<string, object>> Select(XElement objectType, object[] restrictions)
+        {
+            XElement service = objectType.Descendants(O + "Service").Single(s => (string)s.Attribute("type") == "IVsDataObjectSelector");
+            string implementation = (string)service.Attribute("implementationType");
+            Type selectorType = _factory.GetType().Assembly.GetType(implementation) ?? typeof(DataProviderObjectFactory).Assembly.GetType(implementation, true);
+            var selector = (IVsDataObjectSelector)Activator.CreateInstance(selectorType, (IVsDataConnection)this);
+            object[] parameters = service.Descendants(O + "Parameter").Select(p => (object)(string)p.Attribute("value")).ToArray();
+            var items = objectType.Descendants().Where(e => e.Name == O + "Part" || e.Name == O + "Property").ToList();
+            using (IVsDataReader reader = selector.SelectObjects((string)objectType.Attribute("name") ?? "", restrictions, null, parameters))
+            {
+                var rows = new List<Dictionary<string, object>>();
+                while (reader.Read())
+                    rows.Add(items.ToDictionary(p => (string)p.Attribute("name"), p => reader.GetItem((string)p.Attribute("itemName"))));
+                return rows;
             }
         }
 
