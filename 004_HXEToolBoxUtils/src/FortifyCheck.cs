@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Newtonsoft.Json.Linq;
 
 namespace HXEToolBox.Utils
@@ -25,9 +26,9 @@ namespace HXEToolBox.Utils
         }
 
         /// <summary>
-        /// Each value must equal a listed word exactly, ignoring case, so a longer text that only
-        /// contains one passes. An empty argument list returns true, but any null argument returns
-        /// false.
+        /// A value that holds a listed word as a whole word, ignoring case, is rejected; a longer
+        /// word that only contains one, such as "selection", passes. An empty argument list returns
+        /// true, but any null argument returns false.
         /// </summary>
         public static bool checkSQLParams(params string[] args)
         {
@@ -39,7 +40,7 @@ namespace HXEToolBox.Utils
                 string lower_Val = arg.ToLower();
                 foreach (string guard in SQLMetaCharacters)
                 {
-                    if (lower_Val.Equals(guard))
+                    if (Regex.IsMatch(lower_Val, @"\b" + guard + @"\b"))
                         return false;
                 }
             }
@@ -47,15 +48,14 @@ namespace HXEToolBox.Utils
         }
 
         /// <summary>
-        /// The traversal entry uses the current platform's directory separator, so only that
-        /// separator is matched.
+        /// The traversal entries match both directory separators, whatever the platform.
         /// </summary>
         static string[] MetaCharacters =
         {
         /*
          * Directory Traversal attacks.
          */
-        ".." + Path.DirectorySeparatorChar,  // ../
+        "../", "..\\",
         "boot.ini",
         "desktop.ini",
         /*

@@ -11,17 +11,19 @@ namespace HXEToolBox.Tests
         public void PathCheckRejectsTraversalSchemesAndControlCharacters()
         {
             Assert.True(FortifyCheck.checkPathName(Path.Combine("exports", "table.csv")));
-            Assert.False(FortifyCheck.checkPathName(".." + Path.DirectorySeparatorChar + "secret.csv"));
+            Assert.False(FortifyCheck.checkPathName("exports/../secret.csv"));
+            Assert.False(FortifyCheck.checkPathName("exports\\..\\secret.csv"));
             Assert.False(FortifyCheck.checkPathName("dump_HTTPS:host.csv"));
             Assert.False(FortifyCheck.checkPathName("table\n.csv"));
             Assert.False(FortifyCheck.checkPathName(null));
         }
 
         [Fact]
-        public void SqlParameterCheckRejectsOnlyWholeStatementWords()
+        public void SqlParameterCheckRejectsStatementWordsInsideValues()
         {
             Assert.True(FortifyCheck.checkSQLParams("SYSTEM", "ORDERS", "selection"));
             Assert.False(FortifyCheck.checkSQLParams("SYSTEM", "Delete"));
+            Assert.False(FortifyCheck.checkSQLParams("SYSTEM", "ORDERS where 1 = (select 1 from dummy)"));
             Assert.False(FortifyCheck.checkSQLParams("SYSTEM", null));
             Assert.True(FortifyCheck.checkSQLParams());
         }
