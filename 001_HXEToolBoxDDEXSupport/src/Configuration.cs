@@ -63,6 +63,7 @@ namespace HXEToolBox.DDEXSupport
 						}
 					}
 				}
+				regKey.Close();
 			}
 	    }
 
@@ -94,7 +95,9 @@ namespace HXEToolBox.DDEXSupport
             }
             // Gives an empty string when neither hive has the key, but null when the key exists
             // without a string ServerNode value.
-            return regKey == null ? "" : regKey.GetValue("ServerNode") as string;
+            string serverName = regKey == null ? "" : regKey.GetValue("ServerNode") as string;
+            regKey?.Close();
+            return serverName;
         }
     }
 }

@@ -586,8 +586,7 @@ namespace HXEToolBox.DDEXSupport
             {
                 var hr = vsDebugInterface.LaunchDebugTargets(1, pDebugTargetInfo);
                 // E_ABORT means the launch was cancelled and is left silent. Any other HRESULT
-                // raises an exception, which the empty catch below absorbs, so no launch failure
-                // reaches the caller.
+                // raises an exception, which the catch below shows to the user.
                 if (hr != 0)
                 {
                     if (hr == VSConstants.E_ABORT)
@@ -596,7 +595,7 @@ namespace HXEToolBox.DDEXSupport
                         throw new ApplicationException("COM error " + hr);
                 }
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message, "Error!"); }
             finally
             {
                 if (pDebugTargetInfo != System.IntPtr.Zero)

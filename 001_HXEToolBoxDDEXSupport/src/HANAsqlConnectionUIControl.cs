@@ -111,9 +111,9 @@ namespace HXEToolBox.DDEXSupport {
 				else if(sender == this.userNameTextBox)
 					this.Site[HANAsqlConnectionProperties.UserIDKey] = this.userNameTextBox.Text.Trim() ;
 				else if(sender == this.passwordTextBox)
-					this.Site[HANAsqlConnectionProperties.PasswordKey] = this.passwordTextBox.Text.Trim() ;
+					this.Site[HANAsqlConnectionProperties.PasswordKey] = this.passwordTextBox.Text ;
 				else if (sender == this.serverNameTextBox || sender == this.instanceNumberTextBox) {
-					string host = serverNameTextBox.Text.Trim();
+					string host = serverNameTextBox.Text == "hostname:port" ? "" : serverNameTextBox.Text.Trim();
 
 					this.Site[HANAsqlConnectionProperties.ServerNameKey] =
 						this.GetDatabaseServer(host,
@@ -134,7 +134,7 @@ namespace HXEToolBox.DDEXSupport {
 					if(hostRadioButton.Checked) {
 						//if radio button changes to this state reset its complementary key
 						this.Site.Reset(HANAsqlConnectionProperties.DataSourceNameKey);
-						string host = serverNameTextBox.Text.Trim();
+						string host = serverNameTextBox.Text == "hostname:port" ? "" : serverNameTextBox.Text.Trim();
 
 						this.Site[HANAsqlConnectionProperties.ServerNameKey] =
 							this.GetDatabaseServer(host,
@@ -313,7 +313,7 @@ namespace HXEToolBox.DDEXSupport {
 			this.serverNameTextBox.Name = "serverNameTextBox";
 			this.serverNameTextBox.Size = new System.Drawing.Size(448, 22);
 			this.serverNameTextBox.TabIndex = 0;
-			this.serverNameTextBox.Text = "servername:port";
+			this.serverNameTextBox.Text = "hostname:port";
 			this.serverNameTextBox.TextChanged += new System.EventHandler(this.SetProperty);
 			this.serverNameTextBox.Enter += new System.EventHandler(this.EnterServerNameBox);
 			this.serverNameTextBox.Leave += new System.EventHandler(this.LeaveServerNameBox);

@@ -19,7 +19,7 @@ namespace HXEToolBox.Tests
         {
             HanaStandIn.Execute("drop schema if exists d2_shop cascade; create schema d2_shop;"
                 + " create table d2_shop.items (id int primary key, name varchar(10)); create index items_name on d2_shop.items (name);"
-                + " create view d2_shop.item_names as select name from d2_shop.items; create sequence d2_shop.item_ids;"
+                + " create view d2_shop.item_names as select name from d2_shop.items; create sequence d2_shop.item_ids; create sequence d2_shop.item_codes;"
                 + " create function d2_shop.twice(x int) returns int language sql as 'select x * 2';"
                 + " create function d2_shop.touch() returns trigger language plpgsql as 'begin return new; end';"
                 + " create trigger items_touch before insert on d2_shop.items for each row execute function d2_shop.touch();"
@@ -54,7 +54,8 @@ namespace HXEToolBox.Tests
             Assert.Contains("D2_SHOP.ADD_ITEM Procedure", Captions("Procedures"));
             Assert.Equal(new[] { "TOUCH Function", "TWICE Function" }, Captions("Functions/D2_SHOP").OrderBy(c => c));
             Assert.Equal(new[] { "X FunctionParameters" }, Captions("Functions/D2_SHOP/TWICE"));
-            Assert.Equal(new[] { "ITEM_IDS Sequence" }, Captions("Sequences/D2_SHOP"));
+            Assert.Single(Captions("Sequences"), c => c.StartsWith("D2_SHOP "));
+            Assert.Equal(new[] { "ITEM_CODES Sequence", "ITEM_IDS Sequence" }, Captions("Sequences/D2_SHOP").OrderBy(c => c));
             Assert.Contains("SYSTEM User", Captions("Users"));
         }
 

@@ -3,6 +3,8 @@ using Newtonsoft.Json.Linq;
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Text.RegularExpressions;
 using System.Windows;
 
 namespace HXEToolBox.DDEXSupport.AzureSupport
@@ -83,8 +85,8 @@ namespace HXEToolBox.DDEXSupport.AzureSupport
 
                 //Parse the Params
                 paramString = getJsonFileContents(PARAM_FILE);
-                // Placeholders are replaced as plain text in the JSON, so a value containing
-                // quotes or backslashes changes the JSON structure.
+                // Each value is escaped as JSON string content, so quotes or backslashes in a
+                // value keep the JSON structure.
                 replaceParam(LOCATION_PH, Location);
                 replaceParam(VM_NAME_PH, VmName);
                 replaceParam(VM_SIZE_PH, VmSize);
@@ -95,9 +97,10 @@ namespace HXEToolBox.DDEXSupport.AzureSupport
                 // on every run.
                 replaceParam(NETWORK_INTERFACE_PH, VmName + getRandomNum(1));
                 replaceParam(NETWORK_SG_PH, VmName + "-nsg");
-                // Hyphens are removed from the name. For example, my-rg becomes myrg followed by a
-                // three-digit number.
-                replaceParam(STORAGE_ACCOUNT_PH, ResourceGroup.Name.Replace("-", "") + getRandomNum(9));
+                // A storage account name takes only lower-case letters and digits, 24 at most. For
+                // example, My_rg-1 becomes myrg1 followed by a three-digit number.
+                string storageName = Regex.Replace(ResourceGroup.Name.ToLower(), "[^a-z0-9]", "");
+                replaceParam(STORAGE_ACCOUNT_PH, storageName.Substring(0, Math.Min(storageName.Length, 21)) + getRandomNum(9));
                 replaceParam(PUBLIC_IP_PH, VmName + "-ip");
 
                 //After all the preparation we can start deploy the instance
@@ -160,8 +163,8 @@ namespace HXEToolBox.DDEXSupport.AzureSupport
         {
             //Read the existing template
             JObject rtnObj = new JObject();
-            // The path is relative to the current working directory, not to the add-in folder.
-            using (StreamReader r = System.IO.File.OpenText(pathToJson))
+            // The path is relative to the add-in folder, whatever the host's working directory.
+            using (StreamReader r = System.IO.File.OpenText(Path.Combine(Path.GetDirectoryName(typeof(AzureInstanceModel).Assembly.Location), pathToJson)))
             {
                 using (JsonTextReader reader = new JsonTextReader(r))
                 {
@@ -172,8 +175,8 @@ namespace HXEToolBox.DDEXSupport.AzureSupport
         }
 
         /// <summary>
-        /// Any exception from the GET, including network or authentication errors, is reported as
-        /// the group not existing.
+        /// Only a 404 from the GET means the group does not exist; network or authentication
+        /// errors are thrown to the caller.
         /// </summary>
         private Boolean checkResourceGroup()
         {
@@ -183,7 +186,7 @@ namespace HXEToolBox.DDEXSupport.AzureSupport
             {
                 RESTUtils.HTTPGet(deployConfigUri,AzureAccountManager.Instance().CurrentAccount.AccessToken);
             }
-            catch
+            catch (WebException ex) when ((ex.Response as HttpWebResponse)?.StatusCode == HttpStatusCode.NotFound)
             {
                 return false;
             }
@@ -202,7 +205,8 @@ namespace HXEToolBox.DDEXSupport.AzureSupport
 
         private void replaceParam(String key, String value)
         {
-            paramString = paramString.Replace(key, value);
+            string quoted = JsonConvert.ToString(value);
+            paramString = paramString.Replace(key, quoted.Substring(1, quoted.Length - 2));
         }
 
         /// <summary>

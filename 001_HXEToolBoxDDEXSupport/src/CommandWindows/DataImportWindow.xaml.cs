@@ -122,9 +122,7 @@ namespace HXEToolBox.DDEXSupport.CommandWindows
                         // walked.
                         foreach (FileInfo fileInTable in tableDir.GetFiles())
                         {
-                            StreamReader reader = new StreamReader(fileInTable.FullName, Encoding.UTF8);
-                            string fileContent = reader.ReadToEnd();
-                            reader.Close();
+                            byte[] fileContent = File.ReadAllBytes(fileInTable.FullName);
                             string fileName = fileInTable.Name;
                             // This is the table folder relative to the export root, without the
                             // leading separator. For example, a root of C:\exp and a table folder
@@ -139,9 +137,8 @@ namespace HXEToolBox.DDEXSupport.CommandWindows
                             command.Parameters.Clear();
                             command.Parameters.Add(new HanaParameter() { HanaDbType = HanaDbType.VarChar, Value = fileName });
                             command.Parameters.Add(new HanaParameter() { HanaDbType = HanaDbType.VarChar, Value = pathName });
-                            // The file was read as UTF-8 text and is turned back into UTF-8 bytes,
-                            // so the content is not passed through byte for byte.
-                            command.Parameters.Add(new HanaParameter() { HanaDbType = HanaDbType.Blob, Value = Encoding.UTF8.GetBytes(fileContent) });
+                            // The file's bytes are passed through as they are, binary data included.
+                            command.Parameters.Add(new HanaParameter() { HanaDbType = HanaDbType.Blob, Value = fileContent });
                             command.Prepare();
                             command.ExecuteNonQuery();
                         }

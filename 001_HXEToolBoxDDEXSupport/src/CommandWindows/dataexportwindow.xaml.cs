@@ -187,9 +187,17 @@ namespace HXEToolBox.DDEXSupport.CommandWindows
                     }
                     else
                     {
-                        // The server path is a quoted literal written by the server itself; this
-                        // branch always uses CSV and ignores the data and dependency options.
-                        string sqlCommand = "EXPORT " + tableName + " AS CSV INTO '" + exportPath + "' WITH REPLACE";
+                        // The server path is a quoted literal written by the server itself; the
+                        // format and the data and dependency options apply as on the client.
+                        string sqlCommand = "EXPORT " + tableName + " AS " + exportFormat + " INTO '" + exportPath + "' WITH REPLACE";
+                        if (!includeData)
+                        {
+                            sqlCommand += " CATALOG ONLY";
+                        }
+                        if (!includeDependency)
+                        {
+                            sqlCommand += " NO DEPENDENCIES";
+                        }
                         if (threadNum > 1)
                         {
                             sqlCommand += " THREADS " + threadNum;

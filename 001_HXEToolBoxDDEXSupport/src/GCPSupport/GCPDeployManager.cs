@@ -44,8 +44,8 @@ namespace HXEToolBox.DDEXSupport.GCPSupport
             do
             {
                 projectsResonse = projectRequest.Execute();
-                // A page without projects leaves the page token unchanged; the loop still ends
-                // because the exit test reads the token from the response.
+                // A page without projects still moves the page token on, so the next request
+                // asks for the next page.
                 if (projectsResonse.Projects != null)
                 {
                     foreach (var project in projectsResonse.Projects)
@@ -56,8 +56,8 @@ namespace HXEToolBox.DDEXSupport.GCPSupport
                         gcp.ProjectNumber = project.ProjectNumber;
                         ret.Add(gcp);
                     }
-                    projectRequest.PageToken = projectsResonse.NextPageToken;
                 }
+                projectRequest.PageToken = projectsResonse.NextPageToken;
             } while (projectsResonse.NextPageToken != null);
 
             return ret;
@@ -88,8 +88,8 @@ namespace HXEToolBox.DDEXSupport.GCPSupport
                         gcpZone.RegionUrl = zone.Region;
                         ret.Add(gcpZone);
                     }
-                    zoneRequest.PageToken = zoneList.NextPageToken;
                 }
+                zoneRequest.PageToken = zoneList.NextPageToken;
             } while (zoneList.NextPageToken != null);
 
             return ret;
@@ -123,7 +123,7 @@ namespace HXEToolBox.DDEXSupport.GCPSupport
                             // scanned.
                             foreach (AttachedDisk ad in instance.Disks)
                             {
-                                foreach (string license in ad.Licenses)
+                                foreach (string license in ad.Licenses ?? new List<string>())
                                 {
                                     if (license.Equals("https://www.googleapis.com/compute/v1/projects/sap-public/global/licenses/sap-hana-express")) //Server only HXE license
                                     {
@@ -144,9 +144,9 @@ namespace HXEToolBox.DDEXSupport.GCPSupport
                                 gcpInstance.Status = instance.Status;
                                 gcpInstance.CreateTime = instance.CreationTimestamp;
                                 // Only the first access config of the first interface is read;
-                                // with no external address IpAddr stays null and the column shows
-                                // empty.
-                                if (instance.NetworkInterfaces[0].AccessConfigs[0].NatIP != null)
+                                // with no access config or no external address IpAddr stays null
+                                // and the column shows empty.
+                                if (instance.NetworkInterfaces[0].AccessConfigs?[0].NatIP != null)
                                 {
                                     gcpInstance.IpAddr = instance.NetworkInterfaces[0].AccessConfigs[0].NatIP;
                                 }
@@ -164,8 +164,8 @@ namespace HXEToolBox.DDEXSupport.GCPSupport
                                 ret.Add(gcpInstance);
                             }
                         }
-                        instanceRequest.PageToken = instanceList.NextPageToken;
                     }
+                    instanceRequest.PageToken = instanceList.NextPageToken;
                 } while (instanceList.NextPageToken != null);
             }
             catch (Exception ex)
@@ -302,7 +302,7 @@ namespace HXEToolBox.DDEXSupport.GCPSupport
             Instance instance = instanceRequest.Execute();
             foreach (var networkInterface in instance.NetworkInterfaces)
             {
-                foreach (var accessConfig in networkInterface.AccessConfigs)
+                foreach (var accessConfig in networkInterface.AccessConfigs ?? new List<AccessConfig>())
                 {
                     if (accessConfig.NatIP != null)
                     {
@@ -371,8 +371,8 @@ namespace HXEToolBox.DDEXSupport.GCPSupport
                                 return dp;
                             }
                         }
-                        request.PageToken = listResponse.NextPageToken;
                     }
+                    request.PageToken = listResponse.NextPageToken;
                 } while (listResponse.NextPageToken != null);
             }
             catch (Exception)

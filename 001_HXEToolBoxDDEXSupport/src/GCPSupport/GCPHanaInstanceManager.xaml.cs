@@ -47,7 +47,14 @@ namespace HXEToolBox.DDEXSupport.GCPSupport
             var task = GCPAccountManager.StartAddAccountFlowAsync();
             MessageBox.Show("A browser window has been open to login into your account!",
                                 "Notice", MessageBoxButton.OK, MessageBoxImage.Information);
-            await task;
+            try
+            {
+                await task;
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message, "Error!", MessageBoxButton.OK, MessageBoxImage.Error);
+            }
             
             RefreshProfileList();
             this.Cursor = Cursors.Arrow;
@@ -64,6 +71,11 @@ namespace HXEToolBox.DDEXSupport.GCPSupport
             else
             {
                 GCPAccountsStore.Instance.DeleteAccount(_selectedAccount);
+                _selectedAccount = null;
+                _selectedProject = null;
+                _selectedZone = null;
+                _selectedInstance = null;
+                listViewInstance.ItemsSource = null;
                 //refresh project when delete 
                 RefreshProfileList();
                 comboBoxProject.SelectedItem = null;
@@ -95,6 +107,8 @@ namespace HXEToolBox.DDEXSupport.GCPSupport
                     comboBoxRegions.ItemsSource = null;
                     _selectedProject = null;
                     _selectedZone = null;
+                    _selectedInstance = null;
+                    listViewInstance.ItemsSource = null;
                 }
 
                 if (sender == comboBoxProject && comboBoxProject.SelectedItem != null)
@@ -109,6 +123,8 @@ namespace HXEToolBox.DDEXSupport.GCPSupport
                         comboBoxRegions.ItemsSource = zones;
                     }
                     _selectedZone = null;
+                    _selectedInstance = null;
+                    listViewInstance.ItemsSource = null;
                 }
 
                 if (sender == comboBoxRegions && comboBoxRegions.SelectedItem != null)
@@ -127,9 +143,12 @@ namespace HXEToolBox.DDEXSupport.GCPSupport
                 // when it was the sender, so no half-loaded state stays selected.
                 comboBoxRegions.SelectedItem = null;
                 comboBoxProject.SelectedItem = null;
+                _selectedProject = null;
+                _selectedZone = null;
                 if (sender == comboBoxProfiles)
                 {
                     comboBoxProfiles.SelectedItem = null;
+                    _selectedAccount = null;
                 }
                 string msg;
                 // Google API errors carry the server's message in Error, which is shown instead of
