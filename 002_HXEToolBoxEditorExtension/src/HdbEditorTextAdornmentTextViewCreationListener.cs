@@ -27,6 +27,11 @@ namespace HXEToolBox.EditorExtension
 		[Order(After = PredefinedAdornmentLayers.Selection,Before = PredefinedAdornmentLayers.Text)]
 		private AdornmentLayerDefinition editorAdornmentLayer;
 
+		/// <summary>
+		/// SQL editor views created and not yet closed.
+		/// </summary>
+		private int openViewCount;
+
 
 		/// <summary>
 		/// Registers the text view with the connection provider when a textView is created.
@@ -36,6 +41,7 @@ namespace HXEToolBox.EditorExtension
 		{
 			// Turn on toolbar UI when any editor window with sql file is open
 			EditorMenuPackage._instance.TurnOnUIContext(1);
+			openViewCount++;
 			// The view that was just created becomes the active one, so toolbar commands act on
 			// the newest SQL editor until another view gets focus.
 			HdbsqlConnectionProvider.GetInstance().ActiveView = textView;
@@ -54,15 +60,15 @@ namespace HXEToolBox.EditorExtension
 		}
 
 		/// <summary>
-		/// Closing any SQL view turns the toolbar context off, even while other SQL editors are
-		/// still open.
+		/// Closing the last open SQL view turns the toolbar context off.
 		/// </summary>
 		private void TextView_Closed(object sender, EventArgs e)
 		{
 			IWpfTextView txtView = sender as IWpfTextView;
 
 			// Turn off toolbar UI
-			EditorMenuPackage._instance.TurnOnUIContext(0);
+			if (--openViewCount == 0)
+				EditorMenuPackage._instance.TurnOnUIContext(0);
 
 			// Only the closed view's connection is dropped; the active view is not reset here.
 			HdbsqlConnectionProvider.GetInstance().DropViewConnection(txtView);

@@ -27,9 +27,10 @@ namespace HXEToolBox.EditorExtension
 			
 		private HdbObjectsProvider()
 		{
-			// The refresh loop never exits, so this thread lives as long as the process and keeps
-			// it alive.
+			// The refresh loop never exits; as a background thread it ends with the process and
+			// does not keep it alive.
 			Thread t = new Thread(new ThreadStart(CollectObjects));
+			t.IsBackground = true;
 			t.Start();
 		}
 
@@ -77,9 +78,10 @@ namespace HXEToolBox.EditorExtension
 			// Keys are matched upper-cased, so quoted mixed-case names will not be found.
 			name = name.ToUpper();
 
-			if (objects.ContainsKey(name))
+			// One read of the field, so a refresh swapped in meanwhile cannot lose the entry.
+			if (objects.TryGetValue(name, out HanaObjectRepresentation rep))
 			{
-				if (objects[name].Type.Equals(type))
+				if (rep.Type.Equals(type))
 				{
 					return true;
 				}
@@ -133,7 +135,7 @@ namespace HXEToolBox.EditorExtension
 
 			foreach (var p in similar)
 			{
-				if (p.fullname.StartsWith(currSchema))
+				if (p.fullname.StartsWith(currSchema + "."))
 				{
 					result.Add(p.fullname);
 				}
@@ -148,7 +150,7 @@ namespace HXEToolBox.EditorExtension
 
 			foreach (var p in similar)
 			{
-				if (!p.fullname.StartsWith(currSchema))
+				if (!p.fullname.StartsWith(currSchema + "."))
 				{
 					result.Add(p.fullname);
 				}

@@ -143,9 +143,9 @@ namespace HXEToolBox.EditorExtension
                 //deleting delimiters
                 if (change.OldText[0].Equals('/'))
                 {
-                    // For deletions the line end is shifted by Delta, which is negative, so the
-                    // bounds check uses the line length from before the removal.
-                    if (pos < line.End + change.Delta - 1 && snapshot.GetText(Span.FromBounds(pos, pos + 1)).Equals("*"))
+                    // The snapshot is the one after the removal, so the character that followed the
+                    // removed one now stands at pos, inside the line while pos is before its end.
+                    if (pos < line.End && snapshot.GetText(Span.FromBounds(pos, pos + 1)).Equals("*"))
                     {
                         m_leftComment.Remove(lineNum);
                     }
@@ -156,7 +156,7 @@ namespace HXEToolBox.EditorExtension
                 }
                 else if (change.OldText[0].Equals('*'))
                 {
-                    if (pos < line.End + change.Delta - 1 && snapshot.GetText(Span.FromBounds(pos, pos + 1)).Equals("/"))
+                    if (pos < line.End && snapshot.GetText(Span.FromBounds(pos, pos + 1)).Equals("/"))
                     {
                         m_rightComment.Remove(lineNum);
                     }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using HXEToolBox.EditorExtension;
+using HXEToolBox.EditorExtension.HdbsqlContext;
 using HXEToolBox.EditorExtension.HdbsqlIntelliCompletion;
 using Microsoft.VisualStudio.Text;
 using VsHost;
@@ -83,6 +84,28 @@ namespace HXEToolBox.Tests
             buffer = Open("update ");
             Assert.Equal(new[] { "of", "wait", "with" }, Host.Completions(buffer, buffer.CurrentSnapshot.Length).Take(3));
             Assert.Equal(new[] { "of", "wait", "with" }, HdbsqlCompletionSource.NextWords(new[] { "update" }));
+        }
+
+        [Fact]
+        public void GrammarWalkContinuesAfterWhatWasTyped()
+        {
+            Assert.Equal(new[] { "by" }, HdbsqlCompletionSource.NextWords("select a from t1 order".Split(' ')));
+
+            // A placeholder word without text is passed over, not a reason to stop the walk.
+            Assert.Single(new HdbsqlContextNode(HdbsqlContext.OPTION_STRING_LIST).Travel("=", HdbsqlContextNode.IsToken));
+
+            // A subquery is used once its FROM clause is, whatever optional clauses follow.
+            var subquery = new HdbsqlContextNode(HdbsqlContext.SUBQUERY);
+            subquery.ContextList.ElementAt(0).SetVisited();
+            Assert.False(subquery.Used());
+            subquery.ContextList.ElementAt(1).SetVisited();
+            Assert.True(subquery.Used());
+
+            // Looking at a rule's first word keeps its typed name typed.
+            var alias = new HdbsqlContextNode(HdbsqlContext.TABLE_ALIAS);
+            alias.ContextList.Single().SetVisited();
+            HdbsqlContextNode.IsParentOf(alias, "x");
+            Assert.True(alias.ContextList.Single().Used());
         }
 
         [Fact]

@@ -549,12 +549,12 @@ namespace HXEToolBox.EditorExtension.HdbsqlContext
                     break;
             }
             m_listLoaded = true;
-            // This leaves m_rightVitalNodeIndex at the index of the last child whose style is not
-            // VITAL, which Used() scans from. When every child is VITAL, or the list is empty, the
-            // field keeps its default of 0.
+            // This leaves m_rightVitalNodeIndex at the index of the last VITAL child, which Used()
+            // scans from. When no child is VITAL, or the list is empty, it is -1.
+            m_rightVitalNodeIndex = -1;
             for (int i = 0; i < m_list.Count(); i++)
             {
-                if (!m_list.ElementAt(i).m_style.Equals(ContextNodeStyle.VITAL))
+                if (m_list.ElementAt(i).m_style.Equals(ContextNodeStyle.VITAL))
                     m_rightVitalNodeIndex = i;
             }
         }
@@ -631,12 +631,13 @@ namespace HXEToolBox.EditorExtension.HdbsqlContext
             return contexts.ToList();
         }
         /// <summary>
-        /// True only for literal word nodes whose text matches the token. The comparison uses the
-        /// current culture and ignores case, so "SELECT" matches "select".
+        /// True only for literal word nodes whose text matches the token; a DUMMY built from a
+        /// context has no text and matches nothing. The comparison uses the current culture and
+        /// ignores case, so "SELECT" matches "select".
         /// </summary>
         internal static bool IsToken(HdbsqlContextNode node, string token)
         {
-            return node.Context().Equals(HdbsqlContext.DUMMY) && node.m_content.Equals(token, StringComparison.CurrentCultureIgnoreCase);
+            return node.Context().Equals(HdbsqlContext.DUMMY) && string.Equals(node.m_content, token, StringComparison.CurrentCultureIgnoreCase);
         }
         //Create real tree nodes
         public HdbsqlContextNode(HdbsqlContext context)
@@ -674,9 +675,8 @@ namespace HXEToolBox.EditorExtension.HdbsqlContext
             while (stack.Count != 0)
             {
                 HdbsqlContextNode rootNode = stack.Pop();
-                // Any exception while expanding one node, such as one thrown by criteria, drops
-                // only that node's remaining children. The walk then goes on with the rest of the
-                // stack.
+                // Any exception while expanding one node, such as one thrown by criteria, reaches
+                // the caller, so a walk is never cut short without a sign.
                 try
                 {
                     if (rootNode.ContextList == null)
@@ -698,6 +698,7 @@ namespace HXEToolBox.EditorExtension.HdbsqlContext
                 }
                 catch
                 {
+                    throw;
                 }
             }
             return nodes;
@@ -728,7 +729,7 @@ namespace HXEToolBox.EditorExtension.HdbsqlContext
 
         /// <summary>
         /// A leaf counts as used once it is visited. A rule counts as used once it is visited
-        /// itself, or once every child from m_rightVitalNodeIndex to the end is visited.
+        /// itself, or once its last VITAL child is visited; the children after it may be skipped.
         /// </summary>
         public bool Used()
         {
@@ -740,8 +741,7 @@ namespace HXEToolBox.EditorExtension.HdbsqlContext
             if (m_nodeVisited)
                 return true;
             for (int i = m_rightVitalNodeIndex; i < m_list.Count(); i++)
-                if (!m_list.ElementAt(i).m_nodeVisited)
-                    //should encounter no optional node
+                if (!m_list.ElementAt(i).m_nodeVisited && m_list.ElementAt(i).m_style.Equals(ContextNodeStyle.VITAL))
                     return false;
             return true;
         }
@@ -885,11 +885,11 @@ namespace HXEToolBox.EditorExtension.HdbsqlContext
             // This steps past the last consumed child, or past the hint. When nothing matched, -1
             // becomes 0 and the scan starts at the first child.
             leftVitalNodeIndex++;
-            // When the next child is a plain word, the index steps back by one, so the word just
-            // consumed is offered again. For ORDER_BY_CLAUSE with "order" visited, 0 becomes 1,
-            // "by" is a leaf, and the index goes back to 0, so the result is just ["order"]. The
-            // index > 0 guard keeps the index from ever going to -1.
-            if (leftVitalNodeIndex > 0 && leftVitalNodeIndex < m_list.Count() && m_list.ElementAt(leftVitalNodeIndex).IsLeafNode())
+            // When the next child is a plain word and the child before it has not been consumed
+            // yet, the index steps back by one, so that child is offered first. For ORDER_BY_CLAUSE
+            // with "order" visited, 0 becomes 1 and the result is ["by"]. The index > 0 guard
+            // keeps the index from ever going to -1.
+            if (leftVitalNodeIndex > 0 && leftVitalNodeIndex < m_list.Count() && m_list.ElementAt(leftVitalNodeIndex).IsLeafNode() && !m_list.ElementAt(leftVitalNodeIndex - 1).m_nodeVisited)
             {
                 leftVitalNodeIndex--;
             }
@@ -985,9 +985,9 @@ namespace HXEToolBox.EditorExtension.HdbsqlContext
                 foreach (HdbsqlContextNode child in m_list)
                 {
                     // The visited flag is pushed down to the first child only, so a consumed rule
-                    // also marks its leftmost word as consumed. Later siblings keep their own
-                    // flags.
-                    child.m_nodeVisited = m_nodeVisited;
+                    // also marks its leftmost word as consumed; a child already visited stays so.
+                    // Later siblings keep their own flags.
+                    child.m_nodeVisited = child.m_nodeVisited || m_nodeVisited;
                     if (child.PartialLoad())
                     {
                         // When the chain ends at a context node with an empty list (IDENTIFIER, or

@@ -34,7 +34,7 @@ namespace hdbSqlClassifier
             _textView = textView;
             _dataModel = _textView.TextViewModel.DataModel;
 
-            // These subscriptions are never removed.
+            // These subscriptions are removed when the view closes.
             _textView.TextViewModel.DataBuffer.Changed += OnExternalChanged;
             _textView.Closed += OnClosed;
             _textView.TextBuffer.PostChanged += OnBufferChanged;
@@ -73,6 +73,10 @@ namespace hdbSqlClassifier
         {
              // Every closing view triggers this cleanup through the same global provider.
              hdbEditorToolbar.HdbToolbarCommandsProvider.GlobalProvider().CleanTempFile();
+             IWpfTextView view = (IWpfTextView)sender;
+             view.TextViewModel.DataBuffer.Changed -= OnExternalChanged;
+             view.Closed -= OnClosed;
+             view.TextBuffer.PostChanged -= OnBufferChanged;
         }
     }
 }
