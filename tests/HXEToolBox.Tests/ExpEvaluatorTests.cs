@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Antlr4.Runtime;
 using HXEToolBox.SQLScriptDebugger.Parser;
 using HXEToolBox.SQLScriptDebugger.ServerProtocolMessages;
@@ -49,6 +50,17 @@ namespace HXEToolBox.Tests
             ParsingValue mixed = Evaluate("COUNTER * RATE + 1.5e1");
             Assert.Equal(17.0, mixed.Value);
             Assert.Equal("DOUBLE", mixed.Type);
+
+            CultureInfo machine = CultureInfo.CurrentCulture;
+            try
+            {
+                CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+                Assert.Equal(17.0, Evaluate("(COUNTER * RATE) + 1.5e1").Value);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = machine;
+            }
 
             Assert.Equal(double.PositiveInfinity, Evaluate("COUNTER / 0").Value);
             Exception notNumeric = Assert.Throws<Exception>(() => Evaluate("LABEL * 2"));

@@ -8,6 +8,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 
@@ -108,7 +109,8 @@ namespace HXEToolBox.SQLScriptDebugger.Core
             // The sequence number is taken and incremented here on the calling thread, before the
             // task starts. Each poll therefore gets a unique number even though GetPendingEvent
             // itself runs on a pool thread.
-            eventBackgroundTask = Task.Run(() => GetPendingEvent(this, _sessionId, _sequenceId++));
+            int sequenceId = _sequenceId++;
+            eventBackgroundTask = Task.Run(() => GetPendingEvent(this, _sessionId, sequenceId));
         }
 
         //
@@ -117,18 +119,20 @@ namespace HXEToolBox.SQLScriptDebugger.Core
         public string ReadPendingEvent()
         {
             // This blocks on the background task's result if the event has not yet arrived. It
-            // returns null when no poll is outstanding, and a result can be read only once.
-            if (eventBackgroundTask != null)
+            // returns null when no poll is outstanding, and a result can be read only once; a next
+            // poll that the event's handler has queued meanwhile stays outstanding.
+            Task<string> task = eventBackgroundTask;
+            if (task != null)
             {
-                string rep = eventBackgroundTask.Result;
-                eventBackgroundTask = null;
+                string rep = task.Result;
+                Interlocked.CompareExchange(ref eventBackgroundTask, null, task);
                 return rep;
             }
             return null;
         }
 
         /// <summary>
-        /// This is async void, so callers cannot await completion. Failures are swallowed inside
+        /// This is async void, so callers cannot await completion. Failures are shown inside
         /// ExecuteDebugeeCommandAsync, which returns -1.
         /// </summary>
         public async void ExecuteProcedureAsync(List<string> parameters, string schema, string name)
@@ -157,7 +161,7 @@ namespace HXEToolBox.SQLScriptDebugger.Core
         /// </summary>
         public int RequestParameters(out List<string> param, string schema, string name)
         {
-            ProcedureArgumentDialog dlg = new ProcedureArgumentDialog();
+            using ProcedureArgumentDialog dlg = new ProcedureArgumentDialog();
             DataTable dt = new DataTable();
             using (HanaCommand cmd = _debugConn.CreateCommand())
             {
@@ -208,7 +212,7 @@ namespace HXEToolBox.SQLScriptDebugger.Core
                     else if (nv.DataType.ToUpper().Contains("VARCHAR"))
                         ret.Add(string.Format("'{0}'", (nv.Value ?? string.Empty).Replace("'", "''")));
                     else
-                        ret.Add(nv.Value);
+                        ret.Add(string.Format("'{0}'", (nv.Value ?? string.Empty).Replace("'", "''")));
                 }
                 else
                 {
@@ -552,7 +556,7 @@ namespace HXEToolBox.SQLScriptDebugger.Core
 
         private string RetrieveConnectionID(HanaConnection conn)
         {
-            HanaCommand cmd = (HanaCommand)conn.CreateCommand();
+            using HanaCommand cmd = (HanaCommand)conn.CreateCommand();
             cmd.CommandText = "SELECT session_context('CONN_ID') from dummy";
             return (string)cmd.ExecuteScalar();
         }
@@ -633,7 +637,7 @@ namespace HXEToolBox.SQLScriptDebugger.Core
 
         private string ExecuteDebugCommand(string jsonCmd)
         {
-            HanaCommand cmd = _debugConn.CreateCommand();
+            using HanaCommand cmd = _debugConn.CreateCommand();
             cmd.CommandType = CommandType.Text;
             // The JSON message is inlined as a SQL string literal wrapped in brackets, so single
             // quotes are doubled first; a message containing O'Brien becomes O''Brien inside the
@@ -655,7 +659,7 @@ namespace HXEToolBox.SQLScriptDebugger.Core
 
         private string ExecuteEventCommand(string jsonCmd)
         {
-            HanaCommand cmd = _eventConn.CreateCommand();
+            using HanaCommand cmd = _eventConn.CreateCommand();
             cmd.CommandType = CommandType.Text;
             // Same quoting rule as the debug connection, except that the call goes over the event
             // connection, so a blocking wait for an event does not hold up commands on the control
@@ -675,7 +679,7 @@ namespace HXEToolBox.SQLScriptDebugger.Core
 
         private async Task<int> ExecuteDebugeeCommandAsync(string sql)
         {
-            HanaCommand cmd = _debugeeConn.CreateCommand();
+            using HanaCommand cmd = _debugeeConn.CreateCommand();
             cmd.CommandType = CommandType.Text;
             cmd.CommandText = sql;
 
@@ -687,7 +691,7 @@ namespace HXEToolBox.SQLScriptDebugger.Core
             }
             catch (HanaException he)
             {
-                Console.WriteLine(he.Message);
+                MessageBox.Show(he.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return -1;
             }
             catch (Exception e)
@@ -699,7 +703,7 @@ namespace HXEToolBox.SQLScriptDebugger.Core
 
         private bool PrepareDebugeeCommand(string sql)
         {
-            HanaCommand cmd = _debugeeConn.CreateCommand();
+            using HanaCommand cmd = _debugeeConn.CreateCommand();
             cmd.CommandType = CommandType.Text;
             cmd.CommandText = sql;
 

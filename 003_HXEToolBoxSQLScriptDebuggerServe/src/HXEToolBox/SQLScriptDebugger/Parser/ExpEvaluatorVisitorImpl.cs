@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using Antlr4.Runtime.Misc;
 using HXEToolBox.SQLScriptDebugger.ServerProtocolMessages;
@@ -36,6 +37,12 @@ namespace HXEToolBox.SQLScriptDebugger.Parser
             _localVariables = variables;
         }
 
+        // Literals and the server's values write numbers with a dot, whatever the machine's locale.
+        private static bool TryParseNumber(object value, out Double number)
+        {
+            return Double.TryParse(Convert.ToString(value, CultureInfo.InvariantCulture), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out number);
+        }
+
         // ---(+/-) EVALUATION---
         // Evaluates arith : term ((PLUS | MINUS) term)* ;
         public override ParsingValue VisitArith([NotNull] ExpEvaluatorParser.ArithContext context)
@@ -50,7 +57,7 @@ namespace HXEToolBox.SQLScriptDebugger.Parser
 
             // The parse result is ignored. A value that is not numeric, such as a string literal,
             // silently becomes 0.
-            Double.TryParse(parsedVal.Value.ToString(), out result);
+            TryParseNumber(parsedVal.Value, out result);
 
             while (i < context.children.Count)
             {
@@ -60,7 +67,7 @@ namespace HXEToolBox.SQLScriptDebugger.Parser
 
                 Double convNext;
 
-                Double.TryParse(next.Value.ToString(), out convNext);
+                TryParseNumber(next.Value, out convNext);
 
                 if (s.Equals("+"))
                 {
@@ -100,7 +107,7 @@ namespace HXEToolBox.SQLScriptDebugger.Parser
 
             // The first operand must be of a known numeric type and must parse as a number.
             // Otherwise evaluation stops with an exception.
-            if (!(_numericTypes.ContainsKey(parsedVal.Type) && Double.TryParse(parsedVal.Value.ToString(), out result)))
+            if (!(_numericTypes.ContainsKey(parsedVal.Type) && TryParseNumber(parsedVal.Value, out result)))
             {
                 throw new Exception("Unable to cast " + parsedVal.Value.ToString() + " to numerics.");
             }
@@ -113,7 +120,7 @@ namespace HXEToolBox.SQLScriptDebugger.Parser
 
                 Double convNext;
 
-                if (!Double.TryParse(next.Value.ToString(), out convNext))
+                if (!TryParseNumber(next.Value, out convNext))
                 {
                     throw new Exception("Unable to cast " + next.Value.ToString() + " to numerics.");
                 }
@@ -160,7 +167,7 @@ namespace HXEToolBox.SQLScriptDebugger.Parser
 
             Double convNext;
             // A value that is not numeric becomes 0, and its Type is left as it was.
-            Double.TryParse(result.Value.ToString(), out convNext);
+            TryParseNumber(result.Value, out convNext);
 
             result.Value = -convNext;
             return result;
