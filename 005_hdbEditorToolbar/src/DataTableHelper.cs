@@ -16,7 +16,11 @@ namespace hdbEditorToolbar
             DataTable dataTable = new DataTable();
             foreach (string c in header)
             {
-                dataTable.Columns.Add(c);
+                // A name met again, e.g. the ids of both tables of a join, gets a number.
+                string name = c;
+                for (int n = 2; dataTable.Columns.Contains(name); n++)
+                    name = c + n;
+                dataTable.Columns.Add(name);
             }
 
             // With no rows, one row of empty strings is added so the grid still shows the columns.
@@ -59,8 +63,9 @@ namespace hdbEditorToolbar
                 }
 
                 // When the current result set is exhausted, NextResult moves to the next set and
-                // its first record is read from there. At most limit rows are read, 1000 by default.
-                while (count < limit && (reader.Read() || (reader.NextResult() && reader.Read())))
+                // its first record is read from there, as long as that set has as many columns.
+                // At most limit rows are read, 1000 by default.
+                while (count < limit && (reader.Read() || (reader.NextResult() && reader.FieldCount == fieldCount && reader.Read())))
                 {
                     count++;
                     string[] row = new string[fieldCount];
@@ -86,9 +91,10 @@ namespace hdbEditorToolbar
             }
             catch (Sap.Data.Hana.HanaException e)
             {
-                // A provider error ends reading but the method still returns true with the rows
-                // gathered so far.
+                // A provider error ends reading, and the rows gathered so far are not given as a
+                // whole result.
                 Console.WriteLine(e.Message);
+                return false;
             }
 
             return true;

@@ -63,6 +63,10 @@ namespace hdbEditorToolbar
         /// </summary>
         private readonly Package package;
         private Thread executingThread;
+        /// <summary>
+        /// Result windows numbered by the last run, gaps included, for ClearOutputsAndResultViews.
+        /// </summary>
+        private int resultFrameCount;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="EditorMenu"/> class.
@@ -222,7 +226,7 @@ namespace hdbEditorToolbar
 
         private bool CheckStatusOK(HanaConnection conn, IWpfTextView view)
         {
-            if (executingThread != null && executingThread.ThreadState == System.Threading.ThreadState.Running)
+            if (executingThread != null && executingThread.IsAlive)
             {
                 System.Windows.Forms.MessageBox.Show("Statements still under processing");
                 return false;
@@ -359,6 +363,7 @@ namespace hdbEditorToolbar
             {
                 PrepareResultWindowFrame(resultViews[frameID][1] as HanaDataReader, resultViews[frameID][0] as string, frameID, resultViews[frameID][2] as lineMarker);
             }
+            resultFrameCount = resultViews.Count;
             ShowMessageInOutputWindow(new string[] { "\nExecution Finished\n" }, true);
         }
 
@@ -394,6 +399,11 @@ namespace hdbEditorToolbar
                         marker.windowFrame = windowFrame;
                     }
                 });
+            }
+            else
+            {
+                // No window keeps this reader, so it is closed here.
+                reader?.Close();
             }
         }
 
@@ -442,9 +452,9 @@ namespace hdbEditorToolbar
             // Closing all result frame
             int frameID = 0;
 
-            // Result windows are numbered from 0 upward without gaps while they exist, so the loop
-            // stops at the first id that has no window. A window left behind after a gap in the
-            // numbering is not found and stays open.
+            // Result windows are numbered by statement, so a statement without rows leaves a gap;
+            // the loop goes on past gaps up to the last run's count, then stops at the first id
+            // that has no window.
             while (true)
             {
                 ToolWindowPane window1 = package.FindToolWindow(typeof(HdbsqlResultWindow), frameID++, false);
@@ -455,7 +465,7 @@ namespace hdbEditorToolbar
                     framex.Hide();
                     ((IVsWindowPane)window1).ClosePane();
                 }
-                else
+                else if (frameID >= resultFrameCount)
                 {
                     break;
                 }

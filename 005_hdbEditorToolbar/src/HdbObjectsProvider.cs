@@ -28,6 +28,8 @@ namespace hdbEditorToolbar
     private HdbObjectsProvider()
     {
       var thread = new Thread(new ThreadStart(CollectObjects));
+      // The refresh never ends; as a background thread it does not keep the process alive.
+      thread.IsBackground = true;
       thread.Start();
     }
     private void CollectObjects()
@@ -106,16 +108,16 @@ namespace hdbEditorToolbar
       List<string> res = new List<string>();
       foreach (HanaObjectPoint p in compArr)
       {
-        if (p.fullname.StartsWith(schema))
+        if (p.fullname.StartsWith(schema + "."))
           res.Add(p.fullname);
         if (res.Count > max / 2)
           break;
       }
       foreach (HanaObjectPoint p in compArr)
       {
-        if (!p.fullname.StartsWith(schema))
+        if (res.Count < max && !p.fullname.StartsWith(schema + "."))
           res.Add(p.fullname);
-        if (res.Count == max)
+        if (res.Count >= max)
           break;
       }
       return res;

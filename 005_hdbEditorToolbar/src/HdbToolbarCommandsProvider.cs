@@ -60,8 +60,8 @@ namespace hdbEditorToolbar
             get => 
                 HdbsqlConnectionProvider.GetInstance().GetConnectionFromCurrentView(out var hanaConnection) ? hanaConnection : null;
             // Opens a closed connection before registering it, so the view always holds an open
-            // connection. Open and registration errors are swallowed, and the toolbar status is
-            // still refreshed whenever registration succeeds.
+            // connection. An open error is shown; registration errors, such as no active view, are
+            // swallowed, and the toolbar status is still refreshed whenever registration succeeds.
             set
             {
                 try
@@ -75,6 +75,10 @@ namespace hdbEditorToolbar
                     var instance = HdbsqlConnectionProvider.GetInstance();
                     instance.RegisterConnection(hanaConnection);
                     instance.RefreshConnectionStatus();
+                }
+                catch (Exception e) when (value != null && value.State != ConnectionState.Open)
+                {
+                    System.Windows.Forms.MessageBox.Show(e.Message, "Connection");
                 }
                 catch
                 {
@@ -234,7 +238,7 @@ namespace hdbEditorToolbar
             {
                 if (state == ConnectionState.Closed)
                     CurrentConnection.Open();
-                HanaCommand cmd = new HanaCommand(statement, CurrentConnection);
+                using HanaCommand cmd = new HanaCommand(statement, CurrentConnection);
                 cmd.Prepare();
             }
             catch (HanaException e)

@@ -38,9 +38,11 @@ namespace hdbEditorToolbar
             HelpLink = link;
 
             // OccurLine is the 0-based view line. The span runs from the column to one character
-            // before the line end.
+            // before the line end; on an empty line, or from a column at or past that end, it is
+            // empty.
             var line = WpfTextView.TextSnapshot.GetLineFromLineNumber(OccurLine);
-            RelatedSpan = Span.FromBounds(line.Start + OccurColumn, line.End - 1);
+            int end = Math.Max(line.Start, line.End - 1);
+            RelatedSpan = Span.FromBounds(Math.Min(line.Start + OccurColumn, end), end);
             Exp = ex;
         }
 
@@ -90,19 +92,20 @@ namespace hdbEditorToolbar
             // Walks right until a space, ';' or '('.
             while (end + 1 < viewlinestr.Length &&
                                       viewlinestr[end + 1] != ' ' &&
-                                      viewlinestr[start + 1] != '\'' &&
-                                      (viewlinestr[start] == '.' || viewlinestr[start + 1] != '"') &&
+                                      viewlinestr[end + 1] != '\'' &&
+                                      (viewlinestr[end] == '.' || viewlinestr[end + 1] != '"') &&
                                       viewlinestr[end + 1] != ';' &&
                                       viewlinestr[end + 1] != '(')
                 end++;
-            // An empty line leaves start at -1, so FromBounds throws and the whole line is used.
+            // The span is in columns of OccurLine. An empty line leaves start at -1, so FromBounds
+            // throws and the whole line is used.
             try
             {
                 RelatedSpan = Span.FromBounds(start, end);
             }
             catch (Exception)
             {
-                RelatedSpan = new Span(viewline.Start, viewline.Length);
+                RelatedSpan = new Span(0, viewline.Length);
             }
         }
 

@@ -62,6 +62,10 @@ namespace hdbEditorToolbar
                     result = dr.GetString(4);                    
                 }
                 catch { }
+                finally
+                {
+                    dr.Close();
+                }
             }
             return result;
         }

@@ -91,9 +91,9 @@ namespace hdbEditorToolbar
 
         public int GetMarkerCommandInfo(IVsTextMarker pMarker, int iItem, string[] pbstrText, uint[] pcmdf)
         {
-            // Replacing pbstrText or pcmdf with new arrays does not reach the caller. Only the
-            // element assignment is visible outside.
-            if (pbstrText == null || pbstrText[0] == null)
+            // Replacing pbstrText or pcmdf with new arrays does not reach the caller, so the
+            // caller's own one-slot arrays are filled.
+            if (pbstrText == null)
             {
                 pbstrText = new string[] { "What does it mean?" };
             }
@@ -101,7 +101,10 @@ namespace hdbEditorToolbar
             {
                 pbstrText[0] = "What does it mean?";
             }
-            pcmdf = new uint[] { 257u };
+            if (pcmdf != null)
+            {
+                pcmdf[0] = 257u;
+            }
             return VSConstants.S_OK;
         }
 

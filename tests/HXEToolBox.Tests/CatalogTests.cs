@@ -46,6 +46,10 @@ namespace HXEToolBox.Tests
             Catalog();
             var view = HanaStandIn.OpenView("select 1 from dummy;\nselect  from t13_order_items;\n", 28);
             Assert.Equal(new[] { "ORDER_ID", "ITEM", "QUANTITY" }, new IntelliSenseHandler().FindColumnNamesAtCaret(view, false));
+
+            // Outside a word, on a later line of a statement whose FROM stands on a line of its own.
+            view = HanaStandIn.OpenView("select 1 from dummy;\nselect\n  item,\nfrom\nt13_order_items;\n", 29);
+            Assert.Equal(new[] { "ORDER_ID", "ITEM", "QUANTITY" }, new IntelliSenseHandler().FindColumnNamesAtCaret(view));
         }
 
         [Fact]

@@ -40,6 +40,11 @@ namespace HXEToolBox.Tests
             Assert.Equal(new[] { new[] { "1", "first" }, new[] { "2", "NULL" } }, rows);
             var table = DataTableHelper.ToDataTable(columns, rows);
             Assert.Equal("first", table.Rows[0]["NOTE"]);
+
+            // The same column of both tables of a join is two columns of the result.
+            var join = HdbsqlExecutor.ExecuteRead(connection, "select a.dummy, b.dummy from dummy a, dummy b");
+            Assert.True(DataTableHelper.ReadFromReader(join, out columns, out rows, 1000));
+            Assert.Equal(2, DataTableHelper.ToDataTable(columns, rows).Columns.Count);
         }
 
         [Fact]
@@ -54,6 +59,7 @@ namespace HXEToolBox.Tests
             var message = new HdbsqlErrorHelpMessage(commands[1].BeginIndex, commands[1].Statement, view, unknown.NativeError, unknown.Message, unknown);
             Assert.Equal(2, message.OccurLine);
             Assert.Equal(7, message.OccurColumn);
+            Assert.True(new HdbsqlErrorHelpMessage(4, 0, commands[2].Statement, view, 257, "", null).RelatedSpan.IsEmpty);
 
             HanaException syntax = HdbToolbarCommandsProvider.GlobalProvider().ParseSyntax(commands[2].Statement);
             Assert.Equal(257, syntax.NativeError);
@@ -69,6 +75,9 @@ namespace HXEToolBox.Tests
             Assert.Equal("select 1\n  from dummy;", statements.AffectedStatement(1, true).Statement);
             Assert.Equal("select 2 from dummy;", statements.AffectedStatement(2).Statement);
             Assert.Equal("select 3\n  from dummy;", statements.AffectedStatement(5).Statement);
+
+            statements.RemoveStatement(3);
+            Assert.Equal("select 1\n  from dummy;", statements.AffectedStatement(2).Statement);
         }
 
         [Fact]
@@ -91,14 +100,14 @@ namespace HXEToolBox.Tests
         }
 
         [Fact]
-        public void ReadingStopsAtTheRowLimitAndGoesOnIntoTheNextResult()
+        public void ReadingStopsAtTheRowLimitAndGoesOnIntoANextResultOfTheSameColumns()
         {
             var connection = new HanaConnection(HanaStandIn.ConnectionString);
             var limited = HdbsqlExecutor.ExecuteRead(connection, "select n from generate_series(1, 1500) as g(n)");
             Assert.True(DataTableHelper.ReadFromReader(limited, out _, out var rows, 1000));
             Assert.Equal(1000, rows.Count);
 
-            var two = HdbsqlExecutor.ExecuteRead(connection, "select 1 as n; select 2 as n");
+            var two = HdbsqlExecutor.ExecuteRead(connection, "select 1 as n; select 2 as n; select 3 as a, 4 as b");
             Assert.True(DataTableHelper.ReadFromReader(two, out var columns, out rows, 1000));
             Assert.Equal(new[] { "N" }, columns);
             Assert.Equal(new[] { new[] { "1" }, new[] { "2" } }, rows);

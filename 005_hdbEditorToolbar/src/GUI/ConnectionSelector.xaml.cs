@@ -55,6 +55,7 @@ namespace hdbEditorToolbar.GUI
                 // Opening is tried first; on failure the user may still choose to keep the
                 // connection.
                 Exception exception = TryOpenConnp(hConnp);
+                (item as DDEXConnection).Connection.Connection.UnlockProviderObject();
                 if (exception == null)
                 {
                     EditorMenu.Instance.SetCurrentConnection(hConnp);

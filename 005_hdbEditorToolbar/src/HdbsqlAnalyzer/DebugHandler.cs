@@ -35,10 +35,10 @@ namespace hdbEditorToolbar.HdbsqlAnalyzer
                 // Single quotes are doubled so names containing ' stay inside the string literals.
                 string str = $"SELECT * FROM SYS.PROCEDURES WHERE SCHEMA_NAME='{procschema.Replace("'", "''")}' AND PROCEDURE_NAME='{procname.Replace("'", "''")}'";
                 reader = HdbsqlExecutor.ExecuteRead(conn, str);
+                // The debugger starts only when the procedure already exists on the server.
+                if (reader == null || !reader.HasRows)
+                    return;
             }
-            // The debugger starts only when the procedure already exists on the server.
-            if (reader == null || !reader.HasRows)
-                return;
 
             InvokeSQLDebugger(connString, filePath, procschema, procname);
 
@@ -83,8 +83,9 @@ namespace hdbEditorToolbar.HdbsqlAnalyzer
                     throw new System.ApplicationException("COM error " + hr);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                System.Windows.Forms.MessageBox.Show(ex.Message, "Error!");
             }
             finally
             {

@@ -126,12 +126,11 @@ namespace hdbEditorToolbar.HdbsqlAnalyzer
                 Statements.Remove(lineNum);
                 return;
             }
-            // The returned value is an index, yet Remove takes a key, so this removes only when
-            // some statement begins at that line number.
+            // The returned value is an index, so the statement is removed at that index.
             var curline = AffectedStatementLineNum(lineNum);
-            if (curline > 0)
+            if (curline >= 0)
             {
-                Statements.Remove(curline);
+                Statements.RemoveAt(curline);
             }
         }
 

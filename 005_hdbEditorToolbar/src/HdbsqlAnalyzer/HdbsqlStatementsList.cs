@@ -24,9 +24,17 @@ namespace hdbEditorToolbar.HdbsqlAnalyzer
             if (!_dictionary.ContainsKey(view))
             {
                 _dictionary.Add(view, new HdbsqlStatements(view));
+                // A closed view's list goes with it; subscribing once per view.
+                view.Closed -= OnViewClosed;
+                view.Closed += OnViewClosed;
             }
 
             return _dictionary[view];
+        }
+
+        private static void OnViewClosed(object sender, EventArgs e)
+        {
+            _dictionary.Remove((IWpfTextView)sender);
         }
     }
 }

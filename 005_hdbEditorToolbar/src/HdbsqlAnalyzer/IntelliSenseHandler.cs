@@ -65,15 +65,15 @@ namespace hdbEditorToolbar.HdbsqlAnalyzer
             HanaStatementStruc hanaStatementStruc = curStatementList.AffectedStatement(lineNumberFromPosition, true);
             if (hanaStatementStruc != null)
             {
-                // With mustOutsideWord true, no list is offered unless InsideWord reports the
-                // caret is in a word.
-                if (mustOutsideWord && !InsideWord(caret, view))
+                // With mustOutsideWord true, no list is offered while InsideWord reports the caret
+                // is in a word.
+                if (mustOutsideWord && InsideWord(caret, view))
                 {
                     return null;
                 }
                 // statement ended with ';' 
                 var wholeStrSpan = new Span(textSnapshot.GetLineFromLineNumber(hanaStatementStruc.BeginIndex).Start,
-                    caret.Position.BufferPosition - containingTextViewLine.Start);
+                    caret.Position.BufferPosition - textSnapshot.GetLineFromLineNumber(hanaStatementStruc.BeginIndex).Start);
                 // just deal with select 
                 if (textSnapshot.GetText(wholeStrSpan).StartsWith("select", StringComparison.CurrentCultureIgnoreCase))
                 {
@@ -91,9 +91,9 @@ namespace hdbEditorToolbar.HdbsqlAnalyzer
 
         private List<string> IntelligentSelect(string clause)
         {
-            // Splits on single spaces only; a newline or tab next to FROM keeps the word from
-            // matching.
-            string[] array = clause.Split(' ');
+            // Splits on any run of spaces, tabs and line breaks, so FROM at a line's start or end
+            // still matches.
+            string[] array = clause.Split(new[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
             // With no FROM, i stays at the last token, so that token is used as the table name.
             int i = array.Count() - 1;
             for (int j = 0; j < array.Count(); j++)
