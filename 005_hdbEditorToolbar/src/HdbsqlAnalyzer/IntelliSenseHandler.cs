@@ -72,8 +72,8 @@ namespace hdbEditorToolbar.HdbsqlAnalyzer
                     return null;
                 }
                 // statement ended with ';' 
-                var wholeStrSpan = new Span(textSnapshot.GetLineFromLineNumber(hanaStatementStruc.BeginIndex).Start,
-                    caret.Position.BufferPosition - textSnapshot.GetLineFromLineNumber(hanaStatementStruc.BeginIndex).Start);
+                var wholeStrSpan = Span.FromBounds(textSnapshot.GetLineFromLineNumber(hanaStatementStruc.BeginIndex).Start,
+                    caret.Position.BufferPosition);
                 // just deal with select 
                 if (textSnapshot.GetText(wholeStrSpan).StartsWith("select", StringComparison.CurrentCultureIgnoreCase))
                 {
