@@ -15,7 +15,8 @@ namespace HXEToolBox.Tests
     {
         static HdbObjectsProvider s_catalog;
 
-        /// <summary>The catalog cache, read once its first look-up of OBJECTS holds the tables made here.</summary>
+        /// <summary>The catalog cache, read once its look-up of OBJECTS holds the tables made here: a cache made
+        /// before them holds them after its next reload, 60 s on, so each wait covers one reload.</summary>
         static HdbObjectsProvider Catalog()
         {
             if (s_catalog == null)
@@ -24,7 +25,7 @@ namespace HXEToolBox.Tests
                 HanaStandIn.OpenView("select 1 from dummy;");
                 s_catalog = HdbObjectsProvider.GetInstance();
                 var clock = Stopwatch.StartNew();
-                while (!s_catalog.AllObjects().Contains("SYSTEM.T13_ORDER_ITEMS") && clock.Elapsed < TimeSpan.FromSeconds(20))
+                while (!s_catalog.AllObjects().Contains("SYSTEM.T13_ORDER_ITEMS") && clock.Elapsed < TimeSpan.FromSeconds(70))
                     Thread.Sleep(100);
             }
             return s_catalog;
@@ -58,7 +59,7 @@ namespace HXEToolBox.Tests
             Catalog();
             var names = HXEToolBox.EditorExtension.HdbObjectsProvider.GetInstance();
             var clock = Stopwatch.StartNew();
-            while (!names.HasObject("T13_ORDERS_1", "TABLE") && clock.Elapsed < TimeSpan.FromSeconds(20))
+            while (!names.HasObject("T13_ORDERS_1", "TABLE") && clock.Elapsed < TimeSpan.FromSeconds(70))
                 Thread.Sleep(100);
             var view = HanaStandIn.OpenView("selec * from dummy;\nselect * from t13_ordrs;\ncreate table t13_orders (id int);\nselect 1 from dummy;\n");
             var source = new HdbsqlSuggestedActionsSourceProvider().CreateSuggestedActionsSource(view, view.TextBuffer);
