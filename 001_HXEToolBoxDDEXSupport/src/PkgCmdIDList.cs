@@ -31,6 +31,6 @@ namespace HXEToolBox.DDEXSupport
 		/// </summary>
 		public const int cmdidStartDebuggingStoreProcedure = 0x403;
 		public const int cmdidViewCodeStoreProcedure = 0x404;
-		public const int cmdidVRename = 0x405;
+		public const int cmdidRename = 0x405;
 	};
 }

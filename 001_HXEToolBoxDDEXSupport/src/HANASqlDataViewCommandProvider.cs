@@ -27,71 +27,71 @@ namespace HXEToolBox.DDEXSupport
         protected override MenuCommand CreateCommand(int itemId, CommandID commandId, object[] parameters)
         {
             MenuCommand menuCommand = null;
-            IVsDataExplorerNode iVsDataExplorerNode = base.Site.ExplorerConnection.FindNode(itemId);
+            IVsDataExplorerNode selectedNode = base.Site.ExplorerConnection.FindNode(itemId);
             switch (commandId.ID)
             {
-                case 256:
-                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, iVsDataExplorerNode, parameters, createTableHandler);
+                case PkgCmdIDList.cmdidCreateTable:
+                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, selectedNode, parameters, createTableHandler);
                     break;
-                case 257:
-                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, iVsDataExplorerNode, parameters, createViewHandler);
+                case PkgCmdIDList.cmdidCreateView:
+                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, selectedNode, parameters, createViewHandler);
                     break;
-                case 258:
-                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, iVsDataExplorerNode, parameters, createStoredProcedureHandler);
+                case PkgCmdIDList.cmdidCreateStoreProcedure:
+                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, selectedNode, parameters, createStoredProcedureHandler);
                     break;
-                case 259:
-                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, iVsDataExplorerNode, parameters, createFunctionHandler);
+                case PkgCmdIDList.cmdidCreateFunction:
+                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, selectedNode, parameters, createFunctionHandler);
                     break;
-                case 260:
-                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, iVsDataExplorerNode, parameters, createSynonymHandler);
+                case PkgCmdIDList.cmdidCreateSynonym:
+                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, selectedNode, parameters, createSynonymHandler);
                     break;
-                case 261:
-                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, iVsDataExplorerNode, parameters, createSequenceHandler);
+                case PkgCmdIDList.cmdidCreateSequence:
+                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, selectedNode, parameters, createSequenceHandler);
                     break;
-                case 262:
-                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, iVsDataExplorerNode, parameters, createColumnHandler);
+                case PkgCmdIDList.cmdidCreateColumn:
+                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, selectedNode, parameters, createColumnHandler);
                     break;
-                case 263:
-                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, iVsDataExplorerNode, parameters, createUniqueKeyHandler);
+                case PkgCmdIDList.cmdidCreateUniqueKey:
+                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, selectedNode, parameters, createUniqueKeyHandler);
                     break;
-                case 264:
-                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, iVsDataExplorerNode, parameters, createForeignKeyHandler);
+                case PkgCmdIDList.cmdidCreateForeignKey:
+                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, selectedNode, parameters, createForeignKeyHandler);
                     break;
-                case 265:
-                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, iVsDataExplorerNode, parameters, createIndexHandler);
+                case PkgCmdIDList.cmdidCreateIndex:
+                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, selectedNode, parameters, createIndexHandler);
                     break;
-                case 266:
-                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, iVsDataExplorerNode, parameters, createUserHandler);
+                case PkgCmdIDList.cmdidCreateUser:
+                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, selectedNode, parameters, createUserHandler);
                     break;
-                case 267:
-                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, iVsDataExplorerNode, parameters, createRoleHandler);
+                case PkgCmdIDList.cmdidCreateRole:
+                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, selectedNode, parameters, createRoleHandler);
                     break;
-                case 268:
-                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, iVsDataExplorerNode, parameters, createSchemaHandler);
+                case PkgCmdIDList.cmdidCreateSchema:
+                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, selectedNode, parameters, createSchemaHandler);
                     break;
-                case 269:
-                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, iVsDataExplorerNode, parameters, createTriggerHandler);
+                case PkgCmdIDList.cmdidCreateTrigger:
+                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, selectedNode, parameters, createTriggerHandler);
                     break;
-                case 512:
-                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, iVsDataExplorerNode, parameters, dropObjectHandler);
+                case PkgCmdIDList.cmdidDropObjects:
+                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, selectedNode, parameters, dropObjectHandler);
                     break;
-                case 1027:
-                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, iVsDataExplorerNode, parameters, startDebuggingStoreProcedureHandler);
+                case PkgCmdIDList.cmdidStartDebuggingStoreProcedure:
+                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, selectedNode, parameters, startDebuggingStoreProcedureHandler);
                     break;
-                case 1028:
-                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, iVsDataExplorerNode, parameters, viewCodeStoreProcedureHandler);
+                case PkgCmdIDList.cmdidViewCodeStoreProcedure:
+                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, selectedNode, parameters, viewCodeStoreProcedureHandler);
                     break;
-                case 768:
-                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, iVsDataExplorerNode, parameters, newHdbsqlFileHandler);
+                case PkgCmdIDList.cmdidGlobalNewHdbsqlFile:
+                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, selectedNode, parameters, newHdbsqlFileHandler);
                     break;
-                case 1024:
-                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, iVsDataExplorerNode, parameters, exportTableHandler);
+                case PkgCmdIDList.cmdidExportData:
+                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, selectedNode, parameters, exportTableHandler);
                     break;
-                case 1025:
-                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, iVsDataExplorerNode, parameters, importTableHandler);
+                case PkgCmdIDList.cmdidImportData:
+                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, selectedNode, parameters, importTableHandler);
                     break;
-                case 1029:
-                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, iVsDataExplorerNode, parameters, renameHandler);
+                case PkgCmdIDList.cmdidRename:
+                    menuCommand = new HANAsqlMenuCommand(itemId, commandId, selectedNode, parameters, renameHandler);
                     break;
             }
             return menuCommand;
@@ -142,8 +142,6 @@ namespace HXEToolBox.DDEXSupport
         /// </summary>
         private string getNodeSchema(IVsDataExplorerNode node)
         {
-            string strResult = null;
-
             for (; node != null; node = node.Parent)
             {
                 // Folder nodes in the tree have no Object, so they are skipped rather than read.
@@ -152,8 +150,7 @@ namespace HXEToolBox.DDEXSupport
                     string nodeTypeName = node.Object.Type.Name;
                     if (nodeTypeName.Equals("Schema") || nodeTypeName.Equals("SynonymSchema") || nodeTypeName.Equals("SequenceSchema"))
                     {
-                        strResult = node.Caption;
-                        return "\"" + strResult + "\"";
+                        return "\"" + node.Caption + "\"";
                     }
                 }
             }
@@ -220,23 +217,23 @@ namespace HXEToolBox.DDEXSupport
         /// </summary>
         private void createTableHandler(Object sender, EventArgs e)
         {
-            IVsDataExplorerNode oLNode = ((HANAsqlMenuCommand)sender).nodeInformation;
-            String hdbsqlCmd = string.Format("CREATE TABLE {0}.\"TABLE1\" (K INT, V INT) ;", this.getNodeSchema(oLNode));
+            IVsDataExplorerNode selectedNode = ((HANAsqlMenuCommand)sender).nodeInformation;
+            String hdbsqlCmd = string.Format("CREATE TABLE {0}.\"TABLE1\" (K INT, V INT) ;", this.getNodeSchema(selectedNode));
             string[] sqlCmds = { hdbsqlCmd };
-            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(oLNode));
+            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(selectedNode));
         }
 
         private void createViewHandler(Object sender, EventArgs e)
         {
-            IVsDataExplorerNode oLNode = ((HANAsqlMenuCommand)sender).nodeInformation;
-            String hdbsqlCmd = string.Format("CREATE VIEW {0}.\"VIEW1\" AS SELECT * FROM M_DATABASE ;", this.getNodeSchema(oLNode));
+            IVsDataExplorerNode selectedNode = ((HANAsqlMenuCommand)sender).nodeInformation;
+            String hdbsqlCmd = string.Format("CREATE VIEW {0}.\"VIEW1\" AS SELECT * FROM M_DATABASE ;", this.getNodeSchema(selectedNode));
             string[] sqlCmds = { hdbsqlCmd };
-            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(oLNode));
+            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(selectedNode));
         }
 
         private void createStoredProcedureHandler(Object sender, EventArgs e)
         {
-            IVsDataExplorerNode oLNode = ((HANAsqlMenuCommand)sender).nodeInformation;
+            IVsDataExplorerNode selectedNode = ((HANAsqlMenuCommand)sender).nodeInformation;
             string[] sqlCmds = { "CREATE PROCEDURE \"PROCEDURE1\"",
                                  "LANGUAGE SQLSCRIPT AS",
                                  "BEGIN",
@@ -244,13 +241,13 @@ namespace HXEToolBox.DDEXSupport
                                  "END;"
                                };
             
-            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(oLNode));
+            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(selectedNode));
         }
 
         private void createFunctionHandler(Object sender, EventArgs e)
         {
-            IVsDataExplorerNode oLNode = ((HANAsqlMenuCommand)sender).nodeInformation;
-            string[] sqlCmds = { string.Format("CREATE FUNCTION {0}.\"FUNC_ADD\" (X INT, Y INT)", this.getNodeSchema(oLNode)),
+            IVsDataExplorerNode selectedNode = ((HANAsqlMenuCommand)sender).nodeInformation;
+            string[] sqlCmds = { string.Format("CREATE FUNCTION {0}.\"FUNC_ADD\" (X INT, Y INT)", this.getNodeSchema(selectedNode)),
                                  "RETURNS RESULT_ADD INT",
                                  "LANGUAGE SQLSCRIPT AS",
                                  "BEGIN",
@@ -258,47 +255,47 @@ namespace HXEToolBox.DDEXSupport
                                  "END;"
                                };
 
-            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(oLNode));
+            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(selectedNode));
         }
 
         private void createSynonymHandler(Object sender, EventArgs e)
         {
-            IVsDataExplorerNode oLNode = ((HANAsqlMenuCommand)sender).nodeInformation;
+            IVsDataExplorerNode selectedNode = ((HANAsqlMenuCommand)sender).nodeInformation;
             // The synonym template first creates the table it points at, so both statements must
             // stay in this order for the script to run top to bottom.
-            string[] sqlCmds = { string.Format("CREATE TABLE {0}.\"SYNONYM_TABLE\" (A INT PRIMARY KEY, B INT);",this.getNodeSchema(oLNode)),
-                                 string.Format("CREATE SYNONYM {0}.\"SYNONYM1\" FOR {0}.\"SYNONYM_TABLE\";", this.getNodeSchema(oLNode))
+            string[] sqlCmds = { string.Format("CREATE TABLE {0}.\"SYNONYM_TABLE\" (A INT PRIMARY KEY, B INT);",this.getNodeSchema(selectedNode)),
+                                 string.Format("CREATE SYNONYM {0}.\"SYNONYM1\" FOR {0}.\"SYNONYM_TABLE\";", this.getNodeSchema(selectedNode))
                                };
 
-            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(oLNode));
+            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(selectedNode));
         }
 
         private void createSequenceHandler(Object sender, EventArgs e)
         {
-            IVsDataExplorerNode oLNode = ((HANAsqlMenuCommand)sender).nodeInformation;
-            String hdbsqlCmd = string.Format("CREATE SEQUENCE {0}.\"SEQUENCE1\"", this.getNodeSchema(oLNode));
+            IVsDataExplorerNode selectedNode = ((HANAsqlMenuCommand)sender).nodeInformation;
+            String hdbsqlCmd = string.Format("CREATE SEQUENCE {0}.\"SEQUENCE1\"", this.getNodeSchema(selectedNode));
             string[] sqlCmds = { hdbsqlCmd };
-            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(oLNode));
+            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(selectedNode));
         }
 
         private void createColumnHandler(Object sender, EventArgs e)
         {
-            IVsDataExplorerNode oLNode = ((HANAsqlMenuCommand)sender).nodeInformation;
-            //The argument is the tree item on which the context menu was cleaned on, in this case is the table name or column name
-            String tablename = (this.getTableName(((HANAsqlMenuCommand)sender).nodeInformation));
+            IVsDataExplorerNode selectedNode = ((HANAsqlMenuCommand)sender).nodeInformation;
+            //The argument is the tree item on which the context menu was clicked on, in this case is the table name or column name
+            String tablename = this.getTableName(selectedNode);
             String columnName = "NEW_COLUMN_NAME", columnType = "VARCHAR(100)";
             String sqlCmd = String.Format("ALTER TABLE {0} ADD ({1} {2}) ;", tablename, columnName, columnType);
 
             string[] sqlCmds = { sqlCmd };
             
-            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(oLNode));
+            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(selectedNode));
         }
 
         private void createUniqueKeyHandler(Object sender, EventArgs e)
         {
-            IVsDataExplorerNode oLNode = ((HANAsqlMenuCommand)sender).nodeInformation;
-            //The argument is the tree item on which the context menu was cleaned on, in this case is the table
-            String tablename = (this.getTableName(((HANAsqlMenuCommand)sender).nodeInformation));
+            IVsDataExplorerNode selectedNode = ((HANAsqlMenuCommand)sender).nodeInformation;
+            //The argument is the tree item on which the context menu was clicked on, in this case is the table
+            String tablename = this.getTableName(selectedNode);
             // The constraint name is built from the literal placeholder, not from a real column,
             // giving COLUMN_NAME_CONSTRAINT.
             String columnName = "COLUMN_NAME", constraintName = "COLUMN_NAME" + "_CONSTRAINT";
@@ -306,14 +303,14 @@ namespace HXEToolBox.DDEXSupport
 
             string[] sqlCmds = { sqlCmd};
             
-            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(oLNode));
+            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(selectedNode));
         }
 
         private void createForeignKeyHandler(Object sender, EventArgs e)
         {
-            IVsDataExplorerNode oLNode = ((HANAsqlMenuCommand)sender).nodeInformation;
-            //The argument is the tree item on which the context menu was cleaned on, in this case is the table name or column name
-            String tablename = (this.getTableName(((HANAsqlMenuCommand)sender).nodeInformation));
+            IVsDataExplorerNode selectedNode = ((HANAsqlMenuCommand)sender).nodeInformation;
+            //The argument is the tree item on which the context menu was clicked on, in this case is the table name or column name
+            String tablename = this.getTableName(selectedNode);
             String columnName = "TABLE_COLUMN", constraintName = "FOREIGN_KEY_NAME",
                 refTable = "FOREIGN_TABLE_NAME", refColumn = "FOREIGN_TABLE_COLUMN_NAME";
 
@@ -322,68 +319,67 @@ namespace HXEToolBox.DDEXSupport
 
             string[] sqlCmds = { sqlCmd};
             
-            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(oLNode));
+            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(selectedNode));
         }
 
         private void createIndexHandler(Object sender, EventArgs e)
         {
-            IVsDataExplorerNode oLNode = ((HANAsqlMenuCommand)sender).nodeInformation;
-            //The argument is the tree item on which the context menu was cleaned on, in this case is the table name or column name
-            String tablename = (this.getTableName(((HANAsqlMenuCommand)sender).nodeInformation));
+            IVsDataExplorerNode selectedNode = ((HANAsqlMenuCommand)sender).nodeInformation;
+            //The argument is the tree item on which the context menu was clicked on, in this case is the table name or column name
+            String tablename = this.getTableName(selectedNode);
             // The index is created in the same schema as its table, so the schema comes from the
             // same node as the table name.
             String columnName = "COLUMN_NAME", indexName = "COLUMN_NAME" + "_IDX";
-            String schema = this.getNodeSchema(oLNode);
+            String schema = this.getNodeSchema(selectedNode);
 
             String sqlCmd = String.Format("CREATE INDEX {0}.\"{1}\" ON {2} ({3}) ;", schema, indexName, tablename, columnName);
 
             string[] sqlCmds = { sqlCmd};
 
-            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(oLNode));
+            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(selectedNode));
         }
 
         private void createUserHandler(Object sender, EventArgs e)
         {
-            IVsDataExplorerNode oLNode = ((HANAsqlMenuCommand)sender).nodeInformation;
+            IVsDataExplorerNode selectedNode = ((HANAsqlMenuCommand)sender).nodeInformation;
 
             string[] sqlCmds = { "CREATE USER MYUSER PASSWORD Password123 ;" };
 
-            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(oLNode));
+            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(selectedNode));
         }
 
         private void createRoleHandler(Object sender, EventArgs e)
         {
-            IVsDataExplorerNode oLNode = ((HANAsqlMenuCommand)sender).nodeInformation;
+            IVsDataExplorerNode selectedNode = ((HANAsqlMenuCommand)sender).nodeInformation;
 
             string[] sqlCmds = { "CREATE ROLE \"MYROLE\" ;" };
 
-            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(oLNode));
+            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(selectedNode));
         }
 
         private void createSchemaHandler(Object sender, EventArgs e)
         {
-            IVsDataExplorerNode oLNode = ((HANAsqlMenuCommand)sender).nodeInformation;
+            IVsDataExplorerNode selectedNode = ((HANAsqlMenuCommand)sender).nodeInformation;
 
             string[] sqlCmds = { "CREATE SCHEMA \"MYSCHEMA\" ;" };
 
-            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(oLNode));
+            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(selectedNode));
         }
 
 
         private void createTriggerHandler(Object sender, EventArgs e)
         {
-            IVsDataExplorerNode oLNode = ((HANAsqlMenuCommand)sender).nodeInformation;
-            String tabnameOStored = (this.getTableName(((HANAsqlMenuCommand)sender).nodeInformation));
+            IVsDataExplorerNode selectedNode = ((HANAsqlMenuCommand)sender).nodeInformation;
 
             string[] sqlCmds = { 
-                string.Format("CREATE TRIGGER {0}.\"TRIGGER1\"", this.getNodeSchema(oLNode)),
-                string.Format("AFTER INSERT ON {0}", this.getTableName(oLNode)),
+                string.Format("CREATE TRIGGER {0}.\"TRIGGER1\"", this.getNodeSchema(selectedNode)),
+                string.Format("AFTER INSERT ON {0}", this.getTableName(selectedNode)),
                 "BEGIN",
                 "INSERT INTO SAMPLE_TABLE VALUES (9) ;",
                 "END;"
             };
 
-            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(oLNode));
+            this.launchHdbsqlEditor(sqlCmds, getHANAConnFromSender(sender), this.getConnectionNodeName(selectedNode));
         }
 
 
@@ -396,7 +392,7 @@ namespace HXEToolBox.DDEXSupport
         /// </summary>
         private void dropObjectHandler(Object sender, EventArgs e)
         {
-            IVsDataExplorerNode oLNode = ((HANAsqlMenuCommand)sender).nodeInformation;
+            IVsDataExplorerNode selectedNode = ((HANAsqlMenuCommand)sender).nodeInformation;
             List<String> pars = ((HANAsqlMenuCommand)sender).parameters;
             if (pars.Count > 0)
             {
@@ -406,80 +402,80 @@ namespace HXEToolBox.DDEXSupport
                 switch (nodeType)
                 {
                     case "Table":
-                        sqlCmdList.Add(String.Format("DROP TABLE \"{0}\".\"{1}\" ;", oLNode.Parent.Caption, oLNode.Caption));
+                        sqlCmdList.Add(String.Format("DROP TABLE \"{0}\".\"{1}\" ;", selectedNode.Parent.Caption, selectedNode.Caption));
                         break;
                     case "View":
-                        sqlCmdList.Add(String.Format("DROP VIEW \"{0}\".\"{1}\" ;", oLNode.Parent.Caption, oLNode.Caption));
+                        sqlCmdList.Add(String.Format("DROP VIEW \"{0}\".\"{1}\" ;", selectedNode.Parent.Caption, selectedNode.Caption));
                         break;
                     case "Procedure":
                         // The procedure caption is used as is, since procedure captions already
                         // hold schema.name, the same form the view-code handler splits.
-                        sqlCmdList.Add(String.Format("DROP PROCEDURE {0} ;", oLNode.Caption));
+                        sqlCmdList.Add(String.Format("DROP PROCEDURE {0} ;", selectedNode.Caption));
                         break;
                     case "Function":
-                        sqlCmdList.Add(String.Format("DROP FUNCTION \"{0}\".\"{1}\" ;", oLNode.Parent.Caption, oLNode.Caption));
+                        sqlCmdList.Add(String.Format("DROP FUNCTION \"{0}\".\"{1}\" ;", selectedNode.Parent.Caption, selectedNode.Caption));
                         break;
                     case "Synonym":
-                        sqlCmdList.Add(String.Format("DROP SYNONYM \"{0}\".\"{1}\" ;", oLNode.Parent.Caption, oLNode.Caption));
+                        sqlCmdList.Add(String.Format("DROP SYNONYM \"{0}\".\"{1}\" ;", selectedNode.Parent.Caption, selectedNode.Caption));
                         break;
                     case "Sequence":
-                        sqlCmdList.Add(String.Format("DROP SEQUENCE \"{0}\".\"{1}\" ;", oLNode.Parent.Caption, oLNode.Caption));
+                        sqlCmdList.Add(String.Format("DROP SEQUENCE \"{0}\".\"{1}\" ;", selectedNode.Parent.Caption, selectedNode.Caption));
                         break;
                     case "Column":
                         sqlCmdList.Add(String.Format("ALTER TABLE \"{0}\".\"{1}\" DROP (\"{2}\") ;",
-                                                oLNode.Parent.Parent.Parent.Caption, oLNode.Parent.Parent.Caption, oLNode.Caption));
+                                                selectedNode.Parent.Parent.Parent.Caption, selectedNode.Parent.Parent.Caption, selectedNode.Caption));
                         break;
                     case "Index":
-                        sqlCmdList.Add(String.Format("DROP INDEX \"{0}\".\"{1}\" ;", oLNode.Parent.Parent.Parent.Caption, oLNode.Caption));
+                        sqlCmdList.Add(String.Format("DROP INDEX \"{0}\".\"{1}\" ;", selectedNode.Parent.Parent.Parent.Caption, selectedNode.Caption));
                         break;
                     case "UniqueKey":
                     case "ForeignKey":
                         sqlCmdList.Add(String.Format("ALTER TABLE \"{0}\".\"{1}\" DROP CONSTRAINT \"{2}\" ;",
-                                                oLNode.Parent.Parent.Parent.Caption, oLNode.Parent.Parent.Caption, oLNode.Caption));
+                                                selectedNode.Parent.Parent.Parent.Caption, selectedNode.Parent.Parent.Caption, selectedNode.Caption));
                         break;
                     case "Trigger":
-                        sqlCmdList.Add(String.Format("DROP TRIGGER \"{0}\".\"{1}\" ;", oLNode.Parent.Parent.Parent.Caption, oLNode.Caption));
+                        sqlCmdList.Add(String.Format("DROP TRIGGER \"{0}\".\"{1}\" ;", selectedNode.Parent.Parent.Parent.Caption, selectedNode.Caption));
                         break;
                     case "User":
-                        sqlCmdList.Add(String.Format("DROP USER {0} ;", oLNode.Caption));
+                        sqlCmdList.Add(String.Format("DROP USER {0} ;", selectedNode.Caption));
                         break;
                     case "Role":
-                        sqlCmdList.Add(String.Format("DROP ROLE \"{0}\" ;", oLNode.Caption));
+                        sqlCmdList.Add(String.Format("DROP ROLE \"{0}\" ;", selectedNode.Caption));
                         break;
                     case "Schema":
                         // CASCADE also drops every object inside the schema once the user runs the
                         // script.
-                        sqlCmdList.Add(String.Format("DROP SCHEMA \"{0}\" CASCADE ;", oLNode.Caption));
+                        sqlCmdList.Add(String.Format("DROP SCHEMA \"{0}\" CASCADE ;", selectedNode.Caption));
                         break;
                     default:
                         return;
                 }
                 
-                this.launchHdbsqlEditor(sqlCmdList.ToArray(), getHANAConnFromSender(sender), this.getConnectionNodeName(oLNode));
+                this.launchHdbsqlEditor(sqlCmdList.ToArray(), getHANAConnFromSender(sender), this.getConnectionNodeName(selectedNode));
             }
         }
 
         private void exportTableHandler(Object sender, EventArgs e)
         {
-            IVsDataExplorerNode oLNode = ((HANAsqlMenuCommand)sender).nodeInformation;
-            HanaConnection connSal = getHANAConnFromSender(sender);
-            //The argument is the tree item on which the context menu was cleaned on, in this case is the table name or column name
-            String tableName = (this.getTableName(oLNode));
+            IVsDataExplorerNode selectedNode = ((HANAsqlMenuCommand)sender).nodeInformation;
+            HanaConnection connection = getHANAConnFromSender(sender);
+            //The argument is the tree item on which the context menu was clicked on, in this case is the table name or column name
+            String tableName = this.getTableName(selectedNode);
 
-            DataExportWindow exWindow = new DataExportWindow(tableName, connSal.ConnectionString);
-            exWindow.Height = 400;
-            exWindow.Width = 420;
-            exWindow.Show();
+            DataExportWindow exportWindow = new DataExportWindow(tableName, connection.ConnectionString);
+            exportWindow.Height = 400;
+            exportWindow.Width = 420;
+            exportWindow.Show();
         }
 
         private void importTableHandler(Object sender, EventArgs e)
         {
-            IVsDataExplorerNode oLNode = ((HANAsqlMenuCommand)sender).nodeInformation;
+            IVsDataExplorerNode selectedNode = ((HANAsqlMenuCommand)sender).nodeInformation;
             
-            DataImportWindow exWindow = new DataImportWindow(getHANAConnFromSender(sender).ConnectionString);
-            exWindow.Height = 420;
-            exWindow.Width = 420;
-            exWindow.Show();
+            DataImportWindow importWindow = new DataImportWindow(getHANAConnFromSender(sender).ConnectionString);
+            importWindow.Height = 420;
+            importWindow.Width = 420;
+            importWindow.Show();
         }
 
         /// <summary>
@@ -488,16 +484,16 @@ namespace HXEToolBox.DDEXSupport
         /// </summary>
         private void viewCodeStoreProcedureHandler(Object sender, EventArgs e)
         {
-            //The argument is the tree item on which the context menu was cleaned on, in this case is the table name or column name
+            //The argument is the tree item on which the context menu was clicked on, in this case is the table name or column name
             String nodeName = ((HANAsqlMenuCommand)sender).nodeInformation.Caption;
-            String tabname = getHANAConnFromSender(sender).ConnectionString;
+            String connectionString = getHANAConnFromSender(sender).ConnectionString;
             String schema = nodeName.Split('.')[0];
             String storedProc = nodeName.Split('.')[1];
 
-            String schemaSql = null;
+            String definition = null;
             // A separate connection is opened and disposed here so the explorer's own connection
             // is not used for the lookup.
-            using (HanaConnection aConnection = new HanaConnection(tabname))
+            using (HanaConnection aConnection = new HanaConnection(connectionString))
             {
                 aConnection.Open();
                 using (HanaCommand aCommand = aConnection.CreateCommand())
@@ -513,11 +509,11 @@ namespace HXEToolBox.DDEXSupport
                     HanaParameter procParam = aCommand.CreateParameter();
                     procParam.Value = storedProc;
                     aCommand.Parameters.Add(procParam);
-                    schemaSql = (String)aCommand.ExecuteScalar();
+                    definition = (String)aCommand.ExecuteScalar();
                 }
             }
 
-            String[] hdbsqlCmds = { schemaSql };
+            String[] hdbsqlCmds = { definition };
             // The file is named after the procedure, as in MYSCHEMA.PROC1.hdbsql in the temp
             // folder, so opening the same procedure twice reuses the same path.
             String hdbsqlPath = System.IO.Path.GetTempPath() + String.Format("{0}.{1}.hdbsql", schema, storedProc);
@@ -532,12 +528,12 @@ namespace HXEToolBox.DDEXSupport
         private void startDebuggingStoreProcedureHandler(Object sender, EventArgs e)
         {
             String nodeName = ((HANAsqlMenuCommand)sender).nodeInformation.Caption;
-            String tabname = getHANAConnFromSender(sender).ConnectionString;
+            String connectionString = getHANAConnFromSender(sender).ConnectionString;
             String schema = nodeName.Split('.')[0];
             String storedProc = nodeName.Split('.')[1];
 
-            String schemaSql = null;
-            using (HanaConnection aConnection = new HanaConnection(tabname))
+            String definition = null;
+            using (HanaConnection aConnection = new HanaConnection(connectionString))
             {
                 aConnection.Open();
                 using (HanaCommand aCommand = aConnection.CreateCommand())
@@ -550,11 +546,11 @@ namespace HXEToolBox.DDEXSupport
                     HanaParameter procParam = aCommand.CreateParameter();
                     procParam.Value = storedProc;
                     aCommand.Parameters.Add(procParam);
-                    schemaSql = (String)aCommand.ExecuteScalar();
+                    definition = (String)aCommand.ExecuteScalar();
                 }
             }
 
-            String[] hdbsqlCmds = { schemaSql };
+            String[] hdbsqlCmds = { definition };
             String hdbsqlPath = System.IO.Path.GetTempPath() + String.Format("{0}.{1}.hdbsql", schema, storedProc);
 
             HdbToolbarCommandsProvider.GlobalProvider().OpenFileWithConnection(hdbsqlPath, hdbsqlCmds, getHANAConnFromSender(sender), "");
@@ -572,7 +568,7 @@ namespace HXEToolBox.DDEXSupport
             // clsidCustom to read.
             dbgTargetInfo.bstrExe = nodeName; 
             dbgTargetInfo.bstrArg = hdbsqlPath;
-            dbgTargetInfo.bstrEnv = tabname;
+            dbgTargetInfo.bstrEnv = connectionString;
             dbgTargetInfo.bstrRemoteMachine = null;
             dbgTargetInfo.fSendStdoutToOutputWindow = 0;
             dbgTargetInfo.clsidCustom = new Guid("{150D46C8-D8A4-401A-A29A-397E5EDFB61F}");
@@ -606,9 +602,9 @@ namespace HXEToolBox.DDEXSupport
 
         private void newHdbsqlFileHandler(Object sender, EventArgs e)
         {
-            IVsDataExplorerNode oLNode = ((HANAsqlMenuCommand)sender).nodeInformation;
+            IVsDataExplorerNode selectedNode = ((HANAsqlMenuCommand)sender).nodeInformation;
 
-            this.launchHdbsqlEditor(null, getHANAConnFromSender(sender), this.getConnectionNodeName(oLNode));
+            this.launchHdbsqlEditor(null, getHANAConnFromSender(sender), this.getConnectionNodeName(selectedNode));
         }
 
 
@@ -618,14 +614,14 @@ namespace HXEToolBox.DDEXSupport
         /// </summary>
         private void renameHandler(Object sender, EventArgs e)
         {
-            IVsDataExplorerNode oLNode = ((HANAsqlMenuCommand)sender).nodeInformation;
+            IVsDataExplorerNode selectedNode = ((HANAsqlMenuCommand)sender).nodeInformation;
             List<String> sqlCmdList = new List<String>();
 
-            switch (oLNode.Object.Type.Name)
+            switch (selectedNode.Object.Type.Name)
             {
                 case "Table":
                     {
-                        string tableName = this.getTableName(oLNode);
+                        string tableName = this.getTableName(selectedNode);
                         string newName = "\"NEW_TABLE_NAME\"";
                         sqlCmdList.Add(String.Format("RENAME TABLE {0} TO {1};", tableName, newName));
                         break;
@@ -634,21 +630,21 @@ namespace HXEToolBox.DDEXSupport
                     {
                         // The column is named in full as "schema"."table"."column", as RENAME
                         // COLUMN requires.
-                        string tableColumn = this.getTableName(oLNode) + ".\"" + oLNode.Caption + "\"";
+                        string tableColumn = this.getTableName(selectedNode) + ".\"" + selectedNode.Caption + "\"";
                         string newName = "\"NEW_COLUMN_NAME\"";
                         sqlCmdList.Add(String.Format("RENAME COLUMN {0} TO {1};", tableColumn, newName));
                         break;
                     }
                 case "Index":
                     {
-                        string indexName = this.getNodeSchema(oLNode) + ".\"" + oLNode.Caption + "\"";
+                        string indexName = this.getNodeSchema(selectedNode) + ".\"" + selectedNode.Caption + "\"";
                         string newName = "\"NEW_INDEX_NAME\"";
                         sqlCmdList.Add(String.Format("RENAME INDEX {0} TO {1};", indexName, newName));
                         break;
                     }
             }
 
-            this.launchHdbsqlEditor(sqlCmdList.ToArray(), getHANAConnFromSender(sender), this.getConnectionNodeName(oLNode));
+            this.launchHdbsqlEditor(sqlCmdList.ToArray(), getHANAConnFromSender(sender), this.getConnectionNodeName(selectedNode));
         }
     }
 
