@@ -25,9 +25,7 @@ namespace HXEToolBox.DDEXSupport
         /// </summary>
         public static string GetKeyword(string propName)
         {
-            HanaConnectionStringBuilder csb = new HanaConnectionStringBuilder();
-            string result = csb.GetKeyword(propName);
-            return result;
+            return new HanaConnectionStringBuilder().GetKeyword(propName);
         }
 
         public static string DataSourceNameKey

@@ -162,8 +162,7 @@ namespace HXEToolBox.DDEXSupport {
 			if(host.IndexOf(":") != -1 || instanceNumber < 0) {
 				return host;
             }
-			int defaultDatabasePort = DEFAULT_SYSTEMDB_PORT;
-			int portNumber = this.GetPortFromInstanceNumber(instanceNumber, defaultDatabasePort);
+			int portNumber = this.GetPortFromInstanceNumber(instanceNumber, DEFAULT_SYSTEMDB_PORT);
 			return host + ":" + portNumber.ToString();
         }
 

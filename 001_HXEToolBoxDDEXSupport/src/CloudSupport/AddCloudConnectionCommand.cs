@@ -93,12 +93,12 @@ namespace HXEToolBox.DDEXSupport.CloudSupport
         private void MenuItemCallback(object sender, EventArgs e)
         {
             // This opens a modeless window; the size set here overrides the size in the XAML.
-            CloudChooseWindow awmbProvisionComponent = new CloudChooseWindow()
+            CloudChooseWindow cloudChooseWindow = new CloudChooseWindow()
             {
                 Height = 310,
                 Width = 310
             };
-            awmbProvisionComponent.Show();
+            cloudChooseWindow.Show();
         }
     }
 }

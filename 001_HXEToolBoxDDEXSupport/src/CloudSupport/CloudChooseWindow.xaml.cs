@@ -30,12 +30,12 @@ namespace HXEToolBox.DDEXSupport.CloudSupport
 
         private void azureButton_Click(object sender, RoutedEventArgs e)
         {
-            AzureHanaInstanceManager awmbProvisionComponent = new AzureHanaInstanceManager()
+            AzureHanaInstanceManager azureProvisionComponent = new AzureHanaInstanceManager()
             {
                 Height = 420,
                 Width = 610
             };
-            awmbProvisionComponent.Show();
+            azureProvisionComponent.Show();
             Close();
         }
     }

@@ -56,7 +56,6 @@ namespace HXEToolBox.DDEXSupport.CommandWindows
             }
 
             FileStream fs = null;
-            StreamWriter sw = null;
 
             string exportFormat;
             if (comboBoxTableFormat.SelectedItem == comboBoxTableFormatItemCSV)
@@ -227,10 +226,6 @@ namespace HXEToolBox.DDEXSupport.CommandWindows
                     // Runs on every outcome, so the wait cursor is reset and a half-written file
                     // stream is closed.
                     conn.Close();
-                    if (sw != null)
-                    {
-                        sw.Close();
-                    }
                     if (fs != null)
                     {
                         fs.Close();

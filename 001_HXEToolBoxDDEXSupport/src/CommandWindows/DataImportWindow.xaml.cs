@@ -89,7 +89,7 @@ namespace HXEToolBox.DDEXSupport.CommandWindows
         private void buttonFinish_Click(object sender, RoutedEventArgs e)
         {
             Cursor = Cursors.Wait;
-            bool flag = false;
+            bool imported = false;
             bool isClient = locationPage.importFromClient;
             // Only the millisecond part of the clock goes into the name, so it ranges from 0 to
             // 999 and two imports in the same session can pick the same temporary table name.
@@ -173,19 +173,19 @@ namespace HXEToolBox.DDEXSupport.CommandWindows
                         command.Prepare();
                         command.ExecuteNonQuery();
                     }
-                    // The flag is set only after every statement has succeeded, so the window
+                    // imported is set only after every statement has succeeded, so the window
                     // closes only on a full import and stays open after any error.
-                    flag = true;
+                    imported = true;
                     hanaConnection.Close();
                 }
             } catch (Exception e1)
             {
                 MessageBox.Show(e1.Message, "Error!");
-                flag = false;
+                imported = false;
             } finally
             {
                 Cursor = Cursors.Arrow;
-                if (flag == true)
+                if (imported)
                 {
                     Close();
                 }
@@ -253,17 +253,17 @@ namespace HXEToolBox.DDEXSupport.CommandWindows
                 {
                     DirectoryInfo rootPath = new DirectoryInfo(_filePath);
                     DirectoryInfo[] subDir = rootPath.GetDirectories();
-                    int flag = 0;
+                    int importFolders = 0;
                     foreach (DirectoryInfo item in subDir)
                     {
                         // Names are compared case-sensitively, so "Export" is not accepted.
                         if (item.Name.Equals(FOLDER_EXPORT) || item.Name.Equals(FOLDER_INDEX))
                         {
                             getTableFromRootPath(item.FullName);
-                            flag++;
+                            importFolders++;
                         }
                     }
-                    if (flag == 0)
+                    if (importFolders == 0)
                     {
                         throw new Exception(String.Format("Folder \"index\" or folder \"export\" cannot be found in {0}", _filePath));
                     }

@@ -13,7 +13,6 @@ using Google.Apis.Services;
 using Google.Apis.CloudResourceManager.v1;
 using Google.Apis.CloudResourceManager.v1.Data;
 using System.IO;
-using Operation = Google.Apis.Compute.v1.Data.Operation;
 
 //Deploy manager use Google API
 //https://developers.google.com/resources/api-libraries/documentation/compute/v1/csharp/latest/
@@ -38,17 +37,17 @@ namespace HXEToolBox.DDEXSupport.GCPSupport
             initializer.ApplicationName = "HANA-visualStudio-extension/0.1";
             CloudResourceManagerService service = new CloudResourceManagerService(initializer);
             var projectRequest = service.Projects.List();
-            ListProjectsResponse projectsResonse;
+            ListProjectsResponse projectsResponse;
             // The page token from each response is fed back into the same request, so the loop
             // runs once per page until no next-page token comes back.
             do
             {
-                projectsResonse = projectRequest.Execute();
+                projectsResponse = projectRequest.Execute();
                 // A page without projects still moves the page token on, so the next request
                 // asks for the next page.
-                if (projectsResonse.Projects != null)
+                if (projectsResponse.Projects != null)
                 {
-                    foreach (var project in projectsResonse.Projects)
+                    foreach (var project in projectsResponse.Projects)
                     {
                         GCPProject gcp = new GCPProject();
                         gcp.Name = project.Name;
@@ -57,8 +56,8 @@ namespace HXEToolBox.DDEXSupport.GCPSupport
                         ret.Add(gcp);
                     }
                 }
-                projectRequest.PageToken = projectsResonse.NextPageToken;
-            } while (projectsResonse.NextPageToken != null);
+                projectRequest.PageToken = projectsResponse.NextPageToken;
+            } while (projectsResponse.NextPageToken != null);
 
             return ret;
         }
@@ -67,7 +66,7 @@ namespace HXEToolBox.DDEXSupport.GCPSupport
         /// Lists all zones of the project, one request per page; each zone keeps its region URL,
         /// which the deployment template later uses as the subnetwork prefix.
         /// </summary>
-        public static List<GCPZone> GetGCPzones(GoogleCredential googleCredential, string projectId)
+        public static List<GCPZone> GetGCPZones(GoogleCredential googleCredential, string projectId)
         {
             List<GCPZone> ret = new List<GCPZone>();
             var initializer = new BaseClientService.Initializer();
@@ -274,7 +273,7 @@ namespace HXEToolBox.DDEXSupport.GCPSupport
             // instance are replaced by this single entry.
             metadata.Items.Add(new Metadata.ItemsData() { Key = "ssh-keys", Value = content });
             var request = service.Instances.SetMetadata(metadata, projectId, zone, instanceName);
-            Operation op = request.Execute();
+            request.Execute();
             //Save privatekey as file
             if (File.Exists(GCPSshInfo.privateKeyFileName))
             {
@@ -335,7 +334,7 @@ namespace HXEToolBox.DDEXSupport.GCPSupport
                 Items = new List<Metadata.ItemsData>()
             };
             var request = service.Instances.SetMetadata(metadata, projectId, zone, instanceName);
-            Operation op = request.Execute();
+            request.Execute();
             //Remove privatekey as file
             if (File.Exists(GCPSshInfo.privateKeyFileName))
             {

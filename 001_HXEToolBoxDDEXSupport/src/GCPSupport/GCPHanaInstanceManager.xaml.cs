@@ -119,7 +119,7 @@ namespace HXEToolBox.DDEXSupport.GCPSupport
                     {
                         // Relies on an account having been chosen first, since the project list is
                         // only filled after an account is selected.
-                        List<GCPZone> zones = GCPDeployManager.GetGCPzones(_selectedAccount.GetGoogleCredential(), _selectedProject.ProjectId);
+                        List<GCPZone> zones = GCPDeployManager.GetGCPZones(_selectedAccount.GetGoogleCredential(), _selectedProject.ProjectId);
                         comboBoxRegions.ItemsSource = zones;
                     }
                     _selectedZone = null;
