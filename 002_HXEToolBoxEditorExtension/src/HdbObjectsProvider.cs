@@ -43,11 +43,11 @@ namespace HXEToolBox.EditorExtension
 
 				if (reader != null)
 				{
-					List<string[]> status = DataTableHelper.ReadFromReaderToStringMatrix(reader) as List<string[]>;
+					List<string[]> rows = DataTableHelper.ReadFromReaderToStringMatrix(reader) as List<string[]>;
 
 					Dictionary<string, HanaObjectRepresentation> newObjects = new Dictionary<string, HanaObjectRepresentation>();
 
-					foreach (var s in status)
+					foreach (var s in rows)
 					{
 						HanaObjectRepresentation rep = new HanaObjectRepresentation(s[0], s[1], s[2]);
 						// Keys are SCHEMA.NAME, so a duplicate schema and name pair in the result

@@ -117,22 +117,22 @@ namespace HXEToolBox.EditorExtension
                 {
                     if (pos < line.End - 1 && snapshot.GetText(Span.FromBounds(pos + 1, pos + 2)).Equals("/"))
                     {
-                        m_rightComment.Add((lineNum));
+                        m_rightComment.Add(lineNum);
                     }
                     else if (pos > line.Start && snapshot.GetText(Span.FromBounds(pos - 1, pos)).Equals("/"))
                     {
-                        m_leftComment.Add((lineNum));
+                        m_leftComment.Add(lineNum);
                     }
                 }
                 else if (change.NewText[0].Equals('/'))
                 {
                     if (pos < line.End - 1 && snapshot.GetText(Span.FromBounds(pos + 1, pos + 2)).Equals("*"))
                     {
-                        m_leftComment.Add((lineNum));
+                        m_leftComment.Add(lineNum);
                     }
                     else if (pos > line.Start && snapshot.GetText(Span.FromBounds(pos - 1, pos)).Equals("*"))
                     {
-                        m_rightComment.Add((lineNum));
+                        m_rightComment.Add(lineNum);
                     }
                 }
             }

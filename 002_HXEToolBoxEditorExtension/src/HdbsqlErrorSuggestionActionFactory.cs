@@ -122,9 +122,9 @@ namespace HXEToolBox.EditorExtension
             List<ReplaceSpanSuggestedAction> items = new List<ReplaceSpanSuggestedAction>();
             var objectText = span.GetText(span.TextBuffer.CurrentSnapshot);
 
-            List<string> similarColumns = StringUtility.FindSimilarStringTo(objectText, HdbsqlKeywords.GetAllKeywords(), MAXSUGGESTIONS);
+            List<string> similarKeywords = StringUtility.FindSimilarStringTo(objectText, HdbsqlKeywords.GetAllKeywords(), MAXSUGGESTIONS);
 
-            foreach (var v in similarColumns)
+            foreach (var v in similarKeywords)
             {
                 items.Add(new ReplaceSpanSuggestedAction(span, v));
             }

@@ -677,28 +677,21 @@ namespace HXEToolBox.EditorExtension.HdbsqlContext
                 HdbsqlContextNode rootNode = stack.Pop();
                 // Any exception while expanding one node, such as one thrown by criteria, reaches
                 // the caller, so a walk is never cut short without a sign.
-                try
+                if (rootNode.ContextList == null)
+                    continue;
+                foreach (HdbsqlContextNode child in rootNode.ContextList)
                 {
-                    if (rootNode.ContextList == null)
-                        continue;
-                    foreach (HdbsqlContextNode child in rootNode.ContextList)
+                    if (!visitedContexts.Contains(child.Context()))
                     {
-                        if (!visitedContexts.Contains(child.Context()))
-                        {
-                            if (criteria(child, condition))
-                                nodes.Add(child);
-                            // A context is marked only after criteria has seen this first
-                            // occurrence. Later nodes of the same context are neither tested nor
-                            // expanded, so each rule appears at most once in the result.
-                            if (child.IsVital())
-                                visitedContexts.Add(child.Context());
-                            stack.Push(child);
-                        }
+                        if (criteria(child, condition))
+                            nodes.Add(child);
+                        // A context is marked only after criteria has seen this first
+                        // occurrence. Later nodes of the same context are neither tested nor
+                        // expanded, so each rule appears at most once in the result.
+                        if (child.IsVital())
+                            visitedContexts.Add(child.Context());
+                        stack.Push(child);
                     }
-                }
-                catch
-                {
-                    throw;
                 }
             }
             return nodes;

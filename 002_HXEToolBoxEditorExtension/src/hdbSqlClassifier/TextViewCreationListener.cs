@@ -39,8 +39,6 @@ namespace hdbSqlClassifier
             _textView.Closed += OnClosed;
             _textView.TextBuffer.PostChanged += OnBufferChanged;
 
-            var menuItem = hdbEditorToolbar.HdbToolbarCommandsProvider.GlobalProvider().GetMenuItem(0x0101);
-
             // Pass the view to the CommandProvider
             hdbEditorToolbar.HdbToolbarCommandsProvider.GlobalProvider().UpdateCurrentTextView(textView);
 
