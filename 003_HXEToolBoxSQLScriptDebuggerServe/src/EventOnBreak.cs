@@ -20,7 +20,7 @@ namespace HXEToolBox.SQLScriptDebugger.ServerProtocolMessages
 
         public string type;
 
-        public string namingspace;
+        public string nameSpace;
 
         public string name;
 
@@ -50,8 +50,8 @@ namespace HXEToolBox.SQLScriptDebugger.ServerProtocolMessages
             // optional and stay 0 or null.
             JToken bodyJSTok = eventJObj[ProtocolConstants.BODY];
 
-            JToken handlJSTok = bodyJSTok.SelectToken(ProtocolConstants.HANDLE);
-            if (handlJSTok != null)
+            JToken handleJSTok = bodyJSTok.SelectToken(ProtocolConstants.HANDLE);
+            if (handleJSTok != null)
             {
                 this.handle = bodyJSTok[ProtocolConstants.HANDLE].ToObject<int>();
             }
@@ -79,7 +79,7 @@ namespace HXEToolBox.SQLScriptDebugger.ServerProtocolMessages
             this.lineNumber = locationJSTok[ProtocolConstants.LINE].ToObject<int>();
             JToken resourceIdJSTok = locationJSTok[ProtocolConstants.RESOURCE_ID];
 
-            this.namingspace = resourceIdJSTok[ProtocolConstants.NAMESPACE].ToObject<string>();
+            this.nameSpace = resourceIdJSTok[ProtocolConstants.NAMESPACE].ToObject<string>();
             this.name = resourceIdJSTok[ProtocolConstants.NAME].ToObject<string>();
 
             JToken idJSTok = resourceIdJSTok.SelectToken(ProtocolConstants.ID);

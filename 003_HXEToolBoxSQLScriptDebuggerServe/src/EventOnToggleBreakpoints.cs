@@ -57,14 +57,14 @@ namespace HXEToolBox.SQLScriptDebugger.ServerProtocolMessages
                     breakpoint.serverLineNumber =   breakpointJSTok[ProtocolConstants.LINE].ToObject<int>();
                 }
 
-                JToken breakpointCodeToDeTok = breakpointJSTok.SelectToken(ProtocolConstants.CODE);
-                if (breakpointCodeToDeTok != null)
+                JToken breakpointCodeJSTok = breakpointJSTok.SelectToken(ProtocolConstants.CODE);
+                if (breakpointCodeJSTok != null)
                 {
                     breakpoint.code = breakpointJSTok[ProtocolConstants.CODE].ToObject<int>();
                 }
 
-                JToken breakpointMessageToDeTok = breakpointJSTok.SelectToken(ProtocolConstants.MESSAGE);
-                if (breakpointMessageToDeTok != null)
+                JToken breakpointMessageJSTok = breakpointJSTok.SelectToken(ProtocolConstants.MESSAGE);
+                if (breakpointMessageJSTok != null)
                 {
                     breakpoint.message = breakpointJSTok[ProtocolConstants.MESSAGE].ToObject<string>();
                 }

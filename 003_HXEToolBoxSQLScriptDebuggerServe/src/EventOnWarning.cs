@@ -41,9 +41,6 @@ namespace HXEToolBox.SQLScriptDebugger.ServerProtocolMessages
             {
                 this.message = valueJSTok[ProtocolConstants.MESSAGE].ToObject<string>();
             }
-
-            // location is read but not stored anywhere.
-            JToken locationJSTok = valueJSTok[ProtocolConstants.LOCATION];
         }
     }
 }

@@ -47,10 +47,7 @@ namespace HXEToolBox.SQLScriptDebugger.ServerProtocolMessages
         public const String ON_DETACH = "onDetach";
         public const String ON_BREAK = "onBreak";
 
-        /// <summary>
-        /// The identifier has a typo, but its value is the correct event name.
-        /// </summary>
-        public const String ON_WARNNING = "onWarning";
+        public const String ON_WARNING = "onWarning";
         public const String ON_ERROR = "onError";
 
         public const String ON_TOGGLE_BREAKPOINTS = "onToggleBreakpoints";

@@ -57,7 +57,7 @@ namespace HXEToolBox.SQLScriptDebugger.ServerProtocolMessages
 
         public static string RESOURCES = "resources";
         public static string ERROR = "error";
-        public static string RESOURSE_TASKS = "resourceTasks";
+        public static string RESOURCE_TASKS = "resourceTasks";
         public static string CONTEXTS = "contexts";
         public static string CONNECTION_ID = "connectionId";
         public static string CONTEXT_ID = "contextId";

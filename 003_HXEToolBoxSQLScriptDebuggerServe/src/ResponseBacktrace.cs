@@ -105,8 +105,8 @@ namespace HXEToolBox.SQLScriptDebugger.ServerProtocolMessages
                 newFrame.Type = frameToken[ProtocolConstants.TYPE].ToObject<String>();
 
                 // Location and resource id are required on every frame; a missing one throws.
-                String locationNameSpace = frameToken[ProtocolConstants.LOCATION][(ProtocolConstants.RESOURCE_ID)][ProtocolConstants.NAMESPACE].ToObject<String>();
-                String locationName = frameToken[ProtocolConstants.LOCATION][(ProtocolConstants.RESOURCE_ID)][ProtocolConstants.NAME].ToObject<String>();
+                String locationNameSpace = frameToken[ProtocolConstants.LOCATION][ProtocolConstants.RESOURCE_ID][ProtocolConstants.NAMESPACE].ToObject<String>();
+                String locationName = frameToken[ProtocolConstants.LOCATION][ProtocolConstants.RESOURCE_ID][ProtocolConstants.NAME].ToObject<String>();
                 int locationLine = frameToken[ProtocolConstants.LOCATION][ProtocolConstants.LINE].ToObject<int>();
 
                 Location location = new Location(locationNameSpace, locationName, locationLine);

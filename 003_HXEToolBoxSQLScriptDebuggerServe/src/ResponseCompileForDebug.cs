@@ -45,7 +45,7 @@ namespace HXEToolBox.SQLScriptDebugger.ServerProtocolMessages
 
 
             // Read before the resources list; a missing body or resourceTasks key throws.
-            JToken resourceTaskToken = responseObject[ProtocolConstants.BODY][ProtocolConstants.RESOURSE_TASKS];
+            JToken resourceTaskToken = responseObject[ProtocolConstants.BODY][ProtocolConstants.RESOURCE_TASKS];
             this.resourceTask = resourceTaskToken.ToObject<int>();
 
             foreach (JToken resourceToken in responseObject[ProtocolConstants.BODY][ProtocolConstants.RESOURCES].Children().ToList())

@@ -67,7 +67,7 @@ namespace HXEToolBox.SQLScriptDebugger.ServerProtocolMessages
                 }
                 if (bpToken.SelectToken(ProtocolConstants.SET) != null)
                 {
-                    bp.@set = bpToken[ProtocolConstants.SET].ToObject<String>();
+                    bp.set = bpToken[ProtocolConstants.SET].ToObject<String>();
                 }
 
                 // When a location is present, its line, namespace and name are required; id and
@@ -77,7 +77,7 @@ namespace HXEToolBox.SQLScriptDebugger.ServerProtocolMessages
                     //store the line number of the setting
                     bp.serverLineNumber = bpToken[ProtocolConstants.LOCATION][ProtocolConstants.LINE].ToObject<int>();
 
-                    bp.namespace1 = bpToken[ProtocolConstants.LOCATION][ProtocolConstants.RESOURCE_ID][ProtocolConstants.NAMESPACE].ToObject<string>();
+                    bp.nameSpace = bpToken[ProtocolConstants.LOCATION][ProtocolConstants.RESOURCE_ID][ProtocolConstants.NAMESPACE].ToObject<string>();
                     bp.name = bpToken[ProtocolConstants.LOCATION][ProtocolConstants.RESOURCE_ID][ProtocolConstants.NAME].ToObject<string>();
                     if (bpToken[ProtocolConstants.LOCATION][ProtocolConstants.RESOURCE_ID].SelectToken(ProtocolConstants.ID) != null)
                     {

@@ -40,7 +40,7 @@ namespace HXEToolBox.SQLScriptDebugger.ServerProtocolMessages
         /// <summary>
         /// Holds the schema, or resource namespace, of the procedure.
         /// </summary>
-        public String namespace1;
+        public String nameSpace;
 
         public String name;             //name of procedure of definition text object for this line
 
@@ -96,7 +96,7 @@ namespace HXEToolBox.SQLScriptDebugger.ServerProtocolMessages
         public SQLScriptBreakpoint(String procSchema, String procName, int line)
         {
             //key attributes
-            namespace1 = procSchema;
+            nameSpace = procSchema;
             name = procName;
             //line store as editor line number, server format
             serverLineNumber = line;
@@ -152,7 +152,7 @@ namespace HXEToolBox.SQLScriptDebugger.ServerProtocolMessages
             if (breakpointToken.SelectToken(ProtocolConstants.LOCATION) != null)
             {
                 this.serverLineNumber = breakpointToken[ProtocolConstants.LOCATION][ProtocolConstants.LINE].ToObject<int>();
-                this.namespace1 = breakpointToken[ProtocolConstants.LOCATION][ProtocolConstants.RESOURCE_ID][ProtocolConstants.NAMESPACE].ToObject<string>();
+                this.nameSpace = breakpointToken[ProtocolConstants.LOCATION][ProtocolConstants.RESOURCE_ID][ProtocolConstants.NAMESPACE].ToObject<string>();
                 this.name = breakpointToken[ProtocolConstants.LOCATION][ProtocolConstants.RESOURCE_ID][ProtocolConstants.NAME].ToObject<string>();
                 if (breakpointToken[ProtocolConstants.LOCATION][ProtocolConstants.RESOURCE_ID].SelectToken(ProtocolConstants.ID) != null)
                 {

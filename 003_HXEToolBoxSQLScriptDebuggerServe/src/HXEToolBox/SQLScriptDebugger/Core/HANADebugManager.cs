@@ -16,7 +16,7 @@ namespace HXEToolBox.SQLScriptDebugger.Core
 {
     public class HANADebugManager
     {
-        private readonly string hana_url;
+        private readonly string _connectionString;
         private HanaConnection _debugConn;
         private HanaConnection _debugeeConn;
         private HanaConnection _eventConn;
@@ -43,9 +43,9 @@ namespace HXEToolBox.SQLScriptDebugger.Core
         public int ClientVersion { get; set; }
         public AD7Engine Ad7Engine {  get; set;  }
 
-        public HANADebugManager(AD7Engine engine, string url)
+        public HANADebugManager(AD7Engine engine, string connectionString)
         {
-            hana_url = url;
+            _connectionString = connectionString;
             Ad7Engine = engine;
 
             string fileName = "DebugMessage.txt";
@@ -55,21 +55,21 @@ namespace HXEToolBox.SQLScriptDebugger.Core
 
         public void CreateDebugSession()
         {
-            _debugConn = new HanaConnection(hana_url);
+            _debugConn = new HanaConnection(_connectionString);
             _debugConn.Open();
             _debugConnId = RetrieveConnectionID(_debugConn);
         }
 
         public void CreateEventSession()
         {
-            _eventConn = new HanaConnection(hana_url);
+            _eventConn = new HanaConnection(_connectionString);
             _eventConn.Open();
             _eventConnId = RetrieveConnectionID(_eventConn);
         }
 
         public void CreateDebugeeSession()
         {
-            _debugeeConn = new HanaConnection(hana_url);
+            _debugeeConn = new HanaConnection(_connectionString);
             _debugeeConn.Open();
             _debugeeConnId = RetrieveConnectionID(_debugeeConn);
         }
@@ -556,7 +556,7 @@ namespace HXEToolBox.SQLScriptDebugger.Core
 
         private string RetrieveConnectionID(HanaConnection conn)
         {
-            using HanaCommand cmd = (HanaCommand)conn.CreateCommand();
+            using HanaCommand cmd = conn.CreateCommand();
             cmd.CommandText = "SELECT session_context('CONN_ID') from dummy";
             return (string)cmd.ExecuteScalar();
         }
@@ -610,7 +610,7 @@ namespace HXEToolBox.SQLScriptDebugger.Core
             SendSetInceptionModeRequest(ProtocolConstants.BREAK_MODE_AT_EXECUTION_START);
         }
 
-        public void SetNextedExecutionStartInceptionMode()
+        public void SetNestedExecutionStartInceptionMode()
         {
             SendSetInceptionModeRequest(ProtocolConstants.BREAK_MODE_AT_NESTED_EXECUTION_START);
         }
