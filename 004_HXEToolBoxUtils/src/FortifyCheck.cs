@@ -37,10 +37,10 @@ namespace HXEToolBox.Utils
                 if (arg == null)
                     return false;
 
-                string lower_Val = arg.ToLower();
+                string lowerValue = arg.ToLower();
                 foreach (string guard in SQLMetaCharacters)
                 {
-                    if (Regex.IsMatch(lower_Val, @"\b" + guard + @"\b"))
+                    if (Regex.IsMatch(lowerValue, @"\b" + guard + @"\b"))
                         return false;
                 }
             }
@@ -72,12 +72,12 @@ namespace HXEToolBox.Utils
             if (pathName == null)
                 return false;
 
-            String lower_Val = pathName.ToLower();
+            String lowerValue = pathName.ToLower();
             // Matching is by substring, so a guard anywhere in the path rejects it, such as
             // "http:" inside a longer name.
             foreach (string guard in MetaCharacters)
             {
-                if (lower_Val.Contains(guard))
+                if (lowerValue.Contains(guard))
                     return false;
             }
             return true;
@@ -110,7 +110,7 @@ namespace HXEToolBox.Utils
             {
                 try
                 {
-                    var obj = JToken.Parse(inputString);
+                    JToken.Parse(inputString);
                     res = true;
                 }
                 catch (Newtonsoft.Json.JsonReaderException jex)
