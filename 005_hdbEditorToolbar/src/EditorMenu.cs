@@ -140,7 +140,7 @@ namespace hdbEditorToolbar
                     executingThread.Abort();
                     System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Arrow;
                     ((MenuCommand)sender).Visible = false;
-                    ((MenuCommand)HdbToolbarCommandsProvider.GlobalProvider().GetMenuItem(ExecuteCommandId)).Visible = true;
+                    HdbToolbarCommandsProvider.GlobalProvider().GetMenuItem(ExecuteCommandId).Visible = true;
                 }
             }
         }
@@ -193,21 +193,21 @@ namespace hdbEditorToolbar
         /// <param name="e">Event args.</param>
         private void ExecuteMenuItemCallback(object sender, EventArgs e)
         {
-            var HanaConnection = HdbToolbarCommandsProvider.GlobalProvider().WorkerConnection;
+            var connection = HdbToolbarCommandsProvider.GlobalProvider().WorkerConnection;
             var editorInstance = package as EditorMenuPackage;
             var view = editorInstance.GetActiveWpfView();
 
             ActivateTextView(view);
-            if (view == null || !CheckStatusOK(HanaConnection, view))
+            if (view == null || !CheckStatusOK(connection, view))
             {
                 return;
             }
             ClearOutputsAndResultViews();
 
-            List<HdbsqlAnalyzer.HanaStatementStruc> commands = ((EditorMenuPackage)package).GetCurrentCommands();
+            List<HdbsqlAnalyzer.HanaStatementStruc> commands = editorInstance.GetCurrentCommands();
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-            ((MenuCommand)HdbToolbarCommandsProvider.GlobalProvider().GetMenuItem(CancelCommandId)).Visible = true;
-            ((MenuCommand)HdbToolbarCommandsProvider.GlobalProvider().GetMenuItem(ExecuteCommandId)).Visible = false;
+            HdbToolbarCommandsProvider.GlobalProvider().GetMenuItem(CancelCommandId).Visible = true;
+            HdbToolbarCommandsProvider.GlobalProvider().GetMenuItem(ExecuteCommandId).Visible = false;
             // Statements run on a separate STA thread so the UI stays responsive; the thread is
             // stored in executingThread so Cancel can abort it and CheckStatusOK can refuse a
             // second run while this one is still Running.
@@ -269,11 +269,11 @@ namespace hdbEditorToolbar
 
             List<HdbsqlAnalyzer.HanaStatementStruc> commands = new List<HdbsqlAnalyzer.HanaStatementStruc>();
 
-            commands.Add(((EditorMenuPackage)package).GetCurrentCommandUnderCaret());
+            commands.Add(editorInstance.GetCurrentCommandUnderCaret());
 
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
-            ((MenuCommand)HdbToolbarCommandsProvider.GlobalProvider().GetMenuItem(CancelCommandId)).Visible = true;
-            ((MenuCommand)HdbToolbarCommandsProvider.GlobalProvider().GetMenuItem(ExecuteCommandId)).Visible = false;
+            HdbToolbarCommandsProvider.GlobalProvider().GetMenuItem(CancelCommandId).Visible = true;
+            HdbToolbarCommandsProvider.GlobalProvider().GetMenuItem(ExecuteCommandId).Visible = false;
             executingThread = new System.Threading.Thread(
                 delegate ()
                 {
@@ -305,8 +305,6 @@ namespace hdbEditorToolbar
                 try
                 {
                     string curCommand = command.Statement;
-
-                    HanaCommand hanacmd = new HanaCommand(curCommand, connection);
 
                     ShowMessageInOutputWindow(string.Format("Executing statement '{0}'", curCommand));
                     string records = "No";
@@ -353,8 +351,8 @@ namespace hdbEditorToolbar
             // This cleanup runs on the worker thread, not the UI thread, so the cursor change may
             // not show; the Cancel/Execute swap undoes the one made in the callbacks.
             System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Arrow;
-            ((MenuCommand)HdbToolbarCommandsProvider.GlobalProvider().GetMenuItem(CancelCommandId)).Visible = false;
-            ((MenuCommand)HdbToolbarCommandsProvider.GlobalProvider().GetMenuItem(ExecuteCommandId)).Visible = true;
+            HdbToolbarCommandsProvider.GlobalProvider().GetMenuItem(CancelCommandId).Visible = false;
+            HdbToolbarCommandsProvider.GlobalProvider().GetMenuItem(ExecuteCommandId).Visible = true;
 
             // frameID is the index in resultViews, so it matches the instance number used by
             // FindToolWindow and the "[n]" in the caption; a statement whose reader yields no rows
@@ -457,13 +455,13 @@ namespace hdbEditorToolbar
             // that has no window.
             while (true)
             {
-                ToolWindowPane window1 = package.FindToolWindow(typeof(HdbsqlResultWindow), frameID++, false);
+                ToolWindowPane window = package.FindToolWindow(typeof(HdbsqlResultWindow), frameID++, false);
 
-                if (window1 != null)
+                if (window != null)
                 {
-                    IVsWindowFrame framex = (IVsWindowFrame)window1.Frame;
-                    framex.Hide();
-                    ((IVsWindowPane)window1).ClosePane();
+                    IVsWindowFrame frame = (IVsWindowFrame)window.Frame;
+                    frame.Hide();
+                    ((IVsWindowPane)window).ClosePane();
                 }
                 else if (frameID >= resultFrameCount)
                 {
@@ -478,12 +476,12 @@ namespace hdbEditorToolbar
             // Every compile error marker from line 0 to the end of the buffer is removed, not
             // just those set by the last run.
             lines.GetLastLineIndex(out int iEndLine, out int iEndPos);
-            lines.EnumMarkers(0, 0, iEndLine, iEndPos, (int)MARKERTYPE.MARKER_COMPILE_ERROR, (uint)ENUMMARKERFLAGS.EM_CONTAINED, out IVsEnumLineMarkers pEnum1);
+            lines.EnumMarkers(0, 0, iEndLine, iEndPos, (int)MARKERTYPE.MARKER_COMPILE_ERROR, (uint)ENUMMARKERFLAGS.EM_CONTAINED, out IVsEnumLineMarkers markerEnum);
             while (true)
             {
                 // The enumerator ends when Next reports anything other than S_OK or returns no
                 // marker.
-                if (pEnum1.Next(out IVsTextLineMarker curMarker) != VSConstants.S_OK || curMarker == null)
+                if (markerEnum.Next(out IVsTextLineMarker curMarker) != VSConstants.S_OK || curMarker == null)
                     break;
                 curMarker.UnadviseClient();
                 curMarker.Invalidate();
@@ -503,7 +501,6 @@ namespace hdbEditorToolbar
             if (_outputWindowService != null)
             {
                 Guid guid;
-                string currentPaneName = paneName;
                 // Only the default pane name maps to the fixed GUID; any other name makes a fresh
                 // pane on every call, and its GUID is saved so ClearOutputsAndResultViews can
                 // delete it.
@@ -521,7 +518,7 @@ namespace hdbEditorToolbar
                 {
                     // The pane is created only when GetPane fails; the second GetPane confirms
                     // that creation worked before writing.
-                    _outputWindowService.CreatePane(ref guid, currentPaneName, 1, 1);
+                    _outputWindowService.CreatePane(ref guid, paneName, 1, 1);
                 }
                 if (_outputWindowService.GetPane(ref guid, out pane) == VSConstants.S_OK)
                 {
@@ -551,11 +548,11 @@ namespace hdbEditorToolbar
             if (package is EditorMenuPackage editorPackage)
             {
 
-                var view = ((EditorMenuPackage)package).GetActiveWpfView();
+                var view = editorPackage.GetActiveWpfView();
                 ActivateTextView(view);
                 if (view == null)
                     return;
-                List<HdbsqlAnalyzer.HanaStatementStruc> commands = ((EditorMenuPackage)package).GetCurrentCommands();
+                List<HdbsqlAnalyzer.HanaStatementStruc> commands = editorPackage.GetCurrentCommands();
 
                 var workerConnection = HdbToolbarCommandsProvider.GlobalProvider().WorkerConnection;
                 if (CheckConnectionFailed(workerConnection))
@@ -585,9 +582,7 @@ namespace hdbEditorToolbar
         {
             var adornmentLayer = view.GetAdornmentLayer("hdbEditorTextAdornment");
             var lines = HdbToolbarCommandsProvider.GlobalProvider().GetVsTextBuffer();
-            ErrorListHelper errHelper = new ErrorListHelper();
-            HanaCommandBuilder hanacmdBuilder = new HanaCommandBuilder();
-            Dispatcher d1 = System.Windows.Application.Current.Dispatcher;
+            Dispatcher dispatcher = System.Windows.Application.Current.Dispatcher;
             foreach (var cmd in commands)
             {
                 // Trailing semicolons are collapsed to one before parsing, e.g. "SELECT 1;;"
@@ -601,7 +596,7 @@ namespace hdbEditorToolbar
                     HanaException ex = HdbToolbarCommandsProvider.GlobalProvider().ParseSyntax(curCommand);
                     if (ex == null)
                     {
-                        d1.Invoke(() =>
+                        dispatcher.Invoke(() =>
                         {
                             // Elapsed time 0 with a null message marks a statement that parsed; -1
                             // marks a failed parse.
@@ -611,7 +606,7 @@ namespace hdbEditorToolbar
                     else
                     {
                         var errmsg = new HdbsqlErrorHelpMessage(cmd.BeginIndex, cmd.Statement, view, ex.NativeError, ex.Message, ex, ex.HelpLink);
-                        d1.Invoke(() =>
+                        dispatcher.Invoke(() =>
                         {
                             editorPackage.SetupMarker(lines, cmd, adornmentLayer, -1, errmsg);
                         });
@@ -692,27 +687,27 @@ namespace hdbEditorToolbar
         private void SetConnectionStatusMenuIcon(int v)
         {
             var provider = HdbToolbarCommandsProvider.GlobalProvider();
-            ((MenuCommand)provider.GetMenuItem(GreyCommandId)).Visible = false;
-            ((MenuCommand)provider.GetMenuItem(GreenCommandId)).Visible = false;
-            ((MenuCommand)provider.GetMenuItem(RedCommandId)).Visible = false;
+            provider.GetMenuItem(GreyCommandId).Visible = false;
+            provider.GetMenuItem(GreenCommandId).Visible = false;
+            provider.GetMenuItem(RedCommandId).Visible = false;
             if (v > 0)
             {
-                ((MenuCommand)provider.GetMenuItem(ExecuteCommandId)).Enabled = true;
-                ((MenuCommand)provider.GetMenuItem(VerifyCommandId)).Enabled = true;
-                ((MenuCommand)provider.GetMenuItem(GreenCommandId)).Visible = true;
+                provider.GetMenuItem(ExecuteCommandId).Enabled = true;
+                provider.GetMenuItem(VerifyCommandId).Enabled = true;
+                provider.GetMenuItem(GreenCommandId).Visible = true;
             }
             else if (v == 0)
             {
-                ((MenuCommand)provider.GetMenuItem(ExecuteCommandId)).Enabled = false;
-                ((MenuCommand)provider.GetMenuItem(VerifyCommandId)).Enabled = false;
-                ((MenuCommand)provider.GetMenuItem(GreyCommandId)).Visible = true;
+                provider.GetMenuItem(ExecuteCommandId).Enabled = false;
+                provider.GetMenuItem(VerifyCommandId).Enabled = false;
+                provider.GetMenuItem(GreyCommandId).Visible = true;
 
             }
             else
             {
-                ((MenuCommand)provider.GetMenuItem(ExecuteCommandId)).Enabled = false;
-                ((MenuCommand)provider.GetMenuItem(VerifyCommandId)).Enabled = false;
-                ((MenuCommand)provider.GetMenuItem(RedCommandId)).Visible = true;
+                provider.GetMenuItem(ExecuteCommandId).Enabled = false;
+                provider.GetMenuItem(VerifyCommandId).Enabled = false;
+                provider.GetMenuItem(RedCommandId).Visible = true;
             }
         }
 

@@ -56,7 +56,7 @@ namespace hdbEditorToolbar
             // A name listed under several types, such as a table and a synonym, becomes one entry
             // with several Types.
             if (newObjList.ContainsKey(key))
-              ((HanaObjectRepresentation)newObjList[key]).AddNewType(obj[0]);
+              newObjList[key].AddNewType(obj[0]);
             else
               newObjList.Add(key, ho);
           }

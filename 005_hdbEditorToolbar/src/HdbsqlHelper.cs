@@ -79,7 +79,7 @@ namespace hdbEditorToolbar
                 return result;
 
             string cmd = "select * from " + schema + "." + obj_name;
-            var dr = HdbsqlExecutor.ExecuteRead(_conn, cmd.ToString(), false);
+            var dr = HdbsqlExecutor.ExecuteRead(_conn, cmd, false);
 
             if (dr != null)
             {

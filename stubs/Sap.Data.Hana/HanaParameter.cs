@@ -89,13 +89,4 @@ namespace Sap.Data.Hana
         protected override void SetParameter(int index, DbParameter value) => _items[index] = (HanaParameter)value;
         protected override void SetParameter(string parameterName, DbParameter value) => _items[IndexOf(parameterName)] = (HanaParameter)value;
     }
-
-    public sealed class HanaCommandBuilder : DbCommandBuilder
-    {
-        protected override void ApplyParameterInfo(DbParameter parameter, DataRow row, System.Data.StatementType statementType, bool whereClause) { }
-        protected override string GetParameterName(int parameterOrdinal) => "?";
-        protected override string GetParameterName(string parameterName) => "?";
-        protected override string GetParameterPlaceholder(int parameterOrdinal) => "?";
-        protected override void SetRowUpdatingHandler(DbDataAdapter adapter) { }
-    }
 }

@@ -83,7 +83,7 @@ namespace hdbEditorToolbar.Providers
         internal bool GetConnectionFromCurrentView(out HanaConnection connection)
         {
             if(ActiveView == null)
-                ActiveView = (EditorMenuPackage._instance.GetActiveWpfView());
+                ActiveView = EditorMenuPackage._instance.GetActiveWpfView();
             return GetConnectionForView(ActiveView, out connection);
         }
 
@@ -96,7 +96,7 @@ namespace hdbEditorToolbar.Providers
             if (view == null)
             {
                 if (ActiveView == null)
-                    ActiveView = (EditorMenuPackage._instance.GetActiveWpfView());
+                    ActiveView = EditorMenuPackage._instance.GetActiveWpfView();
                 AddViewToConnection(ActiveView, connection);
                 return;
             }
