@@ -239,7 +239,7 @@ namespace HXEToolBox.DDEXSupport
             DbConnection dbConn = Site.GetLockedProviderObject() as DbConnection;
             if (dbConn != null)
             {
-                HdbToolbarCommandsProvider.GlobalProvider()._currentConnectionString = dbConn.ConnectionString;
+                HdbToolbarCommandsProvider.GlobalProvider().CurrentConnectionString = dbConn.ConnectionString;
                 Site.UnlockProviderObject();
             }
         }

@@ -94,7 +94,7 @@ namespace HXEToolBox.EditorExtension
 			int caret = Math.Min(m_textView.Caret.Position.BufferPosition.Position, snapshot.Length - 1);
 			HdbsqlEditorHelper._currentWordExtent = navigator.GetExtentOfWord(new SnapshotPoint(snapshot, caret));
 			int before = HdbsqlEditorHelper._currentWordExtent.Span.Start.Position - 1;
-			HdbsqlEditorHelper._prevtWordExtent = before >= 0 ? navigator.GetExtentOfWord(new SnapshotPoint(snapshot, before)) : HdbsqlEditorHelper._currentWordExtent;
+			HdbsqlEditorHelper._prevWordExtent = before >= 0 ? navigator.GetExtentOfWord(new SnapshotPoint(snapshot, before)) : HdbsqlEditorHelper._currentWordExtent;
 		}
 	}
 }

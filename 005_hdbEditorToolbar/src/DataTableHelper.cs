@@ -102,18 +102,18 @@ namespace hdbEditorToolbar
 
         public static ICollection<string[]> ReadFromReaderToStringMatrix(IDataReader reader)
         {
-            List<string[]> k = new List<string[]>();
+            List<string[]> result = new List<string[]>();
             try
             {
-                int rows = reader.FieldCount;
+                int fieldCount = reader.FieldCount;
                 while (reader.Read())
                 {
-                    var rowdata = new Object[rows];
+                    var rowdata = new Object[fieldCount];
                     reader.GetValues(rowdata);
 
                     // Convert.ToString turns DBNull into an empty string, unlike the "NULL" text
                     // used above.
-                    k.Add(rowdata.Select(e => Convert.ToString(e)).ToArray());
+                    result.Add(rowdata.Select(e => Convert.ToString(e)).ToArray());
 
                     if (reader == null) break;
                 }
@@ -125,25 +125,25 @@ namespace hdbEditorToolbar
                 Console.WriteLine(e.Message);
             }
 
-            return k;
+            return result;
         }
 
         public static ICollection<string> ReadFromReaderToStringList(IDataReader reader)
         {
             // A set is used, so duplicate rows collapse and the returned order is not guaranteed.
-            HashSet<string> k = new HashSet<string>();
+            HashSet<string> result = new HashSet<string>();
             try
             {
-                int rows = reader.FieldCount;
+                int fieldCount = reader.FieldCount;
                 while (reader.Read())
                 {
-                    var rowdata = new Object[rows];
+                    var rowdata = new Object[fieldCount];
                     reader.GetValues(rowdata);
                     var stringsplit = rowdata.Select(e => Convert.ToString(e)).ToArray();
-                    if (rows == 1)
-                        k.Add(stringsplit[0]);
+                    if (fieldCount == 1)
+                        result.Add(stringsplit[0]);
                     else
-                        k.Add(string.Join(", ", stringsplit));
+                        result.Add(string.Join(", ", stringsplit));
 
                     if (reader == null) break;
                 }
@@ -158,7 +158,7 @@ namespace hdbEditorToolbar
                 throw e;
             }
 
-            return k;
+            return result;
         }
     }
 }

@@ -65,7 +65,7 @@ namespace hdbEditorToolbar
     // Set by RegisterUIContext. TurnOnUIContext depends on this field and the cookie below, so it
     // must not run before Initialize has reached that call.
     private IVsMonitorSelection m_monitorService;
-    private uint m_UIContextDword = 0;
+    private uint m_UIContextCookie = 0;
 
     /// <summary>
     ///     Initializes a new instance of the <see cref="EditorMenuPackage"/> class.
@@ -117,14 +117,14 @@ namespace hdbEditorToolbar
     {
       m_monitorService = GetService(typeof(SVsShellMonitorSelection)) as IVsMonitorSelection;
       var contextGuid = new Guid(guidString);
-      if (m_monitorService.GetCmdUIContextCookie(ref contextGuid, out m_UIContextDword) == VSConstants.S_OK)
+      if (m_monitorService.GetCmdUIContextCookie(ref contextGuid, out m_UIContextCookie) == VSConstants.S_OK)
         TurnOnUIContext(1);
     }
 
     // A status of 1 activates the context and 0 deactivates it.
     public void TurnOnUIContext(int status)
     {
-      m_monitorService.SetCmdUIContext(m_UIContextDword, status);
+      m_monitorService.SetCmdUIContext(m_UIContextCookie, status);
     }
     // Returns null when no editor view is active. It also edits the document: if the text does not
     // end in ';', one is appended to the last line so the final statement is terminated before

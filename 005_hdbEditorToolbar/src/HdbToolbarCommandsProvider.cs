@@ -35,7 +35,7 @@ namespace hdbEditorToolbar
         /// null unregisters the view's connection, and a malformed string is dropped without
         /// notice.
         /// </summary>
-        public string _currentConnectionString
+        public string CurrentConnectionString
         {
             get => CurrentConnection.ConnectionString;
             set
@@ -102,16 +102,16 @@ namespace hdbEditorToolbar
         {
             // The install root is the path up to, but not including, the first segment named
             // "HDBSQL" (case-insensitive). For C:\x\HDBSQL\bin\a.dll this gives C:\x. With no such
-            // segment, temp ends at the last index, so everything except the file name is kept.
+            // segment, rootSegments ends at the last index, so everything except the file name is kept.
             var prefixPath = new Uri(this.GetType().Assembly.CodeBase, UriKind.Absolute).LocalPath.Split('\\');
-            int temp = -1;
+            int rootSegments = -1;
             foreach (var p in prefixPath)
             {
-                temp++;
+                rootSegments++;
                 if (p.ToUpper().Equals("HDBSQL"))
                     break;
             }
-            vsixLocation = string.Join("\\", prefixPath, 0, temp);
+            vsixLocation = string.Join("\\", prefixPath, 0, rootSegments);
             // The path is persisted at user scope, so only processes started later see it.
             Environment.SetEnvironmentVariable("HDBSQLVSIXPATH", vsixLocation, EnvironmentVariableTarget.User);
         }

@@ -8,7 +8,7 @@ namespace hdbEditorToolbar
     public class HdbsqlEditorHelper
     {
         public static TextExtent _currentWordExtent;
-        public static TextExtent _prevtWordExtent;
+        public static TextExtent _prevWordExtent;
 
         /// <summary>
         /// Returns 1 with the current word span when the caret is at buffer start. Returns 0 with
@@ -23,7 +23,7 @@ namespace hdbEditorToolbar
                 wordSpan = _currentWordExtent.Span;
                 return 1;
             }
-            if (!_currentWordExtent.IsSignificant || !_prevtWordExtent.IsSignificant)
+            if (!_currentWordExtent.IsSignificant || !_prevWordExtent.IsSignificant)
             {
                 wordSpan = _currentWordExtent.Span;
                 return 0;

@@ -12,7 +12,7 @@ namespace hdbEditorToolbar
     /// </summary>
     public class HdbsqlErrorHelpMessage
     {
-        // wou can find helps for the exceptions here:
+        // You can find help for the exceptions here:
         // https://help.sap.com/http.svc/elmedia?resid=sap.hana.db.20.fpx.en-us_7D0B3385A3D741EBB34B49BE5F55352C&filename=SAP_HANA_SQL_AND_SYSTEM_VIEWS_REFERENCE_POCKET_GUIDE_FP02.PDF&repo=helpdata&version=3&loio=7D0B3385A3D741EBB34B49BE5F55352C&cc=us&lc=en-US&doctype=filecontent
 
         public int OccurLine { get; set; } // line where the error has been occured

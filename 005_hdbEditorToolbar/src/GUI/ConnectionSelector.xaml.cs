@@ -51,21 +51,21 @@ namespace hdbEditorToolbar.GUI
             {
                 // Uses the provider's underlying HanaConnection object; null if the provider
                 // object is not a HanaConnection.
-                HanaConnection hConnp = (item as DDEXConnection).Connection.Connection.GetLockedProviderObject() as HanaConnection;
+                HanaConnection connection = (item as DDEXConnection).Connection.Connection.GetLockedProviderObject() as HanaConnection;
                 // Opening is tried first; on failure the user may still choose to keep the
                 // connection.
-                Exception exception = TryOpenConnp(hConnp);
+                Exception exception = TryOpenConnection(connection);
                 (item as DDEXConnection).Connection.Connection.UnlockProviderObject();
                 if (exception == null)
                 {
-                    EditorMenu.Instance.SetCurrentConnection(hConnp);
-                    ((this.Parent as Window)).Close();
+                    EditorMenu.Instance.SetCurrentConnection(connection);
+                    (this.Parent as Window).Close();
                 }
                 else if (System.Windows.MessageBox.Show("Selected Connection is unavailable at this time, use this connection anyway?\n Message:\n" + exception.Message, "Unavailable connection",
                     System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Exclamation, MessageBoxResult.No, MessageBoxOptions.None) == MessageBoxResult.Yes)
                 {
-                    EditorMenu.Instance.SetCurrentConnection(hConnp);
-                    ((this.Parent as Window)).Close();
+                    EditorMenu.Instance.SetCurrentConnection(connection);
+                    (this.Parent as Window).Close();
                 }
             }
         }
@@ -74,7 +74,7 @@ namespace hdbEditorToolbar.GUI
         /// Returns the exception from Open, or null when the connection is null, already open, or
         /// opened now. Updates the parent window's title, so Parent must be a Window.
         /// </summary>
-        private Exception TryOpenConnp(HanaConnection connection)
+        private Exception TryOpenConnection(HanaConnection connection)
         {
             (this.Parent as Window).Title = "Testing connection, please be patient...";
             if (connection != null)

@@ -72,8 +72,8 @@ namespace hdbEditorToolbar.GUI
             if (newSize != default(Size)) width = newSize.Width;
             DataGrid grid = (FindName("table_Grid") as DataGrid);
             // Leaves 40 units under the header row; negative results are clamped to 0.
-            double _mh = height - cont.ActualHeight - 40;
-            grid.MaxHeight = _mh > 0 ? _mh : 0;
+            double maxHeight = height - cont.ActualHeight - 40;
+            grid.MaxHeight = maxHeight > 0 ? maxHeight : 0;
             grid.Width = width - 40 > 0 ? width - 40 : 0;
 
             RichTextBox richTextBox = (FindName("header") as RichTextBox);
@@ -106,7 +106,7 @@ namespace hdbEditorToolbar.GUI
 
         private void MyToolWindow_Unloaded(object sender, RoutedEventArgs e)
         {
-            //连接可能因为错误已经被关闭
+            // The connection may already have been closed by an error.
         }
 
     }

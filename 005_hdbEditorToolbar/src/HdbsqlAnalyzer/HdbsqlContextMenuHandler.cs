@@ -13,7 +13,7 @@ namespace hdbEditorToolbar.HdbsqlAnalyzer
         /// <summary>
         /// Command ID.
         /// </summary>
-        public const int IntelliCommandId = 0x1052;   // SAP HANA -> Intellisense  相关项的定义
+        public const int IntelliCommandId = 0x1052;   // SAP HANA -> Intellisense
         /// <summary>
         /// IDs must match the command set GUID entries in the package's command table.
         /// </summary>

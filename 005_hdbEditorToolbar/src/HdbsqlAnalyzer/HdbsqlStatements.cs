@@ -315,7 +315,7 @@ namespace hdbEditorToolbar.HdbsqlAnalyzer
                 {
                     text = text + textView.TextSnapshot.GetLineFromLineNumber(i).GetText() + "\n";
                 }
-                // 去除前后的换行符
+                // The leading and trailing line breaks are trimmed.
                 hanaStatementStruc.Statement = text.Trim('\n');
                 var line = textView.TextSnapshot.GetLineFromLineNumber(ends);
                 // line.End - 1 is before the line start on an empty line, e.g. an empty line 0
