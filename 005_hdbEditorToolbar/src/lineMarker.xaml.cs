@@ -93,11 +93,7 @@ namespace hdbEditorToolbar
         {
             // Replacing pbstrText or pcmdf with new arrays does not reach the caller, so the
             // caller's own one-slot arrays are filled.
-            if (pbstrText == null)
-            {
-                pbstrText = new string[] { "What does it mean?" };
-            }
-            else
+            if (pbstrText != null)
             {
                 pbstrText[0] = "What does it mean?";
             }

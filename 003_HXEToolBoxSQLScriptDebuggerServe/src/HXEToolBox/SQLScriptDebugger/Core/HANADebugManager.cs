@@ -209,8 +209,6 @@ namespace HXEToolBox.SQLScriptDebugger.Core
                         ret.Add("NULL");
                     else if (nv.DataType.ToUpper().Contains("NVARCHAR"))
                         ret.Add(string.Format("N'{0}'", (nv.Value ?? string.Empty).Replace("'", "''")));
-                    else if (nv.DataType.ToUpper().Contains("VARCHAR"))
-                        ret.Add(string.Format("'{0}'", (nv.Value ?? string.Empty).Replace("'", "''")));
                     else
                         ret.Add(string.Format("'{0}'", (nv.Value ?? string.Empty).Replace("'", "''")));
                 }
